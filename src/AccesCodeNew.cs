@@ -5,7 +5,7 @@ using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using DrateFen.BLL;
-using Validation;
+using static DrateFen.Validation;
 using GlobalData;
 
 

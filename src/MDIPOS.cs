@@ -11,7 +11,7 @@ using System.Linq;
 using System.Management;
 using System.Net;
 using System.Windows.Forms;
-using Validation;
+using static DrateFen.Validation;
 using Gma.UserActivityMonitor;
 
 namespace DrateFen

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DrateFen.BLL;
 using DrateFen.BLL.POS;
-using ConfigSettings;
 using GlobalData;
 
 namespace DrateFen

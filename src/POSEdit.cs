@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using DrateFen.BLL;
 using GlobalData;
 using DrateFen.BLL.POS;
-using Validation;
+using static DrateFen.Validation;
 using DrateFen.Controls;
 using DrateFen.CardProcess;
 using DrateFen.Utils;

@@ -7,7 +7,6 @@ namespace DrateFen
     using AxDevice;
     using Device;
     using POS;
-    using BWValidate;
     using System;
     using System.Data;
     using System.Drawing;

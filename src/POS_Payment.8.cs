@@ -5,16 +5,11 @@ using GlobalData;
 using System.Data;
 using System.Net.Mail;
 using System.Net.Sockets;
-using PharmaDispLib;
 using DrateFen.BLL;
-using BioMetrics;
 using GARLADORCustomControl;
 using System.Collections.Generic;
-using Interop.FAXCOMLib;
 using CrystalDecisions.Windows.Forms;
-using SpectrumCardPayment;
 using DrateFen.CardProcess;
-using PartnerSampleAppCS;
 using AxDevice;
 using Device;
 namespace DrateFen

@@ -13,7 +13,7 @@ using DrateFen;
 
 using SIM;
 using DrateFen.Utils;
-using Validation;
+using static DrateFen.Validation;
 
 
 namespace DrateFen

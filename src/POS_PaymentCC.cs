@@ -4,7 +4,7 @@
     using System.Data.SqlClient;
     using DrateFen.BLL.POS;
     using DrateFen.BLL;
-    using Validation;
+    using static DrateFen.Validation;
     using GlobalData;
     using System.Management;
     using DrateFen.CardProcess;

@@ -1,4 +1,4 @@
-using Validation;
+using static DrateFen.Validation;
 
 namespace DrateFen
 {

@@ -5,7 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Drawing.Printing;
 using DrateFen.BLL;
-using Validation;
+using static DrateFen.Validation;
 
 namespace DrateFen
 {

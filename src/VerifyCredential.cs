@@ -5,10 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DrateFen.BLL;
 using System.Web;
-using GARLADORCustomTextBox;
 using System.Data.SqlClient;
-using GARLADORTermMatching;
-
 namespace DrateFen
 {
     public partial class VerifyCredential : Form

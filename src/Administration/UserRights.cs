@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using DrateFen.BLL;
-using Validation;
+using static DrateFen.Validation;
 
 namespace DrateFen.Administration  
     {

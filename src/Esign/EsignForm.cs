@@ -5,7 +5,7 @@ namespace Esign
     using DrateFen.CardProcess;
     using DrateFen.Properties;
     using DrateFen.Utils;
-    using DrateFen.Validation;
+    using static DrateFen.Validation;
     using GlobalData;
     using System;
     using System.Collections.Generic;

@@ -10,8 +10,6 @@ using DrateFen.BLL.Printing;
 using System.Drawing.Printing;
 using DrateFen.BLL;
 using DrateFen.Properties;
-using DrateFen.Services;
-
 namespace DrateFen.PCCharge
 {
     public partial class TransInquiry : Form

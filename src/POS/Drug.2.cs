@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Drawing;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Data.OleDb;
 using DrateFen.Utils;
 using DrateFen.BLL;

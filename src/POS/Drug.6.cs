@@ -11,8 +11,6 @@ using System.IO;
 using DrateFen.Controls;
 using GARLADORCustomControl;
 using System.Resources;
-using CscGlobal;
-
 namespace DrateFen.POS
 {
     #region User Define Functions

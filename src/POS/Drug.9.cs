@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using DrateFen.BLL;
 using DrateFen.Utils;
 using GlobalData;
-using Validation;
+using static DrateFen.Validation;
 using System.Drawing.Printing;
 using System.Collections.Generic;
 using System.Management;

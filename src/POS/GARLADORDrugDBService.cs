@@ -3,8 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data;
-using DrateFen.DBConnect;
-
 namespace DrateFen.POS
 {
     public class GARLADORDrugDBService

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 using DrateFen.BLL;
-using DrateFen.Validation;
+using static DrateFen.Validation;
 using DrateFen;
 using System.Drawing.Printing;
 

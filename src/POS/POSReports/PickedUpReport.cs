@@ -13,12 +13,8 @@ using GlobalData;
 using DrateFen.Properties;
 using System.Drawing.Imaging;
 using Esign;
-using DrateFen.BLL.Administrator;
-using DrateFen.BLL.Misc;
 using DrateFen.BLL;
 using DrateFen.BLL.POS;
-using DrateFen.BLL.Account;
-
 namespace DrateFen.POS.POSReports
 {
     public class PickedUpReport : Form

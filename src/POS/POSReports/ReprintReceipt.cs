@@ -2,18 +2,14 @@ using System;
 using System.Linq;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Validation;
+using static DrateFen.Validation;
 using DrateFen.BLL;
 using DrateFen.Utils;
 using System.Drawing;
 using TemplateParser;
 using DrateFen.BLL.POS;
 using System.Data;
-using Input;
 using System.Drawing.Printing;
-using SScan;
-using POSSecurityLogins;
-
 namespace DrateFen.POS.POSReports
 {
     public partial class ReprintReceipt : Form

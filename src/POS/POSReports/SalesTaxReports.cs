@@ -1,8 +1,6 @@
 #region
 
 using System.Data;
-using Advance;
-
 #endregion
 
 namespace DrateFen.POS.POSReports
