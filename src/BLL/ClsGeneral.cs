@@ -5,7 +5,7 @@ using System.Text;
 namespace DrateFen.BLL
 {
     /// <summary>Helpers shared by every screen: settings encoding, data access shortcuts and session state.</summary>
-    public static class ClsGeneral
+    public static partial class ClsGeneral
     {
         public static DateTime CurrentDateTime;
 
