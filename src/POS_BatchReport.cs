@@ -289,11 +289,11 @@ namespace DrateFen
                             iPrevindex = findPreviouscontrolIndex(iIndex);
                             if (iPrevindex == -1)
                             {
-                                ClsGeneral.setctrlfocus(this.Controls.Find(CtrlNames[0], true)[0]);
+                                ClsGeneral.setctrlfocus(null, this.Controls.Find(CtrlNames[0], true)[0]);
                             }
                             else if (iPrevindex == -2)
                             {
-                                ClsGeneral.setctrlfocus(this.Controls.Find(CtrlNames[CtrlNames.Length - 1], true)[0]);
+                                ClsGeneral.setctrlfocus(null, this.Controls.Find(CtrlNames[CtrlNames.Length - 1], true)[0]);
                             }
                             else
                             {
@@ -318,7 +318,7 @@ namespace DrateFen
                             {
                                 // iIndex - (Length - 1) is always 0 here, so Tab on the last name
                                 // wraps to the first.
-                                ClsGeneral.setctrlfocus(this.Controls.Find(CtrlNames[iIndex - (CtrlNames.Length - 1)], true)[0]);
+                                ClsGeneral.setctrlfocus(null, this.Controls.Find(CtrlNames[iIndex - (CtrlNames.Length - 1)], true)[0]);
                                 return true;
                             }
                             else
@@ -488,7 +488,7 @@ namespace DrateFen
                             {
                                 if (Allctrls.Length == 1)
                                 {
-                                    ClsGeneral.setctrlfocus(Allctrls[0]);
+                                    ClsGeneral.setctrlfocus(null, Allctrls[0]);
                                     return;
                                 }
                             }
@@ -1144,6 +1144,12 @@ namespace DrateFen
                             {
                             }
                         }
+                    }
+                    else
+                    {
+                        // Later prints go straight to the printer chosen the first time.
+                        crReportDocument.PrintOptions.PrinterName = PrinterName;
+                        crReportDocument.PrintToPrinter(printDocument1.PrinterSettings.Copies, false, printDocument1.PrinterSettings.FromPage, printDocument1.PrinterSettings.ToPage);
                     }
                 }
             }

@@ -38,7 +38,7 @@ namespace DrateFen.BLL
             if (dt.Rows.Count == 0)
                 return "1";
             foreach (DataRow row in dt.Rows)
-                if (row["Pass"].ToString() == Encrypt.encryptPassword(pwd))
+                if (row["Pass"].ToString() == Hash(pwd))
                     return Result.Login.ToString();
             return "2";
         }
@@ -46,7 +46,7 @@ namespace DrateFen.BLL
         public DataTable GetUserData(string recordId, string pwd)
         {
             return DB.GetData("select RecordID, UserID, Rph_Initials from rx_user where RecordID = @RecordID and Pass = @Pass",
-                new[] { new SqlParameter("@RecordID", Convert.ToInt64(recordId)), new SqlParameter("@Pass", Encrypt.encryptPassword(pwd)) });
+                new[] { new SqlParameter("@RecordID", Convert.ToInt64(recordId)), new SqlParameter("@Pass", Hash(pwd)) });
         }
 
         /// <summary>The newest daily batch row (description '3') of the cash ledger.</summary>
@@ -57,7 +57,7 @@ namespace DrateFen.BLL
 
         public string UpdatePassword(string recordId, string newPwd, string oldPwd)
         {
-            SqlParameter[] p = { new SqlParameter("@RecordID", Convert.ToInt64(recordId)), new SqlParameter("@Old", Encrypt.encryptPassword(oldPwd)), new SqlParameter("@New", Encrypt.encryptPassword(newPwd)) };
+            SqlParameter[] p = { new SqlParameter("@RecordID", Convert.ToInt64(recordId)), new SqlParameter("@Old", Hash(oldPwd)), new SqlParameter("@New", Hash(newPwd)) };
             if (DB.GetData("select RecordID from rx_user where RecordID = @RecordID and Pass = @Old", p).Rows.Count == 0)
                 return "Old password is not correct.";
             DB.GetData("update rx_user set Pass = @New, ModifiedDate = getdate() where RecordID = @RecordID", new[] { p[0], p[2] });
@@ -106,6 +106,12 @@ namespace DrateFen.BLL
             return Result.Saved.ToString();
         }
 
+        /// <summary>Passwords are compared upper-cased, as the Login screen sends them.</summary>
+        static string Hash(string pwd)
+        {
+            return Encrypt.encryptPassword((pwd ?? "").ToUpper());
+        }
+
         /// <summary>Another user that is not deleted already has these initials or this user name.</summary>
         bool IsDuplicate(Admins user)
         {
@@ -124,7 +130,7 @@ namespace DrateFen.BLL
             return new[]
             {
                 new SqlParameter("@RecordID", user.RecordID), new SqlParameter("@UserID", user.UserID ?? ""), new SqlParameter("@UserName", LoginName(user)),
-                new SqlParameter("@Pass", Encrypt.encryptPassword(user.Pass)), new SqlParameter("@FirstName", user.FirstName ?? ""), new SqlParameter("@LastName", user.LastName ?? ""),
+                new SqlParameter("@Pass", Hash(user.Pass)), new SqlParameter("@FirstName", user.FirstName ?? ""), new SqlParameter("@LastName", user.LastName ?? ""),
                 new SqlParameter("@Rph_Initials", user.Rph_Initials ?? ""), new SqlParameter("@AccessCode", user.AccesCode ?? ""), new SqlParameter("@UserType", user.UserType),
                 new SqlParameter("@Address", user.Address ?? ""), new SqlParameter("@EmailID", user.EmailID ?? ""), new SqlParameter("@Phone", user.Phone ?? ""),
                 new SqlParameter("@Fax", user.Fax ?? ""), new SqlParameter("@City", user.City ?? ""), new SqlParameter("@State", user.State ?? "0"),

@@ -44,6 +44,16 @@ namespace DrateFen.BLL
             return dt;
         }
 
+        /// <summary>Runs a stored procedure that takes no parameters and returns its first result set.</summary>
+        public static DataTable GetDataBySPName(string spName)
+        {
+            DataTable dt = new DataTable();
+            using (SqlConnection conn = new SqlConnection(ConnectionString))
+            using (SqlCommand cmd = new SqlCommand(spName, conn) { CommandType = CommandType.StoredProcedure })
+                new SqlDataAdapter(cmd).Fill(dt);
+            return dt;
+        }
+
         public static string GetDataField(string sql, string column, int row)
         {
             return ClsGeneral.GetDataField(GetData(sql), column, row);

@@ -16,5 +16,11 @@ namespace DrateFen.BLL
             }
             catch { }
         }
+
+        /// <summary>Appends a trace line to the same log.</summary>
+        public static void TextLog(string text)
+        {
+            WriteError("", "", text, null);
+        }
     }
 }

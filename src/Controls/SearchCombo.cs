@@ -1906,22 +1906,6 @@ namespace DrateFen.Controls
             catch { }
         }
 
-        public DataTable DisplayProfileSearchByPatient(string PatID)
-        {
-            try
-            {
-
-
-                DB obj = new DB();
-                obj.Procedure = "RXP_Getdata_RX";
-                obj.Function = "Process.DisplayProfileSearchRxTop20";
-                obj.argument1 = PatID;
-                // Any failure returns null instead of throwing.
-                return obj.ProcessValue1().Tables[0];
-            }
-            catch { return null; }                       
-        }
-
         private void SearchCombo_Load(object sender, EventArgs e)
         {
             // Called with false so only Query and OrderBy are set at load time; no search text is

@@ -144,8 +144,8 @@ namespace GARLADOR
                 if (txtAccessCode.Text.Trim() != "")
                 {
                     // Single quotes are doubled so the typed code stays inside the SQL string
-                    // literal. Any rx_user row already holding the same code rejects the entry.
-                    DataTable dtc = DB.GetData("select * from rx_user where accesscode='" + txtAccessCode.Text.Trim().Replace("'", "''") + "'");
+                    // literal. Any other rx_user row already holding the same code rejects the entry.
+                    DataTable dtc = DB.GetData("select * from rx_user where accesscode='" + txtAccessCode.Text.Trim().Replace("'", "''") + "' and recordid <> " + (btnEdit.BackColor == Color.LightBlue ? GlobalVariables.iRecord : 0));
                     if (dtc.Rows.Count > 0)
                     {
                         Validation.v.MsgBox("This Access Code Already exist..!!");
@@ -262,11 +262,8 @@ namespace GARLADOR
                 {
                     objAdmins.Status = "0";
                 }
-                // Username is set to "ADMIN" only when the ADMIN login saves.
-                if (GlobalVariables.UserId.ToUpper() == "ADMIN")
-                {
-                    objAdmins.Username = "Admin".ToUpper();
-                }
+                // The user name loaded with the record (ADMIN keeps "ADMIN"); a new user has none.
+                objAdmins.Username = txtRPHInitials.Text.Trim();
                 objAdmins.Fax = txtFax.Text.Trim();
                 objAdmins.UserID = txtUserId.Text.Trim();
                 objAdmins.Social_Security = txtUSoSecurityNo.Text.Trim();
@@ -1016,7 +1013,7 @@ namespace GARLADOR
                 lblPwd.Enabled = true;
                 lblConfirmPwd.Enabled = true;
                 txtConfirmPwd.Enabled = true;
-                txtPwd.Visible = true;
+                txtPwd.Enabled = true;
                 txtUserId.ReadOnly = false;
                 BlankField();
                 txtLName.Focus();

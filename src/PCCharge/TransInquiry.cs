@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using GlobalData;
 using System.IO;
 using DrateFen.CardProcess;
-using DrateFen.BLL.Printing;
 using System.Drawing.Printing;
 using DrateFen.BLL;
 using DrateFen.Properties;

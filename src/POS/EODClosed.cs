@@ -346,13 +346,13 @@ namespace DrateFen.POS
                             {
                                 // A result of -1 means the control before the current one is the
                                 // first in the list.
-                                ClsGeneral.setctrlfocus(Controls.Find(CtrlNames[0], true)[0]);
+                                ClsGeneral.setctrlfocus(null, Controls.Find(CtrlNames[0], true)[0]);
                             }
                             else if (previoucontrolindex <= -2)
                             {
                                 // A result of -2 or lower means Shift+Tab was pressed on the first
                                 // name, so focus wraps to the last.
-                                ClsGeneral.setctrlfocus(Controls.Find(CtrlNames[CtrlNames.Length - 1], true)[0]);
+                                ClsGeneral.setctrlfocus(null, Controls.Find(CtrlNames[CtrlNames.Length - 1], true)[0]);
                             }
                             else
                             {
@@ -382,7 +382,7 @@ namespace DrateFen.POS
                             {
                                 // Tab on the last name wraps to index 0: with four names, 3 - (4 -
                                 // 1) = 0.
-                                ClsGeneral.setctrlfocus(Controls.Find(CtrlNames[currentIndex - (CtrlNames.Length - 1)], true)[0]);
+                                ClsGeneral.setctrlfocus(null, Controls.Find(CtrlNames[currentIndex - (CtrlNames.Length - 1)], true)[0]);
                                 return true;
                             }
                             else
@@ -546,7 +546,7 @@ namespace DrateFen.POS
                             {
                                 if (Allctrls.Length == 1)
                                 {
-                                    ClsGeneral.setctrlfocus(Allctrls[0]);
+                                    ClsGeneral.setctrlfocus(null, Allctrls[0]);
                                     return;
                                 }
                             }
@@ -641,6 +641,11 @@ namespace DrateFen.POS
                 // The newest description '3' row is the current daily batch, and only that row is
                 // closed.
                 dt = DB.GetData("Select top 1 * from POS_CashLedger where [description]='3' order by recordid desc ");
+                if (dt.Rows.Count == 0)
+                {
+                    Validation.v.MsgBox("No daily transaction batch is open.");
+                    return;
+                }
                 if (dt.Rows.Count > 0)
                 {
                     // A batch is treated as closed only when the field reads "1".
@@ -1508,6 +1513,12 @@ namespace DrateFen.POS
                         {
                         }
                     }
+                }
+                else
+                {
+                    // Later prints go straight to the printer chosen the first time.
+                    crReportDocument.PrintOptions.PrinterName = PrinterName;
+                    crReportDocument.PrintToPrinter(printDocument1.PrinterSettings.Copies, false, printDocument1.PrinterSettings.FromPage, printDocument1.PrinterSettings.ToPage);
                 }
             }
             catch (Exception err)

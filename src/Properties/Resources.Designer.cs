@@ -101,5 +101,21 @@ namespace DrateFen.Properties {
         internal static Bitmap silver_panel_2 {
             get { return (Bitmap)ResourceManager.GetObject("silver_panel_2"); }
         }
+
+        internal static Bitmap EsignBox {
+            get { return (Bitmap)ResourceManager.GetObject("EsignBox"); }
+        }
+
+        internal static Bitmap next_clear {
+            get { return (Bitmap)ResourceManager.GetObject("next_clear"); }
+        }
+
+        internal static Bitmap HippaCheckBox {
+            get { return (Bitmap)ResourceManager.GetObject("HippaCheckBox"); }
+        }
+
+        internal static Bitmap ok112 {
+            get { return (Bitmap)ResourceManager.GetObject("ok112"); }
+        }
     }
 }

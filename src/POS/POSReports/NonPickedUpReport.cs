@@ -575,7 +575,7 @@ namespace DrateFen.POS.POSReports
                 // filter.
                 if (cmbSearch.SelectedIndex == 1)
                 {
-                    if (txtSearch2.Tag != "0" && txtSearch2.Tag != "" && txtSearch2.TextBox1.Text != "")
+                    if (Convert.ToString(txtSearch2.Tag) != "0" && Convert.ToString(txtSearch2.Tag) != "" && txtSearch2.TextBox1.Text != "")
                     {
                         // Single quotes in the Tag are doubled so the SQL literal stays closed.
                         dynamicquery = dynamicquery + " and PatientID = '" + txtSearch2.Tag.ToString().Replace("'", "''") + "' ";
@@ -583,7 +583,7 @@ namespace DrateFen.POS.POSReports
                 }
                 if (cmbSearch.SelectedIndex == 2)
                 {
-                    if (txtSearch1.Tag != "0" && txtSearch1.Tag != "" && txtSearch1.TextBox1.Text != "")
+                    if (Convert.ToString(txtSearch1.Tag) != "0" && Convert.ToString(txtSearch1.Tag) != "" && txtSearch1.TextBox1.Text != "")
                     {
                         dynamicquery = dynamicquery + " and PlanId = '" + txtSearch1.Tag.ToString().Replace("'", "''") + "'";
                     }
@@ -996,6 +996,7 @@ namespace DrateFen.POS.POSReports
                 objReportview.Rpt.ReportSource = objRpt;
                 crReportDocument.Load(objRpt.FileName);
                 crReportDocument.SetDataSource(ds);
+                crReportDocument.SetParameterValue("DateRange", "Report Date : " + dtpFrom.Value.ToString("MM/dd/yyyy") + " to " + dtpTo.Value.ToString("MM/dd/yyyy"));
                 crReportDocument.SetParameterValue("PharmacyName", GlobalData.GlobalVariables.PharmacyName);
                 crReportDocument.SetParameterValue("PharmacyInfo", POSGlobal.PharmacyInfo);
                 objReportview.Rpt.ReportSource = crReportDocument;

@@ -142,7 +142,7 @@ namespace DrateFen.POS.POSReports
             {
                 // Each home's ID is appended to this comma list after its first row, so later rows
                 // of the same home add no second header.
-                if (strNursingList.Contains(dr2["NursingID"].ToString()) == false)
+                if (("," + strNursingList).Contains("," + dr2["NursingID"].ToString() + ",") == false)
                 {
                     strNursingList = strNursingList + dr2["NursingID"].ToString() + ",";
                     drFiltered = dt.Select("NursingID='" + dr2["NursingID"].ToString() + "'");
