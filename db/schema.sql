@@ -130,9 +130,9 @@ CREATE TABLE RX_Miscellaneous (
     EnableSSL bit NULL DEFAULT 0,
     BCCTO nvarchar(500) NULL,
     CCTO nvarchar(500) NULL,
-    IsSigPadDisplay bit NULL DEFAULT 0,
-    IsCCSigPadDisplay bit NULL DEFAULT 0,
-    IsDebitSigPadDisplay bit NULL DEFAULT 0,
+    IsSigPadDisplay int NULL DEFAULT 0,
+    IsCCSigPadDisplay int NULL DEFAULT 0,
+    IsDebitSigPadDisplay int NULL DEFAULT 0,
     Apply_Verification_Queue bit NULL DEFAULT 0,
     IsSmsFacility bit NULL DEFAULT 0,
     SMSUserID nvarchar(100) NULL,
@@ -146,13 +146,13 @@ CREATE TABLE RX_Miscellaneous (
 GO
 CREATE TABLE Pos_OtherSetting (
     RecordID int IDENTITY(1,1) PRIMARY KEY,
-    UseFillwareDB bit NULL DEFAULT 0,
-    DifferentPatient bit NULL DEFAULT 0,
-    IsPatChargeAccAmtOnBill bit NULL DEFAULT 0,
+    UseFillwareDB int NULL DEFAULT 0,
+    DifferentPatient int NULL DEFAULT 0,
+    IsPatChargeAccAmtOnBill int NULL DEFAULT 0,
     DiscountAllowed nvarchar(20) NULL,
-    IsConsiderDisc bit NULL DEFAULT 0,
-    IsOtcPriceUpdate bit NULL DEFAULT 0,
-    IsManageInv bit NULL DEFAULT 0,
+    IsConsiderDisc int NULL DEFAULT 0,
+    IsOtcPriceUpdate int NULL DEFAULT 0,
+    IsManageInv int NULL DEFAULT 0,
     EODMessageNo nvarchar(200) NULL,
     LockAfterMin nvarchar(10) NULL
 )
@@ -388,4 +388,610 @@ create table pos_devicesetting (
     ModifiedBy int null,
     ModifiedDate datetime null
 )
+GO
+
+-- Drug master (issue 7). Flags and combo indexes are int; prices and quantities decimal; codes and text varchar.
+CREATE TABLE rx_drug (
+    RecordID int IDENTITY(1,1) PRIMARY KEY,
+    Drug_Name varchar(200) NULL,
+    NDC_ProductID varchar(50) NULL,
+    ExternalDrug varchar(50) NULL,
+    Barcode varchar(50) NULL,
+    UPC varchar(50) NULL,
+    DrugImage varchar(200) NULL,
+    Lexi_Drug_ID varchar(50) NULL,
+    Lexi_Genproduct_ID int NULL,
+    DrugColour varchar(50) NULL,
+    DrugBColor varchar(50) NULL,
+    DrugShape varchar(50) NULL,
+    DrugImprint varchar(100) NULL,
+    BackID varchar(100) NULL,
+    DrugStrength varchar(100) NULL,
+    DrugDosageForm varchar(100) NULL,
+    DrugRoute varchar(100) NULL,
+    Coating varchar(100) NULL,
+    Schedule varchar(50) NULL,
+    QuickSearchDrug varchar(100) NULL,
+    PotUnitCode varchar(50) NULL,
+    MonoGraphImage varchar(200) NULL,
+    MonographSpanish varchar(200) NULL,
+    TherapeuticClass varchar(200) NULL,
+    Intervention_Exception_Code varchar(20) NULL,
+    CompoundTime decimal(18,2) NULL,
+    PerMinCharge decimal(18,2) NULL,
+    CompoundSubTotal decimal(18,2) NULL,
+    CompoundMarkUp decimal(18,2) NULL,
+    CompoundTotalMin decimal(18,2) NULL,
+    TotalMixCost decimal(18,2) NULL,
+    DrugUpdate int NULL,
+    PriceUpdate int NULL,
+    zeromarkup int NULL DEFAULT 0,
+    IsFormulary int NULL DEFAULT 0,
+    PriceForCash int NULL,
+    PriceForCash1 int NULL,
+    PriceForCash2 varchar(50) NULL,
+    PriceForODB int NULL,
+    PriceForODB1 int NULL,
+    PriceForODB2 varchar(50) NULL,
+    PriceForOther int NULL,
+    PriceForOther1 int NULL,
+    PriceForOther2 varchar(50) NULL,
+    Inteven varchar(50) NULL,
+    Inteven1 varchar(50) NULL,
+    Pkg_Size decimal(18,2) NULL,
+    MedicareNo varchar(50) NULL,
+    MedicaidNo varchar(50) NULL,
+    mckessonitemno varchar(50) NULL,
+    cardinalitemno varchar(50) NULL,
+    smithdrugitemno varchar(50) NULL,
+    SigInfo varchar(500) NULL,
+    Unit_Of_Measure varchar(20) NULL,
+    Acquisition_Cost decimal(18,2) NULL,
+    ODBCost decimal(18,2) NULL,
+    Fed_Mec_Price decimal(18,2) NULL,
+    UnitCost decimal(18,2) NULL,
+    RetailCashPrice decimal(18,2) NULL,
+    Qty_In_Hand decimal(18,2) NULL DEFAULT 0,
+    Min_Qty_On_Hand decimal(18,2) NULL DEFAULT 0,
+    MaxQtyOnHand decimal(18,2) NULL,
+    awpupdateddate datetime NULL,
+    AcqCostUpdatedDate datetime NULL,
+    Drug_Type int NULL,
+    SupplyItem int NULL,
+    Control_Class int NULL,
+    Manufacturer varchar(200) NULL,
+    Refills_Expire_In varchar(20) NULL,
+    Lot_Exp_Date datetime NULL,
+    Lot varchar(50) NULL,
+    Generic_Drug int NULL,
+    Compound_Drug int NULL,
+    Active_Drug int NULL,
+    PrintEduMsg int NULL,
+    Remark varchar(500) NULL,
+    SideEffect varchar(500) NULL,
+    FSAType int NULL,
+    IsFormula int NULL DEFAULT 0,
+    ParentDrugID int NULL,
+    FormulaName varchar(200) NULL,
+    Status int NULL DEFAULT 1,
+    CreatedBy int NULL,
+    Created_Date datetime NULL DEFAULT getdate(),
+    ModifiedDate datetime NULL
+)
+GO
+
+-- Patients (read by the patient search, the reports and the sale screen).
+CREATE TABLE rx_patient (
+    RecordID int identity(1,1) primary key,
+    PName varchar(120) null,
+    FName varchar(50) null,
+    LName varchar(50) null,
+    DOB datetime null,
+    Phone varchar(20) null,
+    Address varchar(200) null,
+    City varchar(50) null,
+    State int null,
+    Zip varchar(10) null,
+    ChargeAccount int not null default 0,
+    Status int not null default 1
+)
+GO
+
+CREATE TABLE RX_NursingHome (
+    RecordID int identity(1,1) primary key,
+    Nursing_HomeName varchar(100) not null,
+    Phone varchar(20) null,
+    HighCopayTrackLimit varchar(20) null,
+    Status int not null default 1
+)
+GO
+
+-- Filled prescriptions. RxStatus/Dispense_Status are the pharmacy program's codes; Dispense_Status 2,4,5,9 await pickup.
+CREATE TABLE rx_process (
+    RecordID int identity(1,1) primary key,
+    RxPrintID varchar(20) not null,
+    PatientID int null,
+    NursingID int null,
+    InsurancePlanID int null,
+    PlanId int null,
+    Drug_Name varchar(200) null,
+    Qty decimal(18,2) null,
+    Fill_Date datetime null,
+    Total decimal(18,2) null,
+    Copay decimal(18,2) null,
+    ApprovedByIns decimal(18,2) null,
+    RxTotal decimal(18,2) null,
+    RxStatus int null,
+    Dispense_Status int null,
+    EsignImage varchar(200) null,
+    IsEsigned int null,
+    PickupDate datetime null,
+    Status int not null default 1
+)
+GO
+
+CREATE VIEW rxv_Process AS
+SELECT p.RecordID, p.RxPrintID, p.PatientID, pt.PName AS PatientName, p.NursingID, p.InsurancePlanID, p.PlanId, convert(varchar(50), '') AS [Plan],
+       p.Drug_Name, p.Qty, p.Fill_Date, p.Total, p.Copay, p.ApprovedByIns, p.RxTotal, p.RxStatus, p.Dispense_Status, p.Status
+FROM rx_process p LEFT JOIN rx_patient pt ON pt.RecordID = p.PatientID
+GO
+
+-- Nursing homes that track high copays (a limit above zero).
+CREATE PROCEDURE getNursingHomeByPrice AS
+SELECT RecordID AS recordID, Nursing_HomeName FROM RX_NursingHome
+WHERE Status = 1 AND convert(money, isnull(HighCopayTrackLimit, '0')) > 0 ORDER BY Nursing_HomeName
+GO
+
+-- (212) 555-0100 for ten digits; any other text as it is.
+CREATE FUNCTION dbo.FormatPhoneNumber (@Phone varchar(20))
+RETURNS varchar(25)
+AS
+BEGIN
+    RETURN CASE WHEN len(@Phone) = 10 THEN '(' + substring(@Phone, 1, 3) + ') ' + substring(@Phone, 4, 3) + '-' + substring(@Phone, 7, 4) ELSE @Phone END
+END
+GO
+
+-- Manual backup at end of day: writes a full backup into the server's backup folder and returns that
+-- folder, the file's name and Iscopy = 1 (the program copies it into the pharmacy's backup path).
+CREATE PROCEDURE RXP_BackupDatabase_Mannual AS
+BACKUP DATABASE dratefen TO DISK = '/var/tmp/dratefen-backup/' + db_name() + '_' + convert(varchar(8), getdate(), 112) + '.bak'
+SELECT '/var/tmp/dratefen-backup' AS LastBackupPath, db_name() + '_' + convert(varchar(8), getdate(), 112) + '.bak' AS FileName, '1' AS Iscopy
+GO
+
+-- POS departments and their categories (Department Settings). Is_Active and Active are 1 or 0.
+CREATE TABLE POS_Department (
+    Department_ID int IDENTITY(1,1) PRIMARY KEY,
+    Dept_Name varchar(50) NULL,
+    Description varchar(200) NULL,
+    Tax decimal(18,2) NULL DEFAULT 0,
+    Is_Active int NULL DEFAULT 1,
+    CreatedBy varchar(20) NULL,
+    CreatedDate datetime NULL,
+    ModifiedBy varchar(20) NULL,
+    ModifiedDate datetime NULL
+)
+GO
+CREATE TABLE POS_Category (
+    Category_ID int IDENTITY(1,1) PRIMARY KEY,
+    Department_ID int NULL,
+    CategoryName varchar(50) NULL,
+    CategoryDescription varchar(200) NULL,
+    Active int NULL DEFAULT 1,
+    CreatedBy varchar(20) NULL,
+    CreatedDate datetime NULL
+)
+GO
+
+-- Drug master details (issue 7): warning labels, brand/generic links, compound rows, price history, documents.
+CREATE TABLE rx_drugwarninglabel (
+    RecordID int IDENTITY(1,1) PRIMARY KEY,
+    Drugid int NULL,
+    CW1 varchar(200) NULL, CW2 varchar(200) NULL, CW3 varchar(200) NULL, CW4 varchar(200) NULL, CW5 varchar(200) NULL,
+    FW1 varchar(200) NULL, FW2 varchar(200) NULL, FW3 varchar(200) NULL, FW4 varchar(200) NULL, FW5 varchar(200) NULL,
+    Createddate datetime NULL
+)
+GO
+CREATE TABLE RX_GenDrugBrand (
+    RecordID int IDENTITY(1,1) PRIMARY KEY,
+    refrecordid int NULL,
+    Drugid int NULL,
+    IsManual int NULL DEFAULT 0
+)
+GO
+-- Inserted positionally: (BrandDrugID, GenericDrugRecordId).
+CREATE TABLE RX_BrandGenericDiscard (
+    BrandDrugID int NULL,
+    GenericDrugRecordId int NULL
+)
+GO
+CREATE TABLE rx_drugcompdetail (
+    RecordID int IDENTITY(1,1) PRIMARY KEY,
+    DrugID int NULL,
+    CompDrugID int NULL,
+    UnitCost decimal(18,2) NULL,
+    SubTotal decimal(18,2) NULL,
+    Unit varchar(20) NULL,
+    Qty decimal(18,2) NULL,
+    CompoundType varchar(20) NULL
+)
+GO
+CREATE TABLE rx_drugpricehistory (
+    RecordID int IDENTITY(1,1) PRIMARY KEY,
+    DrugID int NULL,
+    NDC varchar(50) NULL,
+    AcqCost decimal(18,2) NULL,
+    AWP decimal(18,2) NULL,
+    CreatedBy int NULL,
+    Source varchar(100) NULL,
+    CreatedDate datetime NULL
+)
+GO
+CREATE TABLE Rx_PatientDocument (
+    RecordID int IDENTITY(1,1) PRIMARY KEY,
+    DrugID int NULL,
+    FileName varchar(2000) NULL,
+    FileDesc varchar(200) NULL,
+    active int NULL DEFAULT 1
+)
+GO
+CREATE TABLE Rx_RxNetPricingList (
+    RecordID int IDENTITY(1,1) PRIMARY KEY,
+    DrugNDC varchar(50) NULL,
+    PricePerUnit decimal(18,4) NULL,
+    Active int NULL DEFAULT 1,
+    IsUseInRx int NULL DEFAULT 0
+)
+GO
+-- Wholesaler accounts whose item numbers the drug screen shows (McKesson, Cardinal, Smith Drug).
+CREATE TABLE sup_setting (
+    RecordID int IDENTITY(1,1) PRIMARY KEY,
+    VendorName varchar(100) NULL,
+    VendorAccountNumber varchar(50) NULL,
+    IsActive int NULL DEFAULT 1
+)
+GO
+-- Drugs staged for import into rx_drug (the rx_drug columns, with Schedule_Code for Schedule).
+CREATE TABLE Temp_RX_Drug (
+    RecordID int IDENTITY(1,1) PRIMARY KEY,
+    Drug_Name varchar(200) NULL, NDC_ProductID varchar(50) NULL, ExternalDrug varchar(50) NULL, Lexi_Drug_ID varchar(50) NULL, Lexi_Genproduct_ID int NULL,
+    DrugImage varchar(200) NULL, MonoGraphImage varchar(200) NULL, DrugColour varchar(50) NULL, DrugBColor varchar(50) NULL, DrugShape varchar(50) NULL,
+    DrugImprint varchar(100) NULL, BackID varchar(100) NULL, DrugDosageForm varchar(100) NULL, DrugStrength varchar(100) NULL, DrugRoute varchar(100) NULL,
+    Coating varchar(100) NULL, Schedule_Code varchar(50) NULL, PotUnitCode varchar(50) NULL, TherapeuticClass varchar(200) NULL, Intervention_Exception_Code varchar(20) NULL,
+    Pkg_Size decimal(18,2) NULL, Unit_Of_Measure varchar(20) NULL, Fed_Mec_Price decimal(18,2) NULL, Acquisition_Cost decimal(18,2) NULL, Qty_In_Hand decimal(18,2) NULL,
+    Min_Qty_On_Hand decimal(18,2) NULL, MaxQtyOnHand decimal(18,2) NULL, Drug_Type int NULL, SupplyItem int NULL, Control_Class int NULL, Manufacturer varchar(200) NULL,
+    Lot_Exp_Date datetime NULL, Lot varchar(50) NULL, Generic_Drug int NULL, Compound_Drug int NULL, Active_Drug int NULL, Remark varchar(500) NULL, SideEffect varchar(500) NULL
+)
+GO
+-- Drug packages; the boxes are written as quoted text, so amounts are kept as text.
+CREATE TABLE Rx_DrugPackage (
+    RecordID int IDENTITY(1,1) PRIMARY KEY,
+    DrugID int NULL,
+    Package varchar(50) NULL, UnitCost varchar(20) NULL, ODBCost varchar(20) NULL, AcqCost varchar(20) NULL, OtyOnHand varchar(20) NULL,
+    MinQty varchar(20) NULL, MaxQty varchar(20) NULL, Lot varchar(50) NULL, UPC varchar(50) NULL, SKU varchar(50) NULL, Expiry datetime NULL,
+    Mckesson varchar(50) NULL, ABBC varchar(50) NULL, KandF varchar(50) NULL, RepPh varchar(50) NULL, trent varchar(50) NULL, Status int NULL DEFAULT 0,
+    LastOnlineDate datetime NULL, LastModifiedDate datetime NULL, sellingUnitPrice varchar(20) NULL, sellingAcqPrice varchar(20) NULL, volume varchar(20) NULL,
+    odbpack varchar(20) NULL, defaultdays varchar(20) NULL, defaultqty varchar(20) NULL, splitlabel int NULL, splitlabel1 varchar(50) NULL, shrink int NULL,
+    maintainbypharma int NULL, odbmonitored int NULL
+)
+GO
+CREATE TABLE RX_Insurance (
+    RecordID int IDENTITY(1,1) PRIMARY KEY,
+    PlanName varchar(100) NULL,
+    Status int NULL DEFAULT 1
+)
+GO
+CREATE TABLE Rx_DrugPlanRef (
+    RecordID int IDENTITY(1,1) PRIMARY KEY,
+    DrugPackRefID int NULL,
+    PlanID int NULL,
+    PseudoDin varchar(50) NULL,
+    PackSize varchar(20) NULL,
+    Cost varchar(20) NULL,
+    RxPrice varchar(20) NULL
+)
+GO
+-- One-click (OTC) items of the till. Flags are 1/0; combos store their index.
+CREATE TABLE POS_OneClickItem (
+    Recordid int IDENTITY(1,1) PRIMARY KEY,
+    ItemName varchar(200) NULL,
+    ShortItemName varchar(100) NULL,
+    Price decimal(18,2) NULL,
+    Tax decimal(18,2) NULL,
+    Is_Active int NULL DEFAULT 1,
+    BarCode varchar(50) NULL,
+    IsDispalyOnPOS int NULL DEFAULT 0,
+    Qty_In_Hand decimal(18,2) NULL DEFAULT 0,
+    Pkg_Size varchar(20) NULL,
+    UPC varchar(50) NULL,
+    McKessoitemno varchar(50) NULL,
+    Min_Qty_On_Hand decimal(18,2) NULL,
+    MaxQtyOnHand decimal(18,2) NULL,
+    Manufacturer varchar(200) NULL,
+    UnitAcqCost decimal(18,2) NULL,
+    Discount decimal(18,2) NULL,
+    DiscountableItem int NULL DEFAULT 0,
+    FoodStamp int NULL DEFAULT 0,
+    Coupons int NULL DEFAULT 0,
+    FSAType int NULL DEFAULT 0,
+    CreatedBy int NULL,
+    CreatedDate datetime NULL,
+    ModifiedBy int NULL,
+    ModifiedDate datetime NULL
+)
+GO
+-- SIGIS-eligible OTC items, imported from fixed-width text files laid out by POS_OTCItemImportFormat.
+CREATE TABLE POS_SigisOtcItemDetail (
+    RecordID int IDENTITY(1,1) PRIMARY KEY,
+    UPC varchar(20) NULL,
+    ItemDescription varchar(100) NULL,
+    Category varchar(20) NULL,
+    CreatedDate datetime NULL
+)
+GO
+CREATE TABLE POS_OTCItemImportFormat (
+    RecordID int IDENTITY(1,1) PRIMARY KEY,
+    Field varchar(50) NULL,
+    Start int NULL,
+    Width int NULL
+)
+GO
+INSERT INTO POS_OTCItemImportFormat (Field, Start, Width) VALUES ('UPC', 1, 12), ('ItemDescription', 13, 60), ('Category', 73, 4)
+GO
+-- Vendors (Vendor Master). Status 1 active, 2 deleted; State is an Rx_Master RecordID. RegularInvMgmt reads
+-- "select *" by position: column 0 RecordID, column 2 VendorName.
+CREATE TABLE rx_vendor (
+    RecordID int IDENTITY(1,1) PRIMARY KEY,
+    Status int NULL DEFAULT 1,
+    VendorName varchar(100) NULL,
+    VendorAccNo varchar(50) NULL,
+    CustomerAccNo varchar(50) NULL,
+    ContactName varchar(100) NULL,
+    Address varchar(200) NULL,
+    City varchar(50) NULL,
+    State int NULL,
+    Phone varchar(20) NULL,
+    Zip varchar(20) NULL,
+    Fax varchar(20) NULL,
+    RepresentativeName varchar(100) NULL,
+    RepresentativePhone varchar(20) NULL,
+    RepresentativeFax varchar(20) NULL,
+    RepresentativeEmail varchar(100) NULL,
+    CreatedDate datetime NULL,
+    ModifiedDate datetime NULL
+)
+GO
+-- Kinds of stock a purchase or return line is of (Return Inventory, Inventory Update).
+CREATE TABLE rx_inventorytype (
+    RecordID int IDENTITY(1,1) PRIMARY KEY,
+    InvType varchar(50) NULL,
+    Status int NULL DEFAULT 1
+)
+GO
+INSERT INTO rx_inventorytype (InvType, Status) VALUES ('Regular', 1), ('Damaged', 1), ('Expired', 1)
+GO
+-- Stock movements of the OTC items: Type 'Purchased' (Inventory Update; ReturnedQty = quantity returned from it since),
+-- 'Returned' (Return Inventory; RefRecordID = the purchase line) and 'Audited' (Audit; AuditQty = the count).
+CREATE TABLE pos_inventoryupdate (
+    RecordID int IDENTITY(1,1) PRIMARY KEY,
+    ItemID int NULL,
+    VendorID int NULL,
+    InvoiceNo varchar(50) NULL,
+    Particular varchar(200) NULL,
+    InventoryType int NULL,
+    Type varchar(20) NULL,
+    QtyCredited decimal(18,2) NULL DEFAULT 0,
+    QtyDebited decimal(18,2) NULL DEFAULT 0,
+    ReturnedQty decimal(18,2) NULL DEFAULT 0,
+    AuditQty decimal(18,2) NULL,
+    AcqCost decimal(18,2) NULL,
+    RefRecordID int NULL,
+    CreatedBy int NULL,
+    CreatedDate datetime NULL
+)
+GO
+SET IDENTITY_INSERT RX_ApplicationModule ON
+GO
+INSERT INTO RX_ApplicationModule (RecordId, GroupModule, ModuleName, ApplicationId, IsActive) VALUES (171, 'Inventory Update', 'POS1', 'POS', 1)
+GO
+SET IDENTITY_INSERT RX_ApplicationModule OFF
+GO
+
+-- Payment dialog (POS_Payment) and charge accounts.
+-- A sale: pos_pos is the bill (RecordID = bill number), pos_posdetail its lines. RxID is the rx_process
+-- RecordID of an Rx line (0 for an OTC item); RxUniqueID is the line's own id as the sale screen gave it
+-- (the Rx id, or the OTC item's text id), and is what the cash ledger's ItemNo names on a return.
+-- OnDelivery: 0 paid at the till, 1 on-delivery sale not yet paid, 2 on-delivery paid.
+CREATE TABLE pos_pos (
+    RecordID int identity(1,1) primary key,
+    SubTotal decimal(18,2) null,
+    Discount decimal(18,2) null,
+    SalesTax decimal(18,2) null,
+    Country_StateTax decimal(18,2) null,
+    AmountToCollect decimal(18,2) null,
+    PaymentMode varchar(200) null,
+    OnDelivery int not null default 0,
+    OnDeliveryPayment decimal(18,2) null,
+    OnDeliveryPaymentDate datetime null,
+    OnDeliveryRemark varchar(500) null,
+    CreatedBy int null,
+    CreatedDate datetime null default getdate(),
+    ModifiedBy int null,
+    ModifiedDate datetime null
+)
+GO
+CREATE TABLE pos_posdetail (
+    RecordID int identity(1,1) primary key,
+    PosID int not null,
+    RxID int null default 0,
+    RxUniqueID varchar(100) null,
+    OTCRecordID varchar(50) null,
+    Description varchar(500) null,
+    Qty int null,
+    UnitPrice decimal(18,2) null,
+    Discount decimal(18,2) null,
+    Tax decimal(18,2) null,
+    TotalAmount decimal(18,2) null,
+    ReturnStatus int not null default 0,
+    ReturnAmount decimal(18,2) null,
+    IsChargeAcc int null,
+    BatchDesc varchar(100) null,
+    CreatedBy int null,
+    CreatedDate datetime null default getdate(),
+    ModifiedBy int null,
+    ModifiedDate datetime null
+)
+GO
+-- One row a tender. PaymentType: CASH, CHANGE (negative), CHEQUE, CC, DebitCard, FSA/HRA, ChargeAcc, Coupon,
+-- FoodStamp, CC-Master/CC-Maestro/CC-Visa/CC-AmericanExpress/CC-Other (Terminal2), CCReturned, DebitCardReturned.
+-- Card, RequestXML and ResponseXML are stored encoded (ClsGeneral.EncodePassword).
+CREATE TABLE pos_payment (
+    RecordID int identity(1,1) primary key,
+    POSID int null,
+    PaymentType varchar(50) null,
+    Amount decimal(18,2) null,
+    CreatedBy int null,
+    CreatedDate datetime null default getdate(),
+    CCEsignImage varchar(max) null,
+    TicketNumber varchar(50) null,
+    PCUser varchar(50) null,
+    Card varchar(500) null,
+    RequestXML varchar(max) null,
+    ResponseXML varchar(max) null,
+    TroutD varchar(50) null,
+    RefNumber varchar(50) null,
+    CardHolderName varchar(100) null,
+    CardType varchar(50) null,
+    CheckNo varchar(50) null,
+    Bank varchar(100) null,
+    BatchDesc varchar(100) null,
+    IsReturned int null default 0,
+    IsVoid int null default 0
+)
+GO
+-- The tenders of the payment dialog, with the function key that picks each one.
+CREATE TABLE POS_PaymentType (
+    RecordID int identity(1,1) primary key,
+    [Key] varchar(10) null,
+    [Type] varchar(50) not null,
+    Active int not null default 1
+)
+GO
+INSERT INTO POS_PaymentType ([Key], [Type], Active) VALUES
+('F2', 'Cash', 1), ('F3', 'Cheque', 1), ('F4', 'Credit Card', 1), ('F5', 'Debit Card', 1), ('F6', 'Food Stamp', 1),
+('F7', 'Coupon', 1), ('F8', 'ChargeAccount', 1), ('F9', 'Terminal2', 1), ('F11', 'FSA/HRA', 1),
+('', 'T2 Credit Card', 0), ('', 'T2 Debit Card', 0), ('', 'EBT Card', 0)
+GO
+-- Charge-account (house account) billing: one rx_billing row a charge-account holder (PatientID the patient
+-- it is for; GroupID its RX_ChargeAccountGroup, 0 none). CreditCard and CvvNo are kept encoded or plain.
+CREATE TABLE rx_billing (
+    RecordID int identity(1,1) primary key,
+    PatientID int null,
+    PName varchar(120) null,
+    Name varchar(120) null,
+    Address varchar(200) null,
+    City varchar(50) null,
+    State int null,
+    Zip varchar(10) null,
+    Phone varchar(20) null,
+    CreditCard varchar(200) null,
+    CvvNo varchar(100) null,
+    Exp_Date datetime null,
+    BillingType varchar(50) null,
+    GroupID int null default 0,
+    Remark varchar(500) null,
+    Status int not null default 1
+)
+GO
+ALTER TABLE rx_patient ADD EmailID varchar(100) NULL, SendBillingInfoAsMail bit NULL
+GO
+-- A charge account's statement lines: transtype 1 a sale put on account (AmtDebited), 2 a card refund,
+-- 3 a payment received (AmtCredited). Rx lines carry RxID, OTC items OCTID (their text id).
+CREATE TABLE RX_ChargeAccTransaction (
+    RecordID int identity(1,1) primary key,
+    IsReturned int null default 0,
+    TransType int null default 0,
+    BillNo varchar(50) null,
+    RxID int null,
+    OCTID varchar(100) null,
+    BillingID int null,
+    PatientID int null,
+    Perticular varchar(500) null,
+    TransactionDate datetime null,
+    AmtDebited decimal(18,2) null default 0,
+    AmtCredited decimal(18,2) null default 0,
+    Remark varchar(500) null,
+    RoutID varchar(200) null,
+    Status int null default 1,
+    CreatedBy int null,
+    CreatedDate datetime null default getdate()
+)
+GO
+CREATE TABLE RX_ChargeAccountGroup (
+    RecordID int identity(1,1) primary key,
+    GroupName varchar(100) not null,
+    Status int not null default 1
+)
+GO
+-- Payments received for a whole group (BillingID is the group's RecordID).
+CREATE TABLE rx_chargeaccgrouptransaction (
+    RecordID int identity(1,1) primary key,
+    RxID int null,
+    BillingID int null,
+    PatientID int null,
+    Perticular varchar(500) null,
+    TransactionDate datetime null,
+    AmtDebited decimal(18,2) null default 0,
+    AmtCredited decimal(18,2) null default 0,
+    Remark varchar(500) null,
+    RoutID varchar(200) null,
+    Status int null default 1,
+    IsReturned int null default 0,
+    TransType int null default 3,
+    CreatedBy int null,
+    CreatedDate datetime null default getdate()
+)
+GO
+CREATE TABLE Rx_ChargeAccPaymentHistory (
+    HistoryID int identity(1,1) primary key,
+    ChargeAccEditType varchar(50) null,
+    RecordID int null,
+    RxID int null,
+    BillingID int null,
+    PatientID int null,
+    Perticular varchar(500) null,
+    TransactionDate datetime null,
+    AmtDebited decimal(18,2) null,
+    AmtCredited decimal(18,2) null,
+    Remark varchar(500) null,
+    Status int null,
+    CreatedDate datetime null,
+    IsReturned int null,
+    TransType int null,
+    CreatedBy int null
+)
+GO
+-- Audit trail of till actions (TransationId 14 charge-account payment received, 15 group payment deleted).
+CREATE TABLE POS_tTransation (
+    RecordID int identity(1,1) primary key,
+    TransationId int null,
+    RefID int null,
+    Description varchar(500) null,
+    CreateDate datetime null default getdate(),
+    CreateBy int null,
+    RphID int null
+)
+GO
+-- The charge-account balance of a patient (debits less credits of its active statement lines).
+CREATE PROCEDURE Rxp_GetPatientoverdueBalance @PatientID int AS
+SELECT convert(decimal(18,2), isnull(sum(isnull(AmtDebited, 0) - isnull(AmtCredited, 0)), 0)) AS Due
+FROM RX_ChargeAccTransaction WHERE PatientID = @PatientID AND Status = 1
+GO
+-- The payments received for a charge-account group, newest first.
+CREATE PROCEDURE RXP_GetGroupPayments @BillingID int AS
+SELECT row_number() over(order by t.RecordID desc) AS SNo, convert(varchar(10), t.TransactionDate, 101) AS Dated,
+       isnull(t.RoutID, '') AS RoutID, t.Perticular AS Particular, g.GroupName, isnull(t.Remark, '') AS Remark,
+       convert(decimal(18,2), t.AmtCredited) AS [Amount Paid], t.PatientID, isnull(t.TransType, 0) AS transtype,
+       t.RecordID, t.BillingID AS GroupId
+FROM rx_chargeaccgrouptransaction t LEFT JOIN RX_ChargeAccountGroup g ON g.RecordID = t.BillingID
+WHERE t.BillingID = @BillingID AND t.Status = 1 ORDER BY t.RecordID desc
 GO

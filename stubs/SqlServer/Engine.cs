@@ -16,7 +16,7 @@ sealed class Engine : IDisposable
     public readonly NpgsqlConnection Db;
     public bool InTx;
     long txId;
-    static readonly HashSet<string> Ready = new();
+    static readonly Dictionary<string, long> Ready = new();
     static readonly bool Verbose = Environment.GetEnvironmentVariable("SQLSTANDIN_LOG") == "1";
 
     public static string ConnStr(string db) => $"Host=/var/run/postgresql;Username=root;Database={db};Pooling=false;Timeout=15;Command Timeout=0;No Reset On Close=true";
@@ -25,13 +25,17 @@ sealed class Engine : IDisposable
     {
         Db = new NpgsqlConnection(ConnStr(db));
         Db.Open();
-        lock (Ready) if (db != "postgres" && !Ready.Contains(db)) { Exec(Bootstrap); Ready.Add(db); }
+        // A database made anew under the same name gets the bootstrap again and fresh type information.
+        long oid; using (var c = new NpgsqlCommand("select oid::bigint from pg_database where datname = current_database()", Db)) oid = (long)c.ExecuteScalar();
+        lock (Ready) if (db != "postgres" && !(Ready.TryGetValue(db, out var was) && was == oid)) { Exec(Bootstrap); Db.ReloadTypes(); Ready[db] = oid; }
         Exec("set DateStyle='ISO, MDY'");
         LoadNames();
     }
 
     // Declared column names by their lower-case form.
     public Dictionary<string, string> Names = new();
+    // Result column names the running statement writes itself (kept as they are).
+    public HashSet<string> Kept = new();
     public void LoadNames()
     {
         if (Db.Database == "postgres") return;
@@ -54,6 +58,8 @@ sealed class Engine : IDisposable
         int h = toks.Count > 2 && toks[1].Is("or") && toks[2].Is("alter") ? 3 : 1;
         if (toks.Count > h + 1 && (toks[0].Is("create") || toks[0].Is("alter")) && (toks[h].Is("proc") || toks[h].Is("procedure")))
             try { return DefineProc(text, toks, h + 1, s, inProc); } catch (PostgresException e) { s.Error(e.MessageText); return false; }
+        if (toks.Count > h + 1 && toks[0].Is("create") && toks[h].Is("function"))
+            return Run(DefineFunction(toks, h + 1), "create", s, inProc);
         var stmts = Rewrite.Split(toks);
         for (int n = 0; n < stmts.Count; n++)
         try
@@ -78,11 +84,13 @@ sealed class Engine : IDisposable
                         using var c = new NpgsqlCommand("delete from _procs where name = $1", Db); c.Parameters.AddWithValue(name); c.ExecuteNonQuery();
                         continue;
                     }
+                case "backup" when second == "database":
+                    if (!Backup(st, s, inProc)) return false; continue;
                 case "declare": case "if": case "while": case "backup":
                     s.Error("The SQL Server stand-in does not support " + f.ToUpperInvariant() + " statements."); return false;
             }
             if (n == 0 && !SqlStarts.Contains(f) && (st[0].Kind == K.QId || f.Length > 0)) { if (!Exec(st, 0, s)) return false; continue; }
-            if (!Run(Rewrite.Statement(st), f, s, inProc)) return false;
+            if (!Run(Rewrite.Statement(st, Kept = new()), f, s, inProc)) return false;
         }
         catch (PostgresException e) { s.Error(e.MessageText); return false; }
         return true;
@@ -169,6 +177,41 @@ sealed class Engine : IDisposable
         return true;
     }
 
+    // CREATE FUNCTION name(@p type, ...) RETURNS type AS BEGIN RETURN expr END: a PostgreSQL SQL function.
+    static string DefineFunction(List<Tok> t, int i)
+    {
+        string name = t[i].Text; i++;
+        while (i + 1 < t.Count && t[i].IsOp(".")) { name = t[i + 1].Text; i += 2; }
+        int ret = t.FindIndex(i, x => x.Is("returns")), asAt = t.FindIndex(ret, x => x.Is("as")), rAt = t.FindIndex(asAt, x => x.Is("return"));
+        int end = t.FindLastIndex(x => x.Is("end"));
+        var ps = new List<string>();
+        for (int j = i; j < ret; j++)
+            if (t[j].Kind == K.Var)
+            {
+                int k = j + 1, d = 0;
+                for (; k < ret; k++) { if (t[k].IsOp("(")) d++; else if (t[k].IsOp(")") && --d < 0) break; else if (d == 0 && t[k].IsOp(",")) break; }
+                ps.Add("p_" + t[j].Text[1..].ToLowerInvariant() + " " + Rewrite.MapType(t, j + 1, k));
+                j = k;
+            }
+        var body = new List<Tok> { new Tok(K.Word, "select") };
+        body.AddRange(t.Skip(rAt + 1).Take((end > rAt ? end : t.Count) - rAt - 1).Select(x => x.Kind == K.Var ? new Tok(K.Word, "p_" + x.Text[1..].ToLowerInvariant()) : x));
+        return $"create or replace function {Rewrite.Ident(name)}({string.Join(", ", ps)}) returns {Rewrite.MapType(t, ret + 1, asAt)} language sql stable as $fn$ {Rewrite.Statement(body)} $fn$";
+    }
+
+    // BACKUP DATABASE name TO DISK = expr: pg_dump of the connection's database into that file.
+    bool Backup(List<Tok> st, ISink s, bool inProc)
+    {
+        var sel = new List<Tok> { new Tok(K.Word, "select") }; sel.AddRange(st.Skip(st.FindIndex(x => x.IsOp("=")) + 1));
+        string file;
+        using (var c = new NpgsqlCommand(Rewrite.Statement(sel), Db)) file = Convert.ToString(c.ExecuteScalar()).Replace('\\', '/');
+        Directory.CreateDirectory(Path.GetDirectoryName(file));
+        var p = System.Diagnostics.Process.Start("pg_dump", new[] { "-h", "/var/run/postgresql", "-U", "root", "-Fc", "-f", file, Db.Database });
+        p.WaitForExit();
+        if (p.ExitCode != 0) { s.Error("BACKUP DATABASE is terminating abnormally."); return false; }
+        s.Done(inProc ? DONEINPROC : DONE, 0x01, 0, 0);
+        return true;
+    }
+
     // EXEC [@rc =] name args, or a bare "name args" batch.
     bool Exec(List<Tok> st, int i, ISink s)
     {
@@ -247,6 +290,7 @@ sealed class Engine : IDisposable
 create extension if not exists citext;
 create table if not exists _colnames(lname text primary key, name text not null);
 create table if not exists _procs(name citext primary key, params text not null default '', body text not null);
+create or replace function db_name() returns text language sql stable as $$ select current_database()::text $$;
 create or replace function getdate() returns timestamp language sql stable as $$ select localtimestamp(3)::timestamp $$;
 create or replace function isnull(anycompatible, anycompatible) returns anycompatible language sql immutable as $$ select coalesce($1, $2) $$;
 create or replace function tsql_identity() returns bigint language plpgsql as $$ begin return lastval(); exception when others then return null; end $$;
@@ -316,6 +360,21 @@ do $$ begin
   if not exists (select 1 from pg_operator where oprname = '+' and oprleft = 'text'::regtype and oprright = 'text'::regtype) then
     create operator + (leftarg = text, rightarg = text, function = textcat);
   end if;
+end $$;
+-- A string compared with a date or a number is converted to the other side's type, as SQL Server does.
+do $$ declare s text; o text; x text; f text; n int := 0; begin
+  foreach s in array array['text', 'citext'] loop foreach x in array array['timestamp', 'int', 'bigint', 'numeric'] loop
+    foreach o in array array['=', '<>', '<', '>', '<=', '>='] loop
+      n := n + 1; f := '_cmp_' || s || '_' || replace(x, ' ', '') || '_' || n;
+      if not exists (select 1 from pg_operator where oprname = o and oprleft = s::regtype and oprright = x::regtype) then
+        execute format('create function %s(%s, %s) returns bool language sql immutable as $f$ select nullif(trim($1), '''')::%s %s $2 $f$', f, s, x, x, o);
+        execute format('create operator %s (leftarg = %s, rightarg = %s, function = %s)', o, s, x, f);
+      end if;
+      if not exists (select 1 from pg_operator where oprname = o and oprleft = x::regtype and oprright = s::regtype) then
+        execute format('create function %s_r(%s, %s) returns bool language sql immutable as $f$ select $1 %s nullif(trim($2), '''')::%s $f$', f, x, s, o, x);
+        execute format('create operator %s (leftarg = %s, rightarg = %s, function = %s_r)', o, x, s, f);
+      end if;
+    end loop; end loop; end loop;
 end $$;
 """;
 }

@@ -165,10 +165,20 @@ static class Rewrite
     }
 
     // Rewrites one T-SQL statement (token range) into PostgreSQL text.
+    [ThreadStatic] static HashSet<string> aliased;
+
+    // Rewrites one statement and collects the result column names it keeps as written.
+    public static string Statement(List<Tok> t, HashSet<string> kept)
+    {
+        aliased = kept;
+        try { return Statement(t); } finally { aliased = null; }
+    }
+
     public static string Statement(List<Tok> t)
     {
         if (t.Count > 2 && t[0].Is("create") && t[1].Is("table")) return CreateTable(t);
         if (t.Count > 3 && t[0].Is("alter") && t[1].Is("table")) return AlterTable(t);
+        if (t.Count > 3 && t[0].Is("create") && t[1].Is("view")) return CreateView(t);
         return Rw(t, 0, t.Count);
     }
 
@@ -186,6 +196,18 @@ static class Rewrite
         var names = starts.Where(s => t[s].Kind is K.Word or K.QId && !(t[s].L is "constraint" or "primary" or "unique" or "foreign" or "check" or "index"))
             .Select(s => t[s].Kind == K.QId ? t[s].Text.Trim('[', ']', '"') : t[s].Text).Where(n => n != n.ToLowerInvariant() && !n.Contains('\'')).ToList();
         return names.Count == 0 ? "" : "; insert into _colnames values " + string.Join(", ", names.Select(n => "('" + n.ToLowerInvariant() + "', '" + n + "')")) + " on conflict do nothing";
+    }
+
+    // A view's column aliases become its plain (folded) column names; their declared case is kept in _colnames.
+    static string CreateView(List<Tok> t)
+    {
+        int asAt = t.FindIndex(x => x.Is("as"));
+        var own = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        string sel = Rw(t, asAt + 1, t.Count, null, own);
+        foreach (var a in own.Keys) sel = sel.Replace(Q(a), Ident(a));
+        var names = own.Keys.Where(n => n != n.ToLowerInvariant()).ToList();
+        return "create or replace view " + Rw(t, 2, asAt) + " as " + sel
+            + (names.Count == 0 ? "" : "; insert into _colnames values " + string.Join(", ", names.Select(n => "('" + n.ToLowerInvariant() + "', '" + n + "')")) + " on conflict do nothing");
     }
 
     static string AlterTable(List<Tok> t)
@@ -243,7 +265,8 @@ static class Rewrite
                 i = c;
             }
         }
-        string Alias(string a) { aliases.TryAdd(a, a); return Q(a); }
+        string Alias(string a) { aliases.TryAdd(a, a); aliased?.Add(a); return Q(a); }
+        bool Start(int j) => j == afterSel || (j > s && t[j - 1].IsOp(","));
         for (int i = s; i < e; i++)
         {
             var k = t[i]; string w = k.Kind == K.Word ? k.L : null; Tok prev = i == afterSel ? new Tok(K.Word, "select") : i > s ? t[i - 1] : null;
@@ -300,6 +323,13 @@ static class Rewrite
                 int c = Math.Min(Close(t, i), e); o.Add("("); o.Add(Rw(t, i + 1, c, i + 1 < e && t[i + 1].Is("select") ? null : vis)); o.Add(")"); i = c; continue;
             }
             if (k.Kind == K.Sys) { o.Add(k.L is "@@identity" ? "tsql_identity()" : k.L is "@@error" or "@@trancount" ? "0" : k.Text); continue; }
+            // A bare column in the select list is named as the query writes it, as SQL Server names it.
+            if (sel && k.Kind is K.Word or K.QId && !call && !(w != null && Kw.Contains(w)) && AliasNext(t, i + 1, e)
+                && (Start(i) || (i >= s + 2 && t[i - 1].IsOp(".") && t[i - 2].Kind is K.Word or K.QId && Start(i - 2))))
+            {
+                o.Add(vis.TryGetValue(k.Text, out var a0) && (prev == null || !prev.IsOp(".") || dtabs.Contains(t[i - 2].Text)) ? Q(a0) : Emit(k));
+                o.Add("as"); o.Add(Alias(k.Text)); continue;
+            }
             if (sel && prev != null && (k.Kind is K.Str or K.QId || (w != null && !Kw.Contains(w) && !call)) && AliasPrev(prev) && !prev.IsOp(".")
                 && AliasNext(t, i + 1, e) && !(i + 1 < e && t[i + 1].IsOp(".")))
             { o.Add(Alias(k.Text)); continue; }

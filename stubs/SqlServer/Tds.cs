@@ -324,7 +324,7 @@ sealed class TdsSession : ISink
                 case CK.Bin: w.Write((byte)0xA5); w.Write((ushort)size[i]); break;
                 default: w.Write((byte)0xE7); w.Write((ushort)size[i]); w.Write(Collation); break;
             }
-            string name = r.GetName(i); if (name == "?column?") name = ""; else if (eng != null && eng.Names.TryGetValue(name, out var declared)) name = declared; if (name.Length > 128) name = name[..128];
+            string name = r.GetName(i); if (name == "?column?") name = ""; else if (eng != null && !eng.Kept.Contains(name) && eng.Names.TryGetValue(name, out var declared)) name = declared; if (name.Length > 128) name = name[..128];
             BVar(name);
         }
         foreach (var row in rows)

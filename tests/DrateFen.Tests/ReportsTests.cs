@@ -89,7 +89,7 @@ namespace DrateFen.Tests
             }
         }
 
-        [Fact(Skip = "SQL Server stand-in: unaliased select columns come back lower-cased (grid looks up NursingID)")]
+        [Fact]
         public void CopayTrackerGroupsTodaysHighCopayRxUnderEachNursingHome()
         {
             // Ids chosen so that one is part of the other's text ("10051," holds "1005"): each home still gets its rows.
@@ -119,7 +119,7 @@ namespace DrateFen.Tests
             }
         }
 
-        [Fact(Skip = "SQL Server stand-in: unaliased select columns come back lower-cased (grid looks up Qty)")]
+        [Fact]
         public void SalesReportSplitsTheRangesLinesIntoTaxableAndNonTaxable()
         {
             DateTime day = OwnDay();
@@ -147,7 +147,7 @@ namespace DrateFen.Tests
                 Assert.Equal(new[] { items[1] }, nonTaxable);
             }
         }
-            [Fact(Skip = "SQL Server stand-in: varchar compared with datetime in the batch list query (EODClosed_Load)")]
+        [Fact]
         public void EndOfDayClosesTheOpenBatchAndRefusesItOnceClosed()
         {
             DateTime now = ClsDate.ServerDateTime();
@@ -161,14 +161,14 @@ namespace DrateFen.Tests
                 Assert.True((bool)form.Tag);
                 messages = MessageBoxes.Capture(() => { form.Show(); Click(form, "btnGenerate"); }, DialogResult.No);
             }
-            Assert.Empty(messages);
-            Assert.Equal("False", DB.GetDataField("select IsDailyBatchClosed from POS_CashLedger where RecordID = " + batch, "IsDailyBatchClosed", 0));
+            Assert.Contains(messages, m => m.Contains("CLOSE, DAILY TRANSACTION"));
+            Assert.False(Convert.ToBoolean(DB.GetData("select IsDailyBatchClosed from POS_CashLedger where RecordID = " + batch).Rows[0][0]));
 
             using (POS.EODClosed form = new POS.EODClosed())
                 messages = MessageBoxes.Capture(() => { form.Show(); Click(form, "btnGenerate"); }, DialogResult.Yes);
             Assert.Contains(messages, m => m.Contains("Daily Transaction Batch closed"));
             DataTable closed = DB.GetData("select IsDailyBatchClosed, DailyBatchClosedDate from POS_CashLedger where RecordID = " + batch);
-            Assert.Equal("True", closed.Rows[0]["IsDailyBatchClosed"].ToString());
+            Assert.True(Convert.ToBoolean(closed.Rows[0]["IsDailyBatchClosed"]));
             Assert.NotEqual(DBNull.Value, closed.Rows[0]["DailyBatchClosedDate"]);
 
             using (POS.EODClosed form = new POS.EODClosed())

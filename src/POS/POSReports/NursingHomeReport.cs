@@ -191,13 +191,13 @@ namespace DrateFen.POS.POSReports
                 grvDrugHistry.Columns["CopayAmt"].Visible = false;
                 grvDrugHistry.Columns["Nursing_HomeName"].Visible = false;
                 grvDrugHistry.Columns["Phone"].Visible = false;
-                grvDrugHistry.Columns["SNo"].Width = 21;
-                grvDrugHistry.Columns["SNo"].HeaderText = "";
-                grvDrugHistry.Columns["total"].Width = 66;
-                grvDrugHistry.Columns["fill_date"].HeaderText = "FillDate";
+                grvDrugHistry.Columns["SNO"].Width = 21;
+                grvDrugHistry.Columns["SNO"].HeaderText = "";
+                grvDrugHistry.Columns["Total"].Width = 66;
+                grvDrugHistry.Columns["Fill_Date"].HeaderText = "FillDate";
                 grvDrugHistry.Columns["InsPaid"].Width = 66;
                 grvDrugHistry.Columns["RxPrintID"].Width = 80;
-                grvDrugHistry.Columns["payAmt"].Width = 66;
+                grvDrugHistry.Columns["PayAmt"].Width = 66;
                 grvDrugHistry.Columns["Drug_Name"].Width = 210;
                 grvDrugHistry.Columns["Drug_Name"].HeaderText = "Drug";
                 grvDrugHistry.Columns["PatientName"].Width = 200;
@@ -217,7 +217,7 @@ namespace DrateFen.POS.POSReports
             {
                 // A header row's SNo cell was left unset, so its value reads as an empty string. A
                 // numbered row always holds "1" or more.
-                if (grvDrugHistry.Rows[row.Index].Cells["SNo"].Value.ToString() == "") //--- Nursing home header row has no serial number.
+                if (grvDrugHistry.Rows[row.Index].Cells["SNO"].Value.ToString() == "") //--- Nursing home header row has no serial number.
                 {
                     grvDrugHistry.Rows[row.Index].DefaultCellStyle.BackColor = Color.LightGreen; //--- The complete Row set the color as LightGreen.
                     grvDrugHistry.Rows[row.Index].DefaultCellStyle.SelectionBackColor = Color.LightGreen; //--- while selecting Row it selects with LightGreen color.
