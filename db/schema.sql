@@ -355,8 +355,8 @@ GO
 INSERT INTO RX_PhrmRxProsessing (DisplayPollMessage, LineDisplayPort, ScanRxPath, BarCodeRxPath, DrugImagePath, DataBaseBackupPath, Theme, Status)
 VALUES ('', '', '', '', '', '', 1, 1)
 GO
-INSERT INTO RX_Miscellaneous (PatRemarkRx, PatRemarkPOS, EmailFrom, EmailPassword, SMTPServer, SMTPPort, EnableSSL, IsSigPadDisplay, IsCCSigPadDisplay, IsDebitSigPadDisplay, Status)
-VALUES (0, 0, 'pos@localhost', '', '127.0.0.1', '25', 0, 0, 0, 0, 1)
+INSERT INTO RX_Miscellaneous (PatRemarkRx, PatRemarkPOS, EmailFrom, EmailPassword, SMTPServer, SMTPPort, EnableSSL, IsSigPadDisplay, IsCCSigPadDisplay, IsDebitSigPadDisplay, SMSURL, Status)
+VALUES (0, 0, 'pos@localhost', '', '127.0.0.1', '25', 0, 0, 0, 0, 'http://127.0.0.1:31480/sms', 1)
 GO
 -- Pass is DrateFen.Utils.Encrypt.encryptPassword of the upper-cased password (the Login screen upper-cases what is typed):
 -- ADMIN/admin123, cashier/cashier123. AdminPass is kept as typed, as ChangePassword stores it.
@@ -526,6 +526,8 @@ CREATE TABLE rx_process (
     EsignImage varchar(200) null,
     IsEsigned int null,
     PickupDate datetime null,
+    FillwareRxID decimal(18,0) null,
+    PaymentDesc varchar(200) null,
     Status int not null default 1
 )
 GO

@@ -1,11 +1,13 @@
 #!/usr/bin/env bash
-# Starts the SQL Server stand-in (PostgreSQL + stubs/SqlServer on 127.0.0.1:$SQLPORT) and creates the database once from db/schema.sql.
+# Starts the SQL Server stand-in (PostgreSQL + stubs/SqlServer on 127.0.0.1:$SQLPORT) and creates the database once from db/schema.sql,
+# and the second pharmacy database ($RXDBNAME, default rxdb) once from stubs/RxDb/schema.sql.
 set -euo pipefail
 here="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
 root="$(dirname "$here")"
 port="${SQLPORT:-1433}"
 dbname="$(printf %s "${DBNAME:-dratefen}" | tr A-Z a-z)"
 schema="${SCHEMA:-$here/schema.sql}"
+rxdbname="$(printf %s "${RXDBNAME:-rxdb}" | tr A-Z a-z)"
 logdir="${SQLLOGDIR:-/tmp/sqlstandin}"
 mkdir -p "$logdir"
 
@@ -31,5 +33,8 @@ fi
 
 if ! psql -d postgres -tAc "select 1 from pg_database where datname='$dbname'" | grep -q 1; then
     dotnet "$dll" --load "$schema" --db "$dbname"
+fi
+if ! psql -d postgres -tAc "select 1 from pg_database where datname='$rxdbname'" | grep -q 1; then
+    dotnet "$dll" --load "$root/stubs/RxDb/schema.sql" --db "$rxdbname" >/dev/null
 fi
 echo "SQL Server stand-in on 127.0.0.1,$port; database $dbname"

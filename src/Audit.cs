@@ -536,8 +536,8 @@ namespace DrateFen
                     }
                     else if (Allctrls[0].GetType().ToString() == "GARLADOR.Date")
                     {
-                        ((GARLADOR.Date)Allctrls[0]).KeyDown += new KeyEventHandler(obj_KeyDown);
-                        ((GARLADOR.Date)Allctrls[0]).TabStop = false;
+                        ((DrateFen.Date)Allctrls[0]).KeyDown += new KeyEventHandler(obj_KeyDown);
+                        ((DrateFen.Date)Allctrls[0]).TabStop = false;
                     }
 
                 }
@@ -624,7 +624,7 @@ namespace DrateFen
                 }
                 else if (Allctrls[0].GetType().ToString() == "GARLADOR.Date")
                 {
-                    obj_KeyDown(((GARLADOR.Date)Allctrls[0]), new KeyEventArgs(Keys.Enter));
+                    obj_KeyDown(((DrateFen.Date)Allctrls[0]), new KeyEventArgs(Keys.Enter));
                 }
 
             }
@@ -947,7 +947,7 @@ namespace DrateFen
         /// </summary>
         private void Audit_Load(object sender, EventArgs e)
         {
-            txtDrug.CtrlType = "Drug";
+            txtDrug.CtrlType = "oneclickitem";
             txtUserName.Text = GlobalData.GlobalVariables.UserId;
             GetFocus();
             txtNewQtyinHand.SetDecimalPoint(2, 999999);
@@ -1039,7 +1039,7 @@ namespace DrateFen
         {
             if (!string.IsNullOrEmpty(txtDrug.Tag.ToString()))
             {
-                dtDrug = DrateFen.BLL.DB.GetData("select Recordid,Qty_In_Hand from rx_drug where recordid = '"+txtDrug.Tag.ToString().Replace("'", "''")+"'");
+                dtDrug = DrateFen.BLL.DB.GetData("select Recordid,Qty_In_Hand from pos_oneclickitem where recordid = '"+txtDrug.Tag.ToString().Replace("'", "''")+"'");
                 // The recorded quantity is cleared first so an id with no row leaves it blank, and
                 // validate then rejects the save.
                 txtQtyInHand.Text = "";

@@ -7,6 +7,7 @@ using System.Threading;
 using System.Management;
 using System.Security.Principal;
 using GlobalData;
+using DrateFen.BLL;
 using DrateFen.Utils;
 
 namespace DrateFen

@@ -1,4 +1,5 @@
 using DrateFen.Administration;
+using ClsGeneral = DrateFen.BLL.ClsGeneral;
 using GlobalData;
 using GARLADOR;
 using GARLADOR.Inventory;
@@ -287,7 +288,7 @@ namespace DrateFen
 
         private void ReorderInventoryMgmtToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            LoadForm(new POS.POSReports.OrderReport());
+            LoadForm(new RecorderInventoryReport());
         }
 
         private void DrugtToolStripMenuItem_Click(object sender, EventArgs e)
@@ -513,6 +514,7 @@ namespace DrateFen
 
         private void SigisItemToolStripMenuItem1_Click(object sender, EventArgs e)
         {
+            LoadForm(new POS.AddSigisOtcItem());
         }
 
         private void returnItemToolStripMenuItem_Click(object sender, EventArgs e)

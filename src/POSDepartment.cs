@@ -1511,7 +1511,8 @@ namespace DrateFen
         }
 
         /// <summary>
-        /// Returns the form to add mode. id is reset so adds are accepted, the combo is disabled,
+        /// Returns the form to add mode. id is reset so adds are accepted, deptid so Delete has no
+        /// department, the combo is disabled,
         /// and dt is emptied so no rows of an edited department are saved with the new one.
         /// </summary>
         private void btnAdd_Click(object sender, EventArgs e)
@@ -1521,6 +1522,7 @@ namespace DrateFen
                 btnSave.Visible = true;
                 btnAddCategory.Visible = true;
                 id = 0;
+                deptid = "0";
                 btnUpdate.Visible = false;
                 cmbDepartmentName.Enabled = false;
                 this.CategClear();
@@ -1558,14 +1560,15 @@ namespace DrateFen
         }
 
         /// <summary>
-        /// Edit mode reloads the combo and swaps Save for Update. dt is emptied so rows from add
-        /// mode are not kept.
+        /// Edit mode reloads the combo and swaps Save for Update. dt is emptied first so rows from
+        /// add mode are not kept; the reload then fills it with the first department's categories.
         /// </summary>
         private void btnEdit_Click(object sender, EventArgs e)
         {
             try
             {
                 cmbDepartmentName.Enabled = true;
+                dt.Clear();
                 this.GetDeptCmb();
                 btnUpdate.Visible = true;
                 btnSave.Visible = false;
@@ -1573,7 +1576,6 @@ namespace DrateFen
                 this.btnEdit.Enabled = true;
                 ClsGeneral.EnabledButton(new Button[] { this.btnAdd, this.btnEdit}, true);
                 ClsGeneral.SelectedButton(btnEdit);
-                dt.Clear();
 
             }
             catch (Exception Ex)
@@ -1673,8 +1675,8 @@ namespace DrateFen
             GlobalVariables.Isdeptadded = false;
             try
             {
-                // deptid is the id last picked in the combo, not the name in the text box. When it
-                // is "0" or empty, nothing is deleted.
+                // deptid is the id picked in the combo; btnAdd_Click resets it. When it is "0" or
+                // empty, nothing is deleted.
                 if (!String.IsNullOrEmpty(deptid) && deptid != "0")
                 {
                     if (Validation.v.MsgBoxWarningYesNo("Are you sure you want to delete this Department ?") == DialogResult.No)

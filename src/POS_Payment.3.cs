@@ -3,9 +3,7 @@ namespace DrateFen
     using DrateFen.BLL;
     using DrateFen.BLL.POS;
     using DrateFen.Controls;
-    using DrateFen.CardProcess.Transaction;
     using AxDevice;
-    using Device;
     using POS;
     using System;
     using System.Data;

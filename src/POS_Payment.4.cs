@@ -556,7 +556,7 @@ namespace DrateFen
                 if (ex.Message == "The data area passed to a system call is too small")
                     return;
                 else
-                    Validation.MsgBox(ex.Message);
+                    Validation.v.MsgBox(ex.Message);
 
             }
 

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using DrateFen.BLL;
 using System.Linq;
 using System.Windows.Forms;
 using GlobalData;

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using DrateFen.BLL;
 using System.Drawing;
 using System.Windows.Forms;
 using DrateFen.CardProcess;

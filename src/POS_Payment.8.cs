@@ -11,7 +11,6 @@ using System.Collections.Generic;
 using CrystalDecisions.Windows.Forms;
 using DrateFen.CardProcess;
 using AxDevice;
-using Device;
 namespace DrateFen
 {
     public partial class POS_Payment : Form

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using DrateFen.BLL;
 using DrateFen.Utils;
 using System.Drawing.Printing;
 
@@ -812,6 +813,7 @@ namespace DrateFen
                     else
                     {
                         Validation.v.MsgBox("added successfully.");
+                        GetId();
                     }
                     GlobalData.GlobalVariables.POSPrinter = txtPOSPrinter.Text.Trim();
                     GlobalData.GlobalVariables.RegularRecPrintNo = ClsGeneral.IsNumeric(txtRegularReceipt.Text.Trim()) ? txtRegularReceipt.Text.Trim() : "1";

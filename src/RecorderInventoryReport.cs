@@ -71,7 +71,7 @@ namespace DrateFen
         {
             try
             {
-                Flag = GlobalData.ClsGeneral.GetUserRights("29");
+                Flag = ClsGeneral.GetUserRights("29");
                 if (Flag != "FullAccess" && Flag != "ReadOnly")
                 {
                     v.MsgBox("You are not Authorized. \n\r Please contact your Administrator");
@@ -136,7 +136,7 @@ namespace DrateFen
                 if (Flag == "ReadOnly")
                 {
                     btnPrintReport.Enabled = false;
-                    GlobalData.ClsGeneral.EnabledButton(new Button[] { btnPrintReport }, false);
+                    ClsGeneral.EnabledButton(new Button[] { btnPrintReport }, false);
                 }
                 else
                     btnPrintReport.Enabled = true;
@@ -186,7 +186,7 @@ namespace DrateFen
         {
             try
             {
-                GlobalData.ClsGeneral.DgvSetting(dgvList, false, "Price,QOH,QtyUsed,AWP,Pkg Size", "SNo");
+                ClsGeneral.DgvSetting(dgvList, false, "Price,QOH,QtyUsed,AWP,Pkg Size", "SNo");
                 dgvList.ReadOnly = false;
 
                 dgvList.Columns["SNo"].Width = 30;
@@ -212,7 +212,7 @@ namespace DrateFen
         {
             try
             {
-                GlobalData.ClsGeneral.DgvSetting(dgvROL, false, "QOH,Pkg Size", "SNo");
+                ClsGeneral.DgvSetting(dgvROL, false, "QOH,Pkg Size", "SNo");
                 dgvROL.Columns["SNo"].Width = 30;
                 dgvROL.Columns["SNo"].HeaderText = "";
                 dgvROL.Columns["Item Name"].Width = 200;
@@ -404,13 +404,13 @@ namespace DrateFen
                     }
                 }
 
-                GlobalData.ClsGeneral.DgvPrinting(dgvPrint, printDocument1, "Reorder Report Summary", "", "");
+                ClsGeneral.DgvPrinting(dgvPrint, printDocument1, "Reorder Report Summary", "", "");
                 PrintPreviewDialog printPreview = new PrintPreviewDialog();
                 printPreview.Document = printDocument1;
                 printPreview.Width = 850;
                 printPreview.Height = 600;
                 printPreview.PrintPreviewControl.Zoom = 1;
-                GlobalData.ClsGeneral.BackGroundPopup(printPreview);
+                ClsGeneral.BackGroundPopup(printPreview);
             }
             catch (Exception err)
             {
@@ -439,10 +439,10 @@ namespace DrateFen
                     {
                         obj.originalGRDView = dgvList;
                     }
-                    GlobalData.ClsGeneral.MDIFormSetting(obj);
+                    ClsGeneral.MDIFormSetting(obj);
                     obj.maxcolallowed = 8;
                     obj.txtSNo.Focus();
-                    GlobalData.ClsGeneral.BackGroundPopup(obj);
+                    ClsGeneral.BackGroundPopup(obj);
                     if (obj.selectedcolumns == "")
                         return;
                     try
@@ -485,7 +485,7 @@ namespace DrateFen
             {
                 try
                 {
-                    bool more = GlobalData.ClsGeneral.MyDataGridViewPrinter.DrawDataGridView(e.Graphics);
+                    bool more = ClsGeneral.MyDataGridViewPrinter.DrawDataGridView(e.Graphics);
 
                     if (more == true)
                         e.HasMorePages = true;
@@ -519,12 +519,12 @@ namespace DrateFen
 
         private void btnCancel_MouseEnter(object sender, EventArgs e)
         {
-            GlobalData.ClsGeneral.MouseHoverSelect((Button)sender);
+            ClsGeneral.MouseHoverSelect((Button)sender);
         }
 
         private void btnPrintReport_MouseLeave(object sender, EventArgs e)
         {
-            GlobalData.ClsGeneral.EnabledButton(new Button[] { (Button)sender }, ((Button)sender).Enabled);
+            ClsGeneral.EnabledButton(new Button[] { (Button)sender }, ((Button)sender).Enabled);
         }
 
         private void printDocument1_EndPrint(object sender, PrintEventArgs e)
@@ -552,7 +552,7 @@ namespace DrateFen
             {
                 if (dgvROL.Rows.Count > 0)
                 {
-                    if (GlobalData.ClsGeneral.ExportReport(dgvROL, "ReorderInventoryManagment", progressBar1))
+                    if (ClsGeneral.ExportReport(dgvROL, "ReorderInventoryManagment", progressBar1))
                     {
                         v.MsgBox("Report Exported Successfully..!!");
                     }
@@ -569,7 +569,7 @@ namespace DrateFen
                
                     if (dgvList.Rows.Count > 0)
                     {
-                        if (GlobalData.ClsGeneral.ExportReport(dgvList, "ReorderInventoryManagment", progressBar1))
+                        if (ClsGeneral.ExportReport(dgvList, "ReorderInventoryManagment", progressBar1))
                         {
                             v.MsgBox("Report Exported Successfully..!!");
                         }
@@ -631,7 +631,7 @@ namespace DrateFen
                     {
                         showSearchControl(true);
                         DGVSearch.DataSource = res;
-                        GlobalData.ClsGeneral.DgvSetting(DGVSearch, true, "", "");
+                        ClsGeneral.DgvSetting(DGVSearch, true, "", "");
                         DGVSearch.Columns["Recordid"].Visible = false;
                         DGVSearch.Columns["Select"].HeaderText = "";
                         DGVSearch.Columns["Select"].Width = 30;
@@ -698,9 +698,9 @@ namespace DrateFen
                     row.Cells["Select"].Value = true;
                 }
                 if (DrugIdNDC != "")
-                    DrugIdNDC = DrugIdNDC + "," + GlobalData.ClsGeneral.GetCheckedDetail(DGVSearch, "Select", "RecordID");
+                    DrugIdNDC = DrugIdNDC + "," + ClsGeneral.GetCheckedDetail(DGVSearch, "Select", "RecordID");
                 else
-                    DrugIdNDC = GlobalData.ClsGeneral.GetCheckedDetail(DGVSearch, "Select", "RecordID");
+                    DrugIdNDC = ClsGeneral.GetCheckedDetail(DGVSearch, "Select", "RecordID");
 
                 ChangeRowColor();
             }
@@ -740,7 +740,7 @@ namespace DrateFen
                 }
                 else
                 {
-                    Row.DefaultCellStyle.BackColor = GlobalData.ClsGeneral.GridSNoEmptyColor;
+                    Row.DefaultCellStyle.BackColor = ClsGeneral.GridSNoEmptyColor;
                 }
             }
         }

@@ -561,14 +561,14 @@ namespace DrateFen
                 decimal qty2=0;
                 decimal qty3 = 0;
 
-                // Qty Rem is worked out per row as credited minus debited, not as a running
-                // balance. For example, 10 credited and 4 debited gives 6, whatever the rows above
-                // hold. SNo is renumbered 1..n in grid order, overwriting what the query returned.
+                // Qty Rem is the running balance, worked up from the oldest row at the bottom (the
+                // opening balance, when merged in) to the newest at the top. SNo is renumbered 1..n
+                // in grid order, overwriting what the query returned.
                 for (int i = dgvList.Rows.Count - 1; i >= 0; i--)
                 {
                     qty1 = Convert.ToDecimal(dgvList.Rows[i].Cells["Qty Credited"].Value.ToString());
                     qty2 = Convert.ToDecimal(dgvList.Rows[i].Cells["Qty Debited"].Value.ToString());
-                    remainqty = Convert.ToDecimal(qty1) - Convert.ToDecimal(qty2);
+                    remainqty = remainqty + Convert.ToDecimal(qty1) - Convert.ToDecimal(qty2);
                     dgvList.Rows[i].Cells["Qty Rem"].Value = remainqty.ToString();
                     // DataGridView column lookup by name ignores case, so "Sno" reaches the "SNo"
                     // column.
@@ -797,8 +797,8 @@ namespace DrateFen
 
                 if (dgvAllList.Rows.Count > 0)
                 {
-                    // Prints dtRegular, the table that Display All fills.
-                    PrintRegularManagmentReport(dtRegular);
+                    // Prints the table the grid shows, from Display or Display All.
+                    PrintRegularManagmentReport((DataTable)dgvAllList.DataSource);
                 }
                 else
                 {
@@ -876,9 +876,8 @@ namespace DrateFen
         {
             try
             {
-                // The item name comes from the filter panel's txtDrug; the UPC and quantity come
-                // from the detail panel.
-                string itemname = "Drug Name : " + txtDrug.TextBox1.Text + Environment.NewLine + "UPC : " + txtNDCNo.Text + Environment.NewLine+lblqty.Text;
+                // The item name, UPC and quantity come from the detail panel.
+                string itemname = "Drug Name : " + txtDrugName.TextBox1.Text + Environment.NewLine + "UPC : " + txtNDCNo.Text + Environment.NewLine+lblqty.Text;
                 DrateFen.Inventory.OTCDispanceReport objrpt = new DrateFen.Inventory.OTCDispanceReport();
                 crReportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                 objReportview = new Reportview();
@@ -987,12 +986,6 @@ namespace DrateFen
         private void btnAudit_Click(object sender, EventArgs e)
         {
             OpenAudit();
-            // After an audit, both search boxes switch from the "oneclickitem" type set in Load to
-            // "drug" with this class filter, and stay that way for the life of the form.
-            txtDrugName.Filter = "Control_Class not in('2','3')";
-            txtDrug.Filter = "Control_Class not in('2','3')";
-            txtDrugName.CtrlType = "drug";
-            txtDrug.CtrlType = "drug";
         }
         void OpenAudit()
         {
@@ -1001,7 +994,7 @@ namespace DrateFen
                 objAudit = new Audit();
                 objAudit.openMode = "Audit";
                 objAudit.DrugId = dgvAllList.Rows[drugSelectedRowIndex].Cells["RecordId"].Value.ToString();
-                objAudit.txtDrug.TextBox1.Text = dgvAllList.Rows[drugSelectedRowIndex].Cells["Drug Name"].Value.ToString();
+                objAudit.txtDrug.TextBox1.Text = dgvAllList.Rows[drugSelectedRowIndex].Cells["Item Name"].Value.ToString();
                 objAudit.txtQtyInHand.Text = dgvAllList.Rows[drugSelectedRowIndex].Cells["QOH"].Value.ToString();
                 objAudit.txtNewQtyinHand.textBox1.Focus();
                 objAudit.txtNewQtyinHand.textBox1.Select();
@@ -1080,10 +1073,6 @@ namespace DrateFen
                 if (dgvList.Rows[e.RowIndex].Cells["Type"].Value.ToString() == "Audited")
                 {
                     EditAudit(e.RowIndex);
-                    txtDrugName.Filter = "Control_Class not in('2','3')";
-                    txtDrug.Filter = "Control_Class not in('2','3')";
-                    txtDrugName.CtrlType = "drug";
-                    txtDrug.CtrlType = "drug";
                 }
                 else if (dgvList.Rows[e.RowIndex].Cells["Type"].Value.ToString() != "Audited")
                 {

@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Printing;
+using DrateFen.BLL;
 namespace DrateFen
 {
     /// <summary>
@@ -1000,7 +1001,7 @@ namespace DrateFen
                     int a = 0, b = 0, c = 0;
                     // The printer is chosen once per form instance and reused afterwards without
                     // the dialog. Cancelling leaves PrinterName empty, so the dialog is offered
-                    // again next time, and the print below still runs.
+                    // again next time, and nothing is printed.
                     if (PrinterName == "")
                     {
                         DialogResult result = printDialog1.ShowDialog();
@@ -1017,7 +1018,8 @@ namespace DrateFen
                         c = printDocument1.PrinterSettings.ToPage;
                         crReportDocument.PrintOptions.PrinterName = PrinterName;
                         // Copies are sent uncollated.
-                        crReportDocument.PrintToPrinter(a, false, b, c);
+                        if (PrinterName != "")
+                            crReportDocument.PrintToPrinter(a, false, b, c);
                     }
                     catch { }
                     #endregion

@@ -2,17 +2,14 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;
-using DrateFen.Check_Printing;
 using DrateFen.Utils;
+using DrateFen.BLL;
 using GlobalData;
 using System.Data.SqlClient;
 using static DrateFen.Validation;
-using DrateFen.UI_Enhance;
 using TemplateParser;
 using System.Runtime.InteropServices;
 using System.Net.Mail;
-using DrateFen.App_Startup.MultiLingual;
-using Acc = DrateFen.Controls.Accessability;
 using DrateFen.Controls;
 
 namespace DrateFen

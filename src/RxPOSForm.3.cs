@@ -16,8 +16,6 @@ using System.Management;
 using System.Drawing.Printing;
 using System.Net.NetworkInformation;
 using System.Configuration;
-using Device;
-using SigPlusNET;
 
 
 namespace DrateFen
@@ -205,6 +203,7 @@ namespace DrateFen
                     // The checkbox is toggled by hand from its FormattedValue, so one click flips
                     // it without needing edit mode to be entered first.
                     dgvRecords.Rows[e.RowIndex].Cells["Select"].Value = !(Boolean) dgvRecords.Rows[e.RowIndex].Cells["Select"].FormattedValue;
+                    deletealrec = false; // a row ticked by hand after Select All: Delete removes only the ticked rows
                      DgvSNoChangeColor("");
                 }
             }

@@ -1,4 +1,4 @@
-namespace DrateFen;
+namespace DrateFen {
 
 using GARLADORCustomControl;
 using System;
@@ -1298,4 +1298,5 @@ public partial class RxPOSForm : Form
         ResumeLayout(false);
         PerformLayout();
     }
+}
 }

@@ -661,6 +661,7 @@ namespace DrateFen
                         POSGlobal.IsManualOTCPriceUpdate = IsOtcPriceUpdate.ToString();
                         ClsGeneral.AutoLockTimeGapInSec = ClsGeneral.IsNumeric(txtLockAfterMin.Text.Trim()) == true ? Convert.ToInt32(txtLockAfterMin.Text.Trim()) * 60 : 0;
                         Validation.v.MsgBox("Saved successfully...");
+                        GetId();
                         return true;
                     }
                     catch (Exception ex)

@@ -264,8 +264,9 @@ namespace DrateFen
                     else
                     {
                         // The combo's ValueMember is RecordID, so the State column holds the
-                        // master row's RecordID, not its code text.
-                        this.cmbVendorState.SelectedValue = dt.Rows[0]["State"].ToString();
+                        // master row's RecordID, not its code text. It is given as the number the
+                        // combo holds: a text value matches no item under Mono.
+                        this.cmbVendorState.SelectedValue = dt.Rows[0]["State"];
                     }
                     if (string.IsNullOrEmpty(dt.Rows[0]["Phone"].ToString()))
                     {

@@ -28,7 +28,7 @@ namespace DrateFen.BLL
         public int UserType { get; set; }
         public string Status { get; set; }
 
-        const string ListQuery = "select row_number() over(order by LastName, FirstName) as SNo, RecordID, PCChargeUserID, UserName, LastName + ', ' + FirstName as Name, Rph_Initials as 'RPH Initial', Address, EmailID, State_license, case Status when 1 then 'Active' else 'InActive' end as Status from rx_user where Status <> 2 and UserID <> 'AUTO'";
+        const string ListQuery = "select row_number() over(order by LastName, FirstName) as Sno, RecordID, PCChargeUserID, UserName, LastName + ', ' + FirstName as Name, Rph_Initials as 'RPH Initial', Address, EmailID, State_license, case Status when 1 then 'Active' else 'InActive' end as Status from rx_user where Status <> 2 and UserID <> 'AUTO'";
 
         /// <summary>Result.Login when the user and password match an active user, "1" for an unknown user, "2" for a wrong password.</summary>
         public string Auth(string userName, string pwd)

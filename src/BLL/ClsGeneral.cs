@@ -6,6 +6,7 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Mail;
 using System.Text;
@@ -302,7 +303,8 @@ namespace DrateFen.BLL
             if (foreColor != Color.Empty && foreColor.A != 0)
                 btn.ForeColor = foreColor;
             float size;
-            if (!string.IsNullOrEmpty(fontName) && float.TryParse(fontSize, out size) && size > 0)
+            // Only a different font: Mono raises FontChanged for an equal one too (EODClosed's btnPrint restyles on FontChanged).
+            if (!string.IsNullOrEmpty(fontName) && float.TryParse(fontSize, out size) && size > 0 && !new Font(fontName, size, btn.Font.Style).Equals(btn.Font))
                 btn.Font = new Font(fontName, size, btn.Font.Style);
         }
         #endregion
@@ -464,12 +466,15 @@ namespace DrateFen.BLL
             List<string> values = new List<string>();
             try
             {
-                if (dgv.Columns[checkColumn] == null) return "";
+                // Names as .NET's grid compares them, whatever their case (Mono's grid minds case).
+                DataGridViewColumn checkCol = dgv.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => string.Equals(c.Name, checkColumn, StringComparison.OrdinalIgnoreCase));
+                DataGridViewColumn valueCol = dgv.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => string.Equals(c.Name, valueColumn, StringComparison.OrdinalIgnoreCase));
+                if (checkCol == null) return "";
                 foreach (DataGridViewRow row in dgv.Rows)
                 {
-                    object check = row.Cells[checkColumn].Value;
+                    object check = row.Cells[checkCol.Index].Value;
                     if (check != null && check != DBNull.Value && Convert.ToBoolean(check))
-                        values.Add(Convert.ToString(row.Cells[valueColumn].Value));
+                        values.Add(Convert.ToString(row.Cells[valueCol.Index].Value));
                 }
             }
             catch (Exception ex)

@@ -17,7 +17,7 @@ namespace DrateFen.BLL
 
         public static DataTable GetData(string sql)
         {
-            return GetData(sql, null, ConnectionString);
+            return GetData(sql, (SqlParameter[])null, ConnectionString);
         }
 
         public static DataTable GetData(string sql, SqlParameter[] parameters)
@@ -27,7 +27,7 @@ namespace DrateFen.BLL
 
         public static DataTable GetData(string sql, string connectionString)
         {
-            return GetData(sql, null, connectionString);
+            return GetData(sql, (SqlParameter[])null, connectionString);
         }
 
         static DataTable GetData(string sql, SqlParameter[] parameters, string connectionString)
@@ -51,6 +51,19 @@ namespace DrateFen.BLL
             using (SqlConnection conn = new SqlConnection(ConnectionString))
             using (SqlCommand cmd = new SqlCommand(spName, conn) { CommandType = CommandType.StoredProcedure })
                 new SqlDataAdapter(cmd).Fill(dt);
+            return dt;
+        }
+
+        /// <summary>Runs a stored procedure with one parameter and returns its first result set.</summary>
+        public static DataTable GetData(string spName, string paramName, string value)
+        {
+            DataTable dt = new DataTable();
+            using (SqlConnection conn = new SqlConnection(ConnectionString))
+            using (SqlCommand cmd = new SqlCommand(spName, conn) { CommandType = CommandType.StoredProcedure })
+            {
+                cmd.Parameters.AddWithValue(paramName, value);
+                new SqlDataAdapter(cmd).Fill(dt);
+            }
             return dt;
         }
 

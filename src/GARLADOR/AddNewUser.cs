@@ -516,7 +516,8 @@ namespace GARLADOR
                         txtCity.Text = dtRecord.Rows[0]["City"].ToString();
                         if (dtRecord.Rows[0]["State"].ToString() != "")
                         {
-                            cmbState.SelectedValue = dtRecord.Rows[0]["State"].ToString();
+                            // The stored number itself: Mono's combo does not match the text "12" to RecordID 12.
+                            cmbState.SelectedValue = dtRecord.Rows[0]["State"];
                         }
                         txtZip.Text = dtRecord.Rows[0]["Zip"].ToString();
                         // The box named for social security shows the State_license column, and

@@ -2095,10 +2095,11 @@ namespace GARLADOR
                         txtPhrmPhone.Text = dt.Rows[0]["Phone"].ToString();
                         txtPhrmRmk.Text = dt.Rows[0]["Remark"].ToString();
                         txtPhrmZip.Text = dt.Rows[0]["Zip"].ToString();
-                        cmbPhrmState.SelectedValue =  dt.Rows[0]["State"].ToString();
+                        // The stored number itself: Mono's combo does not match the text "12" to RecordID 12.
+                        cmbPhrmState.SelectedValue =  dt.Rows[0]["State"];
                         if (!String.IsNullOrEmpty(dt.Rows[0]["ServiceType"].ToString()))
                         {
-                            cmbPharmacyServiceType.SelectedValue = dt.Rows[0]["ServiceType"].ToString();
+                            cmbPharmacyServiceType.SelectedValue = dt.Rows[0]["ServiceType"];
                         }
                         else
                         {

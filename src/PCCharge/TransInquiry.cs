@@ -319,10 +319,10 @@ namespace DrateFen.PCCharge
                     foreach (DataGridViewRow dr in dgvResponse.Rows)
                     {
                         dgvResponse.Rows[dr.Index].Cells["Select"].Value = false;
-                        dgvResponse.Rows[dr.Index].Cells["select"].Style.BackColor = ClsGeneral.GridSNoEmptyColor;
+                        dgvResponse.Rows[dr.Index].Cells["Select"].Style.BackColor = ClsGeneral.GridSNoEmptyColor;
                     }
-                    dgvResponse.Rows[e.RowIndex].Cells["select"].Value = true;
-                    dgvResponse.Rows[e.RowIndex].Cells["select"].Style.SelectionBackColor = ClsGeneral.GridSNoColor;
+                    dgvResponse.Rows[e.RowIndex].Cells["Select"].Value = true;
+                    dgvResponse.Rows[e.RowIndex].Cells["Select"].Style.SelectionBackColor = ClsGeneral.GridSNoColor;
 
                     if (dgvResponse.Columns[e.ColumnIndex].Name.ToString().Trim().ToLower() == "actiontype")
                     {

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Gma.UserActivityMonitor;
+using DrateFen.BLL;
 using DrateFen.Controls;
 
 namespace DrateFen.POS
@@ -153,13 +154,13 @@ namespace DrateFen.POS
                     if (dt.Rows.Count > 0)
                     {
 
-                        if (DrugPackID == "" && DrugPackID == null)
+                        if (DrugPackID == "" || DrugPackID == null)
                         {
                             for (int i = 0; i < dgvPlan.Rows.Count; i++)
                             {
                                 // Each plan row is linked to the new package through the recid
                                 // that the insert returned.
-                                DrateFen.BLL.DB.GetData("insert into Rx_DrugPlanRef (DrugPackRefID,PlanID,PseudoDin,PackSize,Cost,RxPrice) values  ('" + SqlValue(dt.Rows[0]["recid"].ToString()) + "','" + SqlValue(dgvPlan.Rows[i].Cells["PlanID"].Value.ToString()) + "', '" + SqlValue(dgvPlan.Rows[i].Cells["PseudoDin"].Value.ToString()) + "','" + SqlValue(dgvPlan.Rows[i].Cells["PackSize"].Value.ToString()) + "', '" + SqlValue(dgvPlan.Rows[i].Cells["Cost"].Value.ToString()) + "','" + SqlValue(dgvPlan.Rows[i].Cells["RxPrice"].Value.ToString()) + "')");
+                                DrateFen.BLL.DB.GetData("insert into Rx_DrugPlanRef (DrugPackRefID,PlanID,PseudoDin,PackSize,Cost,RxPrice) values  ('" + SqlValue(dt.Rows[0]["recid"].ToString()) + "','" + SqlValue(dgvPlan.Rows[i].Cells["PlanID"].Value.ToString()) + "', '" + SqlValue(dgvPlan.Rows[i].Cells["DIN"].Value.ToString()) + "','" + SqlValue(dgvPlan.Rows[i].Cells["PackSize"].Value.ToString()) + "', '" + SqlValue(dgvPlan.Rows[i].Cells["Cost"].Value.ToString()) + "','" + SqlValue(dgvPlan.Rows[i].Cells["RxPrice"].Value.ToString()) + "')");
 
                             }
                         }

@@ -108,6 +108,7 @@ namespace DrateFen.POS
                             {
                                 if (entry.Key.ToString().ToLower().Trim() == "upc" && entry.Value.ToString().Replace("'", "").ToLower().Trim() == "upc")
                                 {
+                                    insertColumns = ""; // the header row: none of its columns go in
                                     break;
                                 }
                                 insertColumns = insertColumns + entry.Key + ",";

@@ -16,72 +16,6 @@ namespace DrateFen.POS
 {
     public partial class Drug : Form
     {
-        TextBox txtDIManufacturer;
-        ComboBox cmbDIUnitOfMes;
-        TextBox txtDIProductID;
-        ComboBox cmbDIControlClass;
-        ComboBox cmbDIDrugType;
-        PictureBox pbDrgImg;
-        DataGridView dgvBrandGenDrug;
-        Label lblDIListPriceUpdate;
-        RadioButton rdbDrugAdd;
-        public NumGARLADORCtrl txtAcquisitionCost;
-        public NumGARLADORCtrl txtDIFedMacPrice;
-        TextBox txtDIRec;
-        Label lblImage;
-        Label lblMonoImage;
-        DataGridView DGVsearchDrug1;
-        DataGridView DgvSearchbyNDC;
-        DataGridView DGVsearchDrug;
-        public TextBox txtDIDrugDesc;
-        public TextBox txtMedicaidNo;
-        public TextBox txtmedicareNo;
-        public TextBox txtPotUnitCode;
-        Date DtpLotExpDate;
-        public NumGARLADORCtrl txtPackageSize;
-        TextBox txtDILot;
-        ComboBox cmdIntervention;
-        TextBox txtDIN;
-        TextBox txtSchedule;
-        TextBox txtCW5;
-        TextBox txtCW4;
-        TextBox txtCW3;
-        TextBox txtCW2;
-        TextBox txtCW1;
-        TextBox txtFW5;
-        TextBox txtFW4;
-        TextBox txtFW3;
-        TextBox txtFW2;
-        TextBox txtFW1;
-        public TextBox txtCoating;
-        ComboBox cmbFormula;
-        TextBox txtDICurrentQtyOnHand;
-        public TextBox txtBackColor;
-        TextBox txtSideEffect;
-        public NumGARLADORCtrl txtDrugMaxQty;
-        ComboBox cmbDrugSupply;
-        public TextBox txtDrugRoute;
-        public TextBox txtDrugDosageForm;
-        public TextBox txtdrugstrength;
-        TextBox txtTherapeuticClass;
-        public TextBox txtBackID;
-        public TextBox txtImprint;
-        TextBox txtDIMinQtyOnHand;
-        public TextBox txtShape;
-        TextBox txtRemark;
-        public TextBox txtColor;
-        ComboBox cmbDIActiveDrug;
-        ComboBox cmbCompoundDrug;
-        ComboBox cmbDIBrandDrug;
-
-        Thread threadSetDrugEducation, threadDrugImage;
-        BLL.Drug objDrug = new BLL.Drug();
-        public string iDrugId;
-        private string Fromload;
-
-        private string LexiDrugId;
-        private string LexiGenProductId;
-        private string ImgPath;
 
         /// <summary>
         /// Loads one staged drug into the form. A blank or whitespace id returns at once and leaves
@@ -255,10 +189,10 @@ namespace DrateFen.POS
                         DtpLotExpDate.Value = Convert.ToDateTime(dtDrug.Rows[0]["Lot_Exp_Date"].ToString());
                     txtDILot.Text = dtDrug.Rows[0]["Lot"].ToString();
                     // Generic_Drug branches are tested in order, so the first match wins. Blank
-                    // and "1" both pick index 1 before the later "1" test can give 0. "2" picks 0,
-                    // and any non-numeric text picks 1.
+                    // picks index 1 (brand); "1" and "2" pick 0 (generic), as getData maps it; any
+                    // non-numeric text picks 1.
                     if (dtDrug.Rows[0]["Generic_Drug"].ToString().Trim() == "") cmbDIBrandDrug.SelectedIndex = 1;
-                    else if (dtDrug.Rows[0]["Generic_Drug"].ToString().Trim().ToLower() == "1") cmbDIBrandDrug.SelectedIndex = 1;
+                    else if (dtDrug.Rows[0]["Generic_Drug"].ToString().Trim().ToLower() == "1") cmbDIBrandDrug.SelectedIndex = 0;
                     else if (dtDrug.Rows[0]["Generic_Drug"].ToString().Trim().ToLower() == "2") cmbDIBrandDrug.SelectedIndex = 0;
                     else if (!ClsGeneral.IsNumeric(dtDrug.Rows[0]["Generic_Drug"].ToString().Trim())) cmbDIBrandDrug.SelectedIndex = 1;
                     else if (dtDrug.Rows[0]["Generic_Drug"].ToString() == "1") cmbDIBrandDrug.SelectedIndex = 0;

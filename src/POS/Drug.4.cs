@@ -513,7 +513,7 @@ namespace DrateFen.POS
                 ClsGeneral.DgvSetting(dgvpackage, true, "AWP,QOH,Pkg Size,Acquisition_Cost", "SNo,Select,Status");
                 dgvpackage.DefaultCellStyle.Font = new Font(dgvpackage.DefaultCellStyle.Font.FontFamily, 6.75f, System.Drawing.FontStyle.Regular);
                 dgvpackage.Visible = true;
-                dgvpackage.Columns["RecordId"].Visible = false;
+                dgvpackage.Columns["RecordID"].Visible = false;
                 dgvpackage.Columns["SNo"].Width = 30;
                 dgvpackage.Columns["Select"].Width = 30;
                 dgvpackage.Columns["SNo"].HeaderText = "";

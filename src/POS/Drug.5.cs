@@ -279,6 +279,7 @@ namespace DrateFen.POS
                     // id just assigned.
                     if (obj == null) obj = new GARLADORDrugDBService();
                     obj.UpdateLexiID(iDrugId, false); 
+                    warninglabel();
                     GlobalVariables.IsDrugToRefresh = false;
                     GlobalVariables.IsDrugToRefresh = true;
                     GlobalVariables.DrugRID = iDrugId;
@@ -323,10 +324,9 @@ namespace DrateFen.POS
 
                 else
                 {
-                    // Price history is written before RecordId is set from iDrugId, so it logs
-                    // whatever RecordId the object already held; acquisition cost is passed for
-                    // both cost arguments.
-                    objDrug.DrugPriceHistory(objDrug.RecordId.ToString().Trim(), objDrug.NDCProductID.ToString().Trim(), objDrug.AcquisitionCost.ToString().Trim(), objDrug.AcquisitionCost.ToString().Trim(), GlobalVariables.UserRID, "Manually From Drug Master");
+                    // Price history is logged under the drug being saved (iDrugId); acquisition
+                    // cost is passed for both cost arguments.
+                    objDrug.DrugPriceHistory(iDrugId.Trim(), objDrug.NDCProductID.ToString().Trim(), objDrug.AcquisitionCost.ToString().Trim(), objDrug.AcquisitionCost.ToString().Trim(), GlobalVariables.UserRID, "Manually From Drug Master");
                     // iDrugId must hold a whole number here; Convert.ToInt64 throws on any other
                     // text.
                     objDrug.RecordId = Convert.ToInt64(iDrugId);
@@ -338,7 +338,7 @@ namespace DrateFen.POS
                     GlobalVariables.IsDrugToRefresh = true;
                     GlobalVariables.DrugRID = iDrugId;
                     GlobalVariables.Drug_Name = txtDIDrugDesc.Text;
-                    // Warning labels are saved only on update; an insert skips them.
+                    // Warning labels are saved on update as on insert.
                     warninglabel();
                     if (FromRx == "Add")
                     {
@@ -777,6 +777,7 @@ namespace DrateFen.POS
                 DtGeneric(); 
                 dtEduMsg = null;
                 dtSource = null;
+                ImgPath = "";
                 lblDIListPriceUpdate.Text = "";
                 lblLastAcqPriceUpdate.Text = "";
                 cmbFSAType.SelectedIndex = 0;

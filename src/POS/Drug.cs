@@ -788,6 +788,192 @@ namespace DrateFen.POS
             }
         }
 
+        /// <summary>Fills the combos whose items carry a value (unit, refill expiry, control class, …).</summary>
+        private void fillComboBox()
+        {
+            try
+            {
+                BindCombo(cmbDIUnitOfMes, "Select", "0", "EA", "124", "GM", "125", "ML", "126");
+                BindCombo(cmbRifillExp, "Select", "", "12 Month", "12", "6 Month", "6", "NO VALIDITY", "0");
+                BindCombo(cmbDIControlClass, "Select", DrugClass.Select.ToString(), DrugClass.Regular.ToString(), DrugClass.Regular.ToString(),
+                    DrugClass.Controlled.ToString(), DrugClass.Controlled.ToString(), DrugClass.Narcotics.ToString(), DrugClass.Narcotics.ToString());
+                BindCombo(cmdIntervention, "Select", 0, "M0 - Prescriber consulted", "M0", "R0 - Pharmacist consulted", "R0", "P0 - Patient consulted", "P0");
+                BindCombo(cmbCompoundType, "Select", 0, "Capsule", "1", "Cream", "2", "Solution", "3", "Suspension", "4");
+                BindCombo(cmbunlistedcompound, "Select", 0, "Unlisted compound", "1");
+                cmbDrugSupply.DisplayMember = "Text";
+                cmbDrugSupply.ValueMember = "Value";
+                DataTable supply = new DataTable();
+                supply.Columns.Add("Text");
+                supply.Columns.Add("Value", typeof(int));
+                supply.Rows.Add("Select", 0);
+                supply.Rows.Add("Supply Item", 1);
+                cmbDrugSupply.DataSource = supply;
+            }
+            catch (Exception ex)
+            {
+                Validation.v.MsgBox(ex.Message);
+                DrateFen.BLL.Errorlog.WriteError("GARLADOR.Drug", "fillComboBox", ex.Message, ex);
+            }
+        }
+
+        /// <summary>Binds text/value pairs to a combo; a "Select" value of 0 is what BlankField resets to.</summary>
+        private static void BindCombo(ComboBox cmb, params object[] textValue)
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("Text");
+            dt.Columns.Add("Value", typeof(object));
+            for (int i = 0; i + 1 < textValue.Length; i += 2)
+                dt.Rows.Add(textValue[i], textValue[i + 1]);
+            cmb.DisplayMember = "Text";
+            cmb.ValueMember = "Value";
+            cmb.DataSource = dt;
+        }
+
+        /// <summary>Clears the compound tab: the ingredient rows, the entry boxes and the totals.</summary>
+        private void ClearCompoundDetail()
+        {
+            try
+            {
+                dgvCompound.DataSource = null;
+                txtCompoundTime.Text = "0.00";
+                txtChargePerMin.Text = "0.00";
+                txtSubTotal.Text = "0.00";
+                txtMarkUp.Text = "0.00";
+                txtTotalMin.Text = "0.00";
+                txtTotalMixtureCost.Text = "0.00";
+                if (cmbCompoundType.Items.Count > 0 && cmbunlistedcompound.Items.Count > 0)
+                    CmpdField();
+            }
+            catch (Exception ex)
+            {
+                DrateFen.BLL.Errorlog.WriteError("GARLADOR.Drug", "ClearCompoundDetail", ex.Message, ex);
+            }
+        }
+
+        /// <summary>Clears the brand/generic link tab.</summary>
+        private void clearGenDrug()
+        {
+            try
+            {
+                txtGenericBrand.TextBox1.Text = "";
+                txtGenericBrand.Tag = "";
+                dgvBrandGenDrug.DataSource = null;
+                txtSNo1.Text = "";
+                label25.Visible = false;
+                txtSNo1.Visible = false;
+                lblBrandDrug.Visible = false;
+            }
+            catch (Exception ex)
+            {
+                DrateFen.BLL.Errorlog.WriteError("GARLADOR.Drug", "clearGenDrug", ex.Message, ex);
+            }
+        }
+
+        /// <summary>Clears the price rules (cash, ODB, other) and the intervention fees.</summary>
+        private void clearPriceChart()
+        {
+            try
+            {
+                foreach (ComboBox cmb in new[] { cmbPriceForCash, cmbPriceForCash1, cmbPriceForODB, cmbPriceForODB1, cmbPriceForOther, cmbPriceForOther1 })
+                    if (cmb.Items.Count > 0) cmb.SelectedIndex = 0;
+                txtPriceForCash.Text = "";
+                txtPriceForODB.Text = "";
+                txtPriceForOther.Text = "";
+                txtInteven.Text = "";
+                txtInteven1.Text = "";
+                chkzeromarkup.Checked = false;
+            }
+            catch (Exception ex)
+            {
+                DrateFen.BLL.Errorlog.WriteError("GARLADOR.Drug", "clearPriceChart", ex.Message, ex);
+            }
+        }
+
+        /// <summary>The drug list's look: a Select column, amounts right, inactive drugs marked.</summary>
+        private void DGvSetting()
+        {
+            try
+            {
+                ClsGeneral.DgvSetting(dgvList, true, "Pkg Size,Acq Cost,QOH", "SNo,Status");
+                dgvList.Columns["RecordId"].Visible = false;
+                dgvList.Columns["SNo"].Width = 40;
+                dgvList.Columns["Drug Name"].Width = 250;
+                DgvSNoChangeColor("Active");
+            }
+            catch (Exception ex)
+            {
+                DrateFen.BLL.Errorlog.WriteError("GARLADOR.Drug", "DGvSetting", ex.Message, ex);
+            }
+        }
+
+        /// <summary>Lists every drug that is not deleted.</summary>
+        private void DisplayAll()
+        {
+            try
+            {
+                dtSource = objDrug.List("");
+                dgvList.DataSource = dtSource;
+                dgvList.Visible = dtSource.Rows.Count > 0;
+                label66.Visible = dgvList.Visible;
+                txtSNo.Visible = dgvList.Visible;
+                if (dgvList.Visible)
+                    DGvSetting();
+            }
+            catch (Exception ex)
+            {
+                Validation.v.MsgBox(ex.Message);
+                DrateFen.BLL.Errorlog.WriteError("GARLADOR.Drug", "DisplayAll", ex.Message, ex);
+            }
+        }
+
+        private void btnDisplayAll_Click(object sender, EventArgs e)
+        {
+            txtSearch.TextBox1.Text = "";
+            txtSearch.Tag = "";
+            btnSearch_Click(sender, e);
+        }
+
+        /// <summary>Save and Save &amp; Exit: the mandatory fields first, then SaveDrug.</summary>
+        private void btnDISave_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (!MandatoryFilled())
+                    return;
+                SaveDrug(sender, e);
+                Validation.v.MsgBox("Drug saved successfully..!!");
+            }
+            catch (Exception ex)
+            {
+                Validation.v.MsgBox(ex.Message);
+                DrateFen.BLL.Errorlog.WriteError("GARLADOR.Drug", "btnDISave_Click", ex.Message, ex);
+            }
+        }
+
+        /// <summary>Refuses the save, naming the first empty field of ClsGeneral.MandatioryCtlName.</summary>
+        private bool MandatoryFilled()
+        {
+            string[] names = { "txtDIDrugDesc", "txtDIProductID", "txtPackageSize", "cmbDIDrugType", "cmbDIUnitOfMes", "cmbDIControlClass" };
+            string[] captions = { "drug name", "NDC", "package size", "drug type", "unit of measure", "control class" };
+            for (int i = 0; i < names.Length; i++)
+            {
+                if (("," + ClsGeneral.MandatioryCtlName + ",").IndexOf("," + names[i] + ",") < 0)
+                    continue;
+                Control ctl = Controls.Find(names[i], true)[0];
+                bool empty = ctl is ComboBox ? ((ComboBox)ctl).SelectedIndex <= 0
+                    : ctl is DrateFen.Controls.NumGARLADORCtrl ? ((DrateFen.Controls.NumGARLADORCtrl)ctl).textBox1.Text.Trim() == ""
+                    : ctl.Text.Trim() == "";
+                if (empty)
+                {
+                    Validation.v.MsgBox((ctl is ComboBox ? "Please select " : "Please enter ") + captions[i] + "..!!");
+                    grpDrugTab.SelectedIndex = 0;
+                    ClsGeneral.setctrlfocus(ctl);
+                    return false;
+                }
+            }
+            return true;
+        }
+
         #endregion UserDefineMethods
     }
 }

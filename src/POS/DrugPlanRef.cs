@@ -428,10 +428,10 @@ namespace DrateFen.POS
                             Allctrls[0].KeyDown += new KeyEventHandler(obj_KeyDown);
                             Allctrls[0].TabStop = false;
                         }
-                        else if (Allctrls[0].GetType().ToString() == "GARLADOR.Date")
+                        else if (Allctrls[0].GetType().ToString() == "DrateFen.Date")
                         {
-                            ((GARLADOR.Date)Allctrls[0]).KeyDown += new KeyEventHandler(obj_KeyDown);
-                            ((GARLADOR.Date)Allctrls[0]).TabStop = false;
+                            ((DrateFen.Date)Allctrls[0]).KeyDown += new KeyEventHandler(obj_KeyDown);
+                            ((DrateFen.Date)Allctrls[0]).TabStop = false;
                         }
                     }
                 }

@@ -1377,10 +1377,11 @@ namespace DrateFen.POS
             pd.PrintPage += new System.Drawing.Printing.PrintPageEventHandler((sender1, e) => EODDrawString(e, dtPrint, EodBatchOpenDate));
             // With no receipt printer configured nothing prints and no message appears.
             if (PrinterName.Trim() == "") return;
-            pd.PrinterSettings.PrinterName = PrinterName;
             try
             {
-                // A print error is only shown, so the closing sequence carries on.
+                // A print error is only shown, so the closing sequence carries on (a printer that is
+                // not installed may already fail when it is named, as under Mono).
+                pd.PrinterSettings.PrinterName = PrinterName;
                 pd.Print();
             }
             catch (Exception ex)

@@ -1,3 +1,4 @@
+using DrateFen.BLL;
 using GlobalData;
 using System.Text;
 using System.Windows.Forms;

@@ -678,6 +678,7 @@ namespace DrateFen.POS
             {
 
                     blankForm();
+                    isUpdate = false;
                     grpBtn__.Visible = true;
                     grpSearch__.Visible = false;
                     grpItem.Visible = true;
@@ -1340,10 +1341,9 @@ namespace DrateFen.POS
                 {
                     string safeUPC = UPC.Replace("'", "''");
                     // The search text matches in three ways: BarCode exactly, UPC with hyphens
-                    // removed on both sides, or ItemName ending with the text, since the LIKE
-                    // pattern has a leading % only. Example: ASPIRIN finds BAYER ASPIRIN but not
-                    // ASPIRIN 81MG. Single quotes are doubled before the text goes into the SQL.
-                    DtTrans = DB.GetData(query + " where BarCode= '" + safeUPC + "' or replace(UPC,'-','')= '" + safeUPC.Replace("-", "") + "' or ItemName like'%" + safeUPC + "' order by ItemName ");
+                    // removed on both sides, or ItemName containing the text. Single quotes are
+                    // doubled before the text goes into the SQL.
+                    DtTrans = DB.GetData(query + " where BarCode= '" + safeUPC + "' or replace(UPC,'-','')= '" + safeUPC.Replace("-", "") + "' or ItemName like'%" + safeUPC + "%' order by ItemName ");
                 }
                 // With no rows, the grid is unbound and a message is shown, and the search box
                 // gets focus for another try.

@@ -290,6 +290,14 @@ sealed class Engine : IDisposable
 create extension if not exists citext;
 create table if not exists _colnames(lname text primary key, name text not null);
 create table if not exists _procs(name citext primary key, params text not null default '', body text not null);
+-- CONVERT(bit, x) gives a boolean, as SQL Server's bit reads in .NET; columns declared bit stay smallint.
+create or replace function tsql_bit(boolean) returns boolean language sql immutable as $$ select $1 $$;
+create or replace function tsql_bit(numeric) returns boolean language sql immutable as $$ select $1 <> 0 $$;
+create or replace function tsql_bit(bigint) returns boolean language sql immutable as $$ select $1 <> 0 $$;
+create or replace function tsql_bit(int) returns boolean language sql immutable as $$ select $1 <> 0 $$;
+create or replace function tsql_bit(smallint) returns boolean language sql immutable as $$ select $1 <> 0 $$;
+create or replace function tsql_bit(text) returns boolean language sql immutable as $$
+  select case when trim($1) ~ '^[-+]?[0-9.]+$' then trim($1)::numeric <> 0 else trim($1)::boolean end $$;
 create or replace function db_name() returns text language sql stable as $$ select current_database()::text $$;
 create or replace function getdate() returns timestamp language sql stable as $$ select localtimestamp(3)::timestamp $$;
 create or replace function isnull(anycompatible, anycompatible) returns anycompatible language sql immutable as $$ select coalesce($1, $2) $$;
@@ -375,6 +383,16 @@ do $$ declare s text; o text; x text; f text; n int := 0; begin
         execute format('create operator %s (leftarg = %s, rightarg = %s, function = %s_r)', o, x, s, f);
       end if;
     end loop; end loop; end loop;
+  -- A bit compared with a number: 0 is false, anything else true.
+  foreach x in array array['int', 'smallint', 'bigint', 'numeric'] loop foreach o in array array['=', '<>'] loop
+    n := n + 1; f := '_cmp_bool_' || x || '_' || n;
+    if not exists (select 1 from pg_operator where oprname = o and oprleft = 'boolean'::regtype and oprright = x::regtype) then
+      execute format('create function %s(boolean, %s) returns bool language sql immutable as $f$ select $1 %s ($2 <> 0) $f$', f, x, o);
+      execute format('create operator %s (leftarg = boolean, rightarg = %s, function = %s)', o, x, f);
+      execute format('create function %s_r(%s, boolean) returns bool language sql immutable as $f$ select ($1 <> 0) %s $2 $f$', f, x, o);
+      execute format('create operator %s (leftarg = %s, rightarg = boolean, function = %s_r)', o, x, f);
+    end if;
+  end loop; end loop;
 end $$;
 """;
 }

@@ -302,13 +302,13 @@ static class Rewrite
                 if (w == "convert" && a.Count >= 2)
                 {
                     string ty = MapType(t, a[0].s, a[0].e);
-                    o.Add(a.Count > 2 && ty == "citext" ? "tsql_style(" + R(a[1]) + ", " + R(a[2]) + ")" : "cast(" + R(a[1]) + " as " + ty + ")");
+                    o.Add(a.Count > 2 && ty == "citext" ? "tsql_style(" + R(a[1]) + ", " + R(a[2]) + ")" : t[a[0].s].Is("bit") ? "tsql_bit(" + R(a[1]) + ")" : "cast(" + R(a[1]) + " as " + ty + ")");
                 }
                 else if (w == "cast" && a.Count == 1)
                 {
                     int d = 0, asAt = -1;
                     for (int j = i + 2; j < c; j++) { if (t[j].IsOp("(")) d++; else if (t[j].IsOp(")")) d--; else if (d == 0 && t[j].Is("as")) asAt = j; }
-                    o.Add(asAt < 0 ? "cast(" + R((i + 2, c)) + ")" : "cast(" + R((i + 2, asAt)) + " as " + MapType(t, asAt + 1, c) + ")");
+                    o.Add(asAt < 0 ? "cast(" + R((i + 2, c)) + ")" : t[asAt + 1].Is("bit") ? "tsql_bit(" + R((i + 2, asAt)) + ")" : "cast(" + R((i + 2, asAt)) + " as " + MapType(t, asAt + 1, c) + ")");
                 }
                 else if (w is "scope_identity" or "ident_current") o.Add("tsql_identity()");
                 else if (w == "isnull" && a.Count == 2 && a[1].e - a[1].s <= 2 && t[a[1].e - 1].Kind == K.Num && (a[1].e - a[1].s == 1 || t[a[1].s].IsOp("-")))

@@ -9,7 +9,6 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
-using System.Xml.Linq;
 using DrateFen.BLL;
 using DrateFen.CardProcess;
 using DrateFen.PCCharge;
@@ -76,19 +75,24 @@ namespace DrateFen.Tests
             }
         }
 
-        /// <summary>Runs stubs/PcCharge/start.sh of the checkout the tests run from, unless the stand-in already listens.</summary>
         static void StartPcCharge()
+        {
+            Start("stubs/PcCharge/start.sh", Port);
+        }
+
+        /// <summary>Runs a stand-in's start script of the checkout the tests run from, unless the stand-in already listens on port.</summary>
+        internal static void Start(string script, int port)
         {
             try
             {
-                using (new TcpClient("127.0.0.1", Port))
+                using (new TcpClient("127.0.0.1", port))
                     return;
             }
             catch (SocketException) { }
             string root = new[] { AppDomain.CurrentDomain.BaseDirectory, Environment.CurrentDirectory, Environment.GetEnvironmentVariable("PWD") }
                 .Where(d => !string.IsNullOrEmpty(d)).Select(RepositoryRoot).FirstOrDefault(r => r != null);
             Assert.NotNull(root);
-            using (Process start = Process.Start(new ProcessStartInfo("bash", "stubs/PcCharge/start.sh") { WorkingDirectory = root, UseShellExecute = false }))
+            using (Process start = Process.Start(new ProcessStartInfo("bash", script) { WorkingDirectory = root, UseShellExecute = false }))
             {
                 start.WaitForExit();
                 Assert.Equal(0, start.ExitCode);
@@ -103,10 +107,6 @@ namespace DrateFen.Tests
             return null;
         }
 
-        static XElement Record(ProcessResult inquiry, string troutD)
-        {
-            return XElement.Parse(inquiry.XMLResponse).Elements("TRANS_RECORD").Single(r => (string)r.Element("TroutD") == troutD);
-        }
 
         [Fact]
         public void CreditChargeIsDeclinedUnlessTheTestApprovesIt()
@@ -130,33 +130,60 @@ namespace DrateFen.Tests
         }
 
         [Fact]
-        public void InquiryListsTheTransactionTheServerAnswered()
+        public void InquiryScreenListsTheServersTransactionAndVoidsIt()
         {
-            string user = CardUser();
-            ProcessResult sale = FactoryProcessCard.getProcessor(Sale(user, "7.25")).ProcessCreditCard(false, "", "", "");
+            GlobalVariables.UserId = "ADMIN";
+            GlobalVariables.UserRID = CardUser();
+            ApproveNextCharge();
+            ProcessResult sale = FactoryProcessCard.getProcessor(Sale(GlobalVariables.UserRID, "20.00")).ProcessCreditCard(false, "", "", "");
+            Assert.Equal("CAPTURED", sale.Result);
 
-            ProcessResult inquiry = FactoryProcessCard.getProcessor(new Config("", user)).TransactionEnquiry("", sale.TroutD, "CreditCard");
-
-            Assert.False(inquiry.Isvalidation);
-            XElement record = Record(inquiry, sale.TroutD);
-            Assert.Equal("7.25", (string)record.Element("Amount"));
-            Assert.Equal("DECLINED", (string)record.Element("Result"));
-            Assert.Equal("JOHN DOE", (string)record.Element("CardholderID"));
+            using (TransInquiry form = new TransInquiry())
+            {
+                DataGridView grid = null;
+                List<string> shown = MessageBoxes.Capture(() =>
+                {
+                    form.Show();
+                    Find<TextBox>(form, "txtTroutD").Text = sale.TroutD;
+                    Find<Button>(form, "btnProcess").PerformClick();
+                    grid = Find<DataGridView>(form, "dgvResponse");
+                    Assert.Equal("20.00", grid.Rows[0].Cells["Amount"].Value.ToString());
+                    Assert.Equal("JOHN DOE", grid.Rows[0].Cells["CardholderID"].Value.ToString());
+                    typeof(TransInquiry).GetMethod("dgvResponse_CellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(form, new object[] { grid, new DataGridViewCellEventArgs(grid.Columns["ActionType"].Index, 0) });
+                }, DialogResult.Yes);
+                Assert.Contains("VOIDED", shown);
+                Assert.Equal("VOIDED", grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["TroutD"].Value.ToString() == sale.TroutD).Cells["Status"].Value.ToString());
+            }
+            Assert.Equal("CC-Void", DB.GetDataField("select PaymentType from pos_payment where TroutD = '" + sale.TroutD + "'", "PaymentType", 0));
         }
 
         [Fact]
-        public void VoidMarksTheTransactionVoided()
+        public void CardSlipSignatureFormOpensWithNoPadAndCanBeCancelled()
         {
-            string user = CardUser();
-            ApproveNextCharge();
-            ProcessResult sale = FactoryProcessCard.getProcessor(Sale(user, "20.00")).ProcessCreditCard(false, "", "", "");
-            Assert.Equal("CAPTURED", sale.Result);
-
-            ICardProcessor processor = FactoryProcessCard.getProcessor(new Config("", user));
-            Assert.Equal("VOIDED", processor.VoidTransactions(sale.TroutD).Result);
-
-            Assert.Equal("VOIDED", (string)Record(processor.TransactionEnquiry("", sale.TroutD, "CreditCard"), sale.TroutD).Element("Status"));
-            Assert.NotEqual("VOIDED", processor.VoidTransactions(sale.TroutD).Result);
+            DB.GetData("insert into pos_devicesetting ([Type], DeviceID) values ('Esign', 100); update RX_Miscellaneous set IsCCSigPadDisplay = 1");
+            Esign.EsignForm opened = null;
+            Timer cancel = new Timer { Interval = 100 };
+            cancel.Tick += delegate
+            {
+                opened = Application.OpenForms.OfType<Esign.EsignForm>().FirstOrDefault() ?? opened;
+                if (opened != null && opened.Visible)
+                    Find<Button>(opened, "button3").PerformClick();
+            };
+            cancel.Start();
+            try
+            {
+                string sign = "?";
+                Assert.Empty(MessageBoxes.Capture(() => sign = new POS_Payment().GetCCSignature("john doe", "10.00", "cc")));
+                Assert.Equal("", sign);
+                Assert.NotNull(opened);
+                Assert.Equal("$ 10.00", Find<Label>(opened, "lblAmount").Text);
+            }
+            finally
+            {
+                cancel.Stop();
+                DB.GetData("delete from pos_devicesetting where [Type] = 'Esign'; update RX_Miscellaneous set IsCCSigPadDisplay = 0");
+            }
         }
         static T Find<T>(Form form, string name) where T : Control
         {

@@ -164,16 +164,213 @@ namespace DrateFen.Tests
             Assert.Contains(messages, m => m.Contains("CLOSE, DAILY TRANSACTION"));
             Assert.False(Convert.ToBoolean(DB.GetData("select IsDailyBatchClosed from POS_CashLedger where RecordID = " + batch).Rows[0][0]));
 
-            using (POS.EODClosed form = new POS.EODClosed())
-                messages = MessageBoxes.Capture(() => { form.Show(); Click(form, "btnGenerate"); }, DialogResult.Yes);
-            Assert.Contains(messages, m => m.Contains("Daily Transaction Batch closed"));
+            // Closing texts the day's summary to the gateway stand-in, prints the close-out receipt (to a printer
+            // that is not installed here, so its error shows and the close goes on) and backs the database up.
+            string sendTo = "555" + random.Next(1000000, 9999999), backups = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "eod-" + sendTo);
+            CardProcessTests.Start("stubs/SmsGateway/start.sh", 31480);
+            long setting = Insert("insert into Pos_OtherSetting (EODMessageNo) values (@To)", new SqlParameter("@To", sendTo));
+            DB.GetData("update RX_Miscellaneous set IsSmsFacility = 1, SMSUserID = 'pharm', Password = 'pw', MsgType = 'text', StampToSend = 'RXPOS'; update RX_PhrmRxProsessing set DataBaseBackupPath = @Path",
+                new[] { new SqlParameter("@Path", backups) });
+            try
+            {
+                using (POS.EODClosed form = new POS.EODClosed())
+                    messages = WithPharmacy(() => MessageBoxes.Capture(() => { form.Show(); form.thermalprinter = "EOD-RECEIPT"; Click(form, "btnGenerate"); }, DialogResult.Yes));
+            }
+            finally
+            {
+                Application.DoEvents(); // takes the quit message the close's Application.Exit posts, so the next dialog shows
+                DB.GetData("update RX_Miscellaneous set IsSmsFacility = 0; update RX_PhrmRxProsessing set DataBaseBackupPath = ''; delete from Pos_OtherSetting where RecordID = " + setting);
+            }
+            Assert.Contains("TEXT MESSAGE SENT SUCCESSFULLY..!!", messages);
+            string sms = System.IO.File.ReadAllLines("/tmp/sms-standin/received.jsonl").Last(l => l.Contains("\"to\":\"" + sendTo + "\""));
+            Assert.Contains("CA:", sms);
+            Assert.Contains(messages, m => PrinterError(m));
+            Assert.Contains("DATABASE BACKUP TAKEN SUCCESSFULLY", messages);
+            Assert.Contains(System.IO.Directory.GetFiles(backups), f => f.EndsWith(".bak"));
+            System.IO.Directory.Delete(backups, true);
+            Assert.Contains(messages, m => m.Contains("DAILY TRANSACTION BATCH CLOSED"));
             DataTable closed = DB.GetData("select IsDailyBatchClosed, DailyBatchClosedDate from POS_CashLedger where RecordID = " + batch);
             Assert.True(Convert.ToBoolean(closed.Rows[0]["IsDailyBatchClosed"]));
             Assert.NotEqual(DBNull.Value, closed.Rows[0]["DailyBatchClosedDate"]);
 
             using (POS.EODClosed form = new POS.EODClosed())
                 messages = MessageBoxes.Capture(() => { form.Show(); Click(form, "btnGenerate"); }, DialogResult.Yes);
-            Assert.Contains(messages, m => m.Contains("already closed"));
+            Assert.Contains(messages, m => m.Contains("ALREADY CLOSED"));
+        }
+            /// <summary>
+        /// Runs the action answering message boxes with answer and any other dialog (the print dialog) with OK;
+        /// returns the message texts, and "[Title]" for each other dialog.
+        /// </summary>
+        static List<string> Drive(Action action, DialogResult answer = DialogResult.OK)
+        {
+            List<string> texts = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !seen.Contains(f)).ToList())
+                {
+                    seen.Add(f);
+                    FieldInfo field = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    texts.Add(field != null ? (string)field.GetValue(f) : "[" + f.Text + "]");
+                    f.DialogResult = field != null ? answer : DialogResult.OK;
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+
+        /// <summary>Runs the action with a pharmacy row (the reports' headings read it), added for it when there is none.</summary>
+        static T WithPharmacy<T>(Func<T> action)
+        {
+            bool added = DB.GetData("select RecordID from rx_pharmacy").Rows.Count == 0;
+            if (added)
+                DB.GetData("insert into rx_pharmacy (Name, nickname, Address, City, State, Zip, Phone, Fax) select 'MAIN STREET PHARMACY', 'MAIN', '1 MAIN ST', 'SPRINGFIELD', min(RecordID), '62701', '2175550100', '2175550101' from Rx_Master where Type = 'State'");
+            try { return action(); }
+            finally { if (added) DB.GetData("delete from rx_pharmacy"); }
+        }
+
+        /// <summary>What a print to a printer that is not installed here may show (Mono has no printer without CUPS).</summary>
+        static bool PrinterError(string message)
+        {
+            return message.ToLower().Contains("printer") || message.ToLower().Contains("object reference");
+        }
+
+        static long Payment(long bill, string type, decimal amount, DateTime at, string card = null)
+        {
+            return Insert("insert into pos_payment (POSID, PaymentType, Amount, CreatedBy, CreatedDate, Card, CardHolderName, TroutD) values (@Bill, @Type, @Amount, 1, @At, @Card, @Holder, @TroutD)",
+                new SqlParameter("@Bill", bill), new SqlParameter("@Type", type), new SqlParameter("@Amount", amount), new SqlParameter("@At", at),
+                new SqlParameter("@Card", card == null ? (object)DBNull.Value : ClsGeneral.EncodePassword(card)), new SqlParameter("@Holder", card == null ? "" : "JOHN DOE"),
+                new SqlParameter("@TroutD", card == null ? "" : "T" + bill));
+        }
+
+        /// <summary>A bill of one line sold at the given moment, with its ledger row as the payment screen writes it.</summary>
+        static long Sale(DateTime at, string item, decimal total)
+        {
+            long bill = Insert("insert into pos_pos (SubTotal, Discount, SalesTax, AmountToCollect, PaymentMode, CreatedBy, CreatedDate) values (@Total, 0, 0, @Total, 'CASH', 1, @At)",
+                new SqlParameter("@Total", total), new SqlParameter("@At", at));
+            DB.GetData("insert into pos_posdetail (PosID, RxID, RxUniqueID, Description, Qty, UnitPrice, Discount, Tax, TotalAmount, CreatedDate) values (@Bill, 0, 'OTC1', @Item, 1, @Total, 0, 0, @Total, @At); "
+                + "insert into POS_CashLedger ([Description], BillNo, Credit, Debit, PaymentModeDesc, CreatedBy, CreatedDate) values (1, @Bill, @Total, 0, 'CASH', 1, @At)",
+                new[] { new SqlParameter("@Bill", bill), new SqlParameter("@Item", item), new SqlParameter("@Total", total), new SqlParameter("@At", at) });
+            return bill;
+        }
+
+        [Fact]
+        public void DailyBatchListsTheDaysLedgerWithItsTenderTotalsAndPrints()
+        {
+            DateTime day = OwnDay().AddHours(9);
+            Insert("insert into POS_CashLedger ([Description], Credit, Debit, PaymentModeDesc, DailyBatchOpenDate, CreatedBy, CreatedDate) values (3, 100, 0, 'CASH', @At, 1, @At)", new SqlParameter("@At", day));
+            long bill = Sale(day.AddHours(1), "Shampoo", 95m);
+            Payment(bill, "CASH", 50m, day.AddHours(1));
+            Payment(bill, "CHANGE", -5m, day.AddHours(1));
+            Payment(bill, "CC", 20m, day.AddHours(1), "4111111111111111");
+            Payment(bill, "CHEQUE", 30m, day.AddHours(1));
+
+            using (POS_BatchReport form = new POS_BatchReport())
+            {
+                Assert.True((bool)form.Tag);
+                List<string> shown = WithPharmacy(() => Drive(() =>
+                {
+                    form.Show();
+                    Find<DateTimePicker>(form, "dtpFrom").Value = day;
+                    Find<DateTimePicker>(form, "dtpTo").Value = day;
+                    Click(form, "btnGenerate");
+                    Click(form, "btnPrint");
+                }));
+                Assert.Equal(new[] { "[Print]" }, shown.Where(m => !PrinterError(m) && m != "DATA NOT FOUND"));
+
+                Assert.Equal(new[] { "Opening Bal Set", "Sale Bill No " + bill }, Column(Find<DataGridView>(form, "dgvBatchCash"), "Description"));
+                Assert.Equal(new[] { 145m, 20m, 30m, 5m }, new[] { "lblCash", "lblCC", "lblCheck", "lblChange" }.Select(l => Convert.ToDecimal(Find<Label>(form, l).Text)));
+            }
+        }
+
+        [Fact]
+        public void PickedUpReportListsTheRangesPickupsAndPrints()
+        {
+            DateTime day = OwnDay();
+            string tag = random.Next(100000, 999999).ToString();
+            long picked = AddRx("K" + tag, "PICKED, PAM", day.AddDays(-2), 10m, 0, 0, 1);
+            long other = AddRx("L" + tag, "LATER, LOU", day.AddDays(-2), 10m, 0, 0, 1);
+            DB.GetData("update rx_process set PickupDate = @Day where RecordID = @Id", new[] { new SqlParameter("@Day", day.AddHours(15)), new SqlParameter("@Id", picked) });
+            DB.GetData("update rx_process set PickupDate = @Day where RecordID = @Id", new[] { new SqlParameter("@Day", day.AddDays(3)), new SqlParameter("@Id", other) });
+
+            using (PickedUpReport form = new PickedUpReport())
+            {
+                Assert.True((bool)form.Tag);
+                List<string> shown = Drive(() =>
+                {
+                    form.Show();
+                    Find<DateTimePicker>(form, "dtpFromDate").Value = day;
+                    Find<DateTimePicker>(form, "dtpToDate").Value = day;
+                    Click(form, "btnSearch");
+                    Click(form, "btnPrint1");
+                });
+                Assert.All(shown, m => Assert.True(m == "[Print]" || m == "RECORD NOT FOUND" || PrinterError(m), m));
+                DataGridView grid = Find<DataGridView>(form, "dgvPickedup");
+                Assert.Equal(new[] { "K" + tag }, Column(grid, "Rx#"));
+                Assert.Equal("PICKED, PAM", Convert.ToString(grid.Rows[0].Cells["PatientName"].Value));
+            }
+        }
+
+        [Fact]
+        public void ReceiptReprintFindsTheBillAndPrintsIt()
+        {
+            DateTime day = OwnDay().AddHours(10);
+            long bill = Sale(day, "Vitamin D", 12m);
+            long setting = Insert("insert into Pos_OtherSetting (IsPatChargeAccAmtOnBill) values (1)");
+            try
+            {
+                using (ReprintReceipt form = new ReprintReceipt())
+                {
+                    List<string> shown = Drive(() =>
+                    {
+                        form.Show();
+                        Find<DateTimePicker>(form, "dtpFrom").Value = day;
+                        Find<DateTimePicker>(form, "dtpTo").Value = day;
+                        Find<TextBox>(form, "txtBillNo").Text = bill.ToString();
+                        Click(form, "btnGenerate");
+                        DataGridView grid = Find<DataGridView>(form, "dgvSearch");
+                        Assert.Equal(new[] { "Sale Bill No " + bill }, Column(grid, "Description"));
+                        grid.Rows[0].Cells["Select"].Value = true;
+                        Click(form, "btnPrint");
+                    }, DialogResult.Yes);
+                    Assert.Equal("DO YOU WANT PRINT BILL", shown.SkipWhile(m => m == "DATA NOT FOUND").First());
+                    Assert.All(shown.SkipWhile(m => m == "DATA NOT FOUND").Skip(1), m => Assert.True(PrinterError(m), m));
+                }
+            }
+            finally { DB.GetData("delete from Pos_OtherSetting where RecordID = @Id", new[] { new SqlParameter("@Id", setting) }); }
+        }
+
+        [Fact]
+        public void CardReceiptReprintAndOrderSummaryShowTheirRows()
+        {
+            DateTime day = OwnDay().AddHours(11);
+            long bill = Sale(day, "Bandages", 18m);
+            Payment(bill, "CC", 18m, day, "4111111111111111");
+
+            using (CardProcessSummaryReport cards = new CardProcessSummaryReport())
+            using (OrderSummaryReport orders = new OrderSummaryReport())
+            {
+                List<string> shown = Drive(() =>
+                {
+                    foreach (Form form in new Form[] { cards, orders })
+                    {
+                        form.Show();
+                        Find<DateTimePicker>(form, "dtpFrom").Value = day;
+                        Find<DateTimePicker>(form, "dtpTo").Value = day;
+                        Click(form, "btnGenerate");
+                    }
+                    Click(cards, "btnPrint");
+                });
+                Assert.All(shown, m => Assert.True(PrinterError(m), m));
+                DataGridView cardGrid = Find<DataGridView>(cards, "dgvList");
+                Assert.Equal(new[] { bill.ToString() }, Column(cardGrid, "Bill No"));
+                Assert.Equal("CC", Convert.ToString(cardGrid.Rows[0].Cells["Type"].Value));
+                Assert.Equal(new[] { bill.ToString() }, Column(Find<DataGridView>(orders, "dgvList"), "Bill No"));
+                Assert.Equal("18.00", Convert.ToString(Find<DataGridView>(orders, "dgvList").Rows[0].Cells["Total"].Value));
+            }
         }
     }
 }

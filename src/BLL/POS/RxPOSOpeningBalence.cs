@@ -126,6 +126,72 @@ namespace DrateFen.BLL.POS
             }
         }
 
+        /// <summary>Records cash picked up from the till (a Debit, Description 4) in the open batch.</summary>
+        public bool ProcessPickUpBalance(RxPOSOpeningBalence obj, string rphRecordId)
+        {
+            return AddLedger(4, Convert.ToDecimal(obj.PickUpBalance), 0, obj, rphRecordId, "ProcessPickUpBalance");
+        }
+
+        /// <summary>Opens the day's batch with its opening cash (a Credit, Description 3).</summary>
+        public bool ProcessOpeningBalance(RxPOSOpeningBalence obj, string rphRecordId)
+        {
+            return AddLedger(3, 0, Convert.ToDecimal(obj.PickUpBalance), obj, rphRecordId, "ProcessOpeningBalance");
+        }
+
+        /// <summary>
+        /// Takes (or, edit, changes) the payment of an on-delivery bill: pos_pos becomes paid (ondelivery 2) and
+        /// the cash received is the ledger's On Delivery Payment row (Credit, Description 8) of that bill.
+        /// </summary>
+        public bool ProcessOnDeliveryPayment(string billNo, decimal amount, string remark, bool isEdit, string createdBy)
+        {
+            try
+            {
+                SqlParameter[] p =
+                {
+                    new SqlParameter("@BillNo", Convert.ToInt64(billNo)),
+                    new SqlParameter("@Amount", amount),
+                    new SqlParameter("@Remark", remark ?? ""),
+                    new SqlParameter("@CreatedBy", string.IsNullOrEmpty(createdBy) ? (object)DBNull.Value : Convert.ToInt64(createdBy))
+                };
+                DB.GetData("update pos_pos set ondelivery = 2, OnDeliveryPayment = @Amount, OnDeliveryPaymentDate = getdate(), OnDeliveryRemark = @Remark where RecordID = @BillNo", p);
+                if (isEdit)
+                    DB.GetData("update POS_CashLedger set Credit = @Amount, Remark = @Remark, ModifiedDate = getdate() where [Description] = 8 and BillNo = @BillNo", p);
+                else
+                    DB.GetData("insert into POS_CashLedger ([Description], BillNo, Debit, Credit, PaymentModeDesc, Remark, CreatedBy, CreatedDate) "
+                        + "values (8, @BillNo, 0, @Amount, 'CASH', @Remark, @CreatedBy, getdate())", p);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Errorlog.WriteError("RxPOSOpeningBalence", "ProcessOnDeliveryPayment", ex.Message, ex);
+                return false;
+            }
+        }
+
+        static bool AddLedger(int description, decimal debit, decimal credit, RxPOSOpeningBalence obj, string rphRecordId, string method)
+        {
+            try
+            {
+                DB.GetData("insert into POS_CashLedger ([Description], Debit, Credit, PaymentModeDesc, Remark, RphID, CreatedBy, CreatedDate, DailyBatchOpenDate) "
+                    + "values (@Description, @Debit, @Credit, 'CASH', @Remark, @RphID, @CreatedBy, getdate(), case when @Description = 3 then getdate() end)",
+                    new[]
+                    {
+                        new SqlParameter("@Description", description),
+                        new SqlParameter("@Debit", debit),
+                        new SqlParameter("@Credit", credit),
+                        new SqlParameter("@Remark", obj.Remark ?? ""),
+                        new SqlParameter("@RphID", string.IsNullOrEmpty(rphRecordId) ? (object)DBNull.Value : Convert.ToInt64(rphRecordId)),
+                        new SqlParameter("@CreatedBy", string.IsNullOrEmpty(obj.CreatedBy) ? (object)DBNull.Value : Convert.ToInt64(obj.CreatedBy))
+                    });
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Errorlog.WriteError("RxPOSOpeningBalence", method, ex.Message, ex);
+                return false;
+            }
+        }
+
         static string Sum(string column, string table, string where, string name)
         {
             return "(select convert(decimal(18,2), isnull(sum(" + column + "), 0)) from " + table + " where " + where + ") as " + name + ", ";

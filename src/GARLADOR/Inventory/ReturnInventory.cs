@@ -15,7 +15,7 @@ namespace GARLADOR.Inventory
         #region Variable
         
         Drug objDrug = new Drug();
-        InventoryUpdate objInventoryUpdate = new InventoryUpdate();
+        DrateFen.BLL.InventoryUpdate objInventoryUpdate = new DrateFen.BLL.InventoryUpdate();
         string vendorid = "";
         System.Data.DataTable dtDrug = new DataTable();
         public string Flag = "";
@@ -470,7 +470,8 @@ namespace GARLADOR.Inventory
                 // choice before saving.
                 if (dt.Rows[0]["InventoryType"].ToString().Trim() != "")
                 {
-                    cmbInventoryType.SelectedValue = dt.Rows[0]["InventoryType"].ToString().Trim();
+                    // Given as the number the combo holds: a text value matches no item under Mono.
+                    cmbInventoryType.SelectedValue = dt.Rows[0]["InventoryType"];
                 }
                 else
                 {

@@ -24,7 +24,7 @@ namespace DrateFen.POS.POSReports
         POS_Payment objPayment;
         private int paidcashcounter = 0;
 
-        RxPOSOpeningBalence objBatch = new RxPOSOpeningBalence();
+        DrateFen.BLL.POS.RxPOSOpeningBalence objBatch = new DrateFen.BLL.POS.RxPOSOpeningBalence();
         String queryReprint = "";
         private String StrPrint = "";
         private String strcount = "";
@@ -752,7 +752,7 @@ namespace DrateFen.POS.POSReports
                 {
                     foreach (DataGridViewRow dr in dgvSearch.Rows)
                     {
-                        if (Convert.ToBoolean(dr.Cells["select"].Value) == true)
+                        if (Convert.ToBoolean(dr.Cells["Select"].Value) == true)
                         {
                             // Only rows whose Description contains "Bill No" can be printed. Other
                             // rows leave BillNumber empty and end in "No Record Selected.".
@@ -764,7 +764,7 @@ namespace DrateFen.POS.POSReports
                                 // Descriptions must keep single spaces for this position to hold.
                                 BillNumber = BillNoArr[3];
                                 itemnos = dr.Cells["ItemNo"].Value.ToString();
-                                BatchDesc = dr.Cells["BatchDesc"].Value.ToString();
+                                BatchDesc = dr.Cells["batchdesc"].Value.ToString();
                                 // Only the first ticked printable row is used, even if more rows
                                 // are ticked.
                                 break;
@@ -779,7 +779,7 @@ namespace DrateFen.POS.POSReports
                         BillNoArr = dgvSearch.Rows[RowIndex].Cells["Description"].Value.ToString().Split(' ');
                         BillNumber = BillNoArr[3];
                         itemnos = dgvSearch.Rows[RowIndex].Cells["ItemNo"].Value.ToString();
-                        BatchDesc = dgvSearch.Rows[RowIndex].Cells["BatchDesc"].Value.ToString();
+                        BatchDesc = dgvSearch.Rows[RowIndex].Cells["batchdesc"].Value.ToString();
                     }
                 }
                     if (BillNumber != "")
@@ -985,15 +985,15 @@ namespace DrateFen.POS.POSReports
                         // Clicking an unticked row clears every tick first, leaving a single
                         // ticked row. Clicking a row that is already ticked leaves the other ticks
                         // as they are.
-                        if (Convert.ToBoolean(dgvSearch.Rows[e.RowIndex].Cells["select"].Value) == false)
+                        if (Convert.ToBoolean(dgvSearch.Rows[e.RowIndex].Cells["Select"].Value) == false)
                         {
                             dgvSearch.Rows[rw.Index].Cells["Select"].Value = false;
-                            dgvSearch.Rows[rw.Index].Cells["select"].Style.BackColor = ClsGeneral.GridSNoEmptyColor;
+                            dgvSearch.Rows[rw.Index].Cells["Select"].Style.BackColor = ClsGeneral.GridSNoEmptyColor;
                             dgvSearch.Rows[rw.Index].Cells["SNo"].Style.BackColor = ClsGeneral.GridSNoEmptyColor;
                         }
                     }
-                    dgvSearch.Rows[e.RowIndex].Cells["select"].Value = true;
-                    dgvSearch.Rows[e.RowIndex].Cells["select"].Style.SelectionBackColor = ClsGeneral.GridSNoColor;
+                    dgvSearch.Rows[e.RowIndex].Cells["Select"].Value = true;
+                    dgvSearch.Rows[e.RowIndex].Cells["Select"].Style.SelectionBackColor = ClsGeneral.GridSNoColor;
                     dgvSearch.Rows[e.RowIndex].Cells["SNo"].Style.SelectionBackColor = ClsGeneral.GridSNoColor;
                     // Only a click in the Preview column previews. Clicks elsewhere just tick the
                     // row for the Receipt Print button.

@@ -1,0 +1,26 @@
+#!/usr/bin/env bash
+# Starts the program: PostgreSQL and the SQL Server stand-in (db/start.sh creates the database "dratefen" from
+# db/schema.sql only when it does not exist, and never resets it), a CUPS PDF printer "PDF" (printouts land in
+# ~/PDF as PDF files), then builds DrateFen and runs it under the current display, or Xvfb when $DISPLAY is unset.
+set -euo pipefail
+cd "$(dirname "$0")"
+db/start.sh
+
+cups_up() { lpstat -r 2>/dev/null | grep -qx "scheduler is running"; }
+if ! cups_up; then
+    cupsd
+    for _ in $(seq 1 20); do cups_up && break; sleep 0.5; done
+fi
+if ! lpstat -p PDF >/dev/null 2>&1; then
+    lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
+    lpadmin -d PDF
+fi
+
+dotnet build src/DrateFen.csproj -nologo -v q -clp:ErrorsOnly
+cd src/bin/Debug/net48
+export MONO_IOMAP=all
+if [ -n "${DISPLAY:-}" ]; then
+    exec mono DrateFen.exe
+else
+    exec xvfb-run -a mono DrateFen.exe
+fi

@@ -1,0 +1,336 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DrateFen.Administration;
+using DrateFen.BLL;
+using DrateFen.Utils;
+using GARLADOR;
+using GlobalData;
+using UserRights = DrateFen.Administration.UserRights;
+using Xunit;
+
+namespace DrateFen.Tests
+{
+    /// <summary>The administration screens (users, rights, passwords, pharmacy record, lock screen, licence), as the ADMIN opens them.</summary>
+    public class AdminTests : IDisposable
+    {
+        static readonly Random random = new Random();
+        static int next = 10;
+        readonly string userId = GlobalVariables.UserId, userRid = GlobalVariables.UserRID;
+
+        public AdminTests()
+        {
+            GlobalVariables.UserId = "ADMIN";
+            GlobalVariables.UserRID = GlobalVariables.RPH_RecordID = DB.GetDataField("select RecordID from rx_user where UserID = 'ADMIN'", "RecordID", 0);
+            GlobalVariables.PharmacyName = "Main Street Pharmacy";
+            GlobalVariables.DTRxMaster = DB.GetData("Select * from  Rx_Master WHERE status = 1 order by [type],sortcolumn1");
+        }
+
+        public void Dispose()
+        {
+            GlobalVariables.UserId = userId;
+            GlobalVariables.UserRID = GlobalVariables.RPH_RecordID = userRid;
+        }
+
+        static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        static void Raise(Control c, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+        }
+
+        static List<string> Click(Form form, string button, DialogResult answer = DialogResult.OK)
+        {
+            return MessageBoxes.Capture(() => Raise(Find<Button>(form, button), "OnClick", EventArgs.Empty), answer);
+        }
+
+        static void Set(Form form, string box, string text)
+        {
+            Find<Control>(form, box).Text = text;
+        }
+
+        /// <summary>Four digits whose first two differ between the tests of a run (they make the user's initials).</summary>
+        static string Tag()
+        {
+            return (next++).ToString() + random.Next(10, 99);
+        }
+
+        /// <summary>Creates and shows the form; no message may come up on the way.</summary>
+        static T Open<T>(Func<T> create) where T : Form
+        {
+            T form = null;
+            Assert.Empty(MessageBoxes.Capture(() => { form = create(); form.Show(); }));
+            return form;
+        }
+
+        static void Pick(Form form, string combo, string text)
+        {
+            ComboBox box = Find<ComboBox>(form, combo);
+            box.SelectedIndex = box.FindStringExact(text);
+        }
+
+        /// <summary>Adds a TECH user (initials "T" + first two digits, access code "7" + tag) through the form; returns its RecordID.</summary>
+        static string AddUser(AddNewUser form, string tag)
+        {
+            Set(form, "txtLName", "TESTER" + tag);
+            Set(form, "txtFName", "TINA");
+            Set(form, "txtUserId", "T" + tag.Substring(0, 2));
+            Pick(form, "cmbUserType", "TECH");
+            Set(form, "txtPwd", "Secret1");
+            Set(form, "txtConfirmPwd", "Secret1");
+            Set(form, "txtAccessCode", "7" + tag);
+            Assert.Equal(new[] { "USER ADDED SUCCESSFULLY." }, Click(form, "btnUSave"));
+            return DB.GetDataField("select RecordID from rx_user where LastName = 'TESTER" + tag + "'", "RecordID", 0);
+        }
+
+        static string AddUser(string tag)
+        {
+            using (AddNewUser form = Open(() => new AddNewUser())) return AddUser(form, tag);
+        }
+
+        static List<string> Column(DataGridView grid, string column)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).ToList();
+        }
+
+        /// <summary>Lists the users and double-clicks the user's row, as the list view opens a user for editing.</summary>
+        static void OpenFromList(AddNewUser form, string record)
+        {
+            Click(form, "btnDisplayAll");
+            DataGridView grid = Find<DataGridView>(form, "dgvSearch");
+            Assert.Empty(MessageBoxes.Capture(() => Raise(grid, "OnCellDoubleClick", new DataGridViewCellEventArgs(1, Column(grid, "RecordID").IndexOf(record)))));
+        }
+
+        [Fact]
+        public void AddUserRefusesAMissingFieldThenSavesTheUser()
+        {
+            string tag = Tag();
+            using (AddNewUser form = Open(() => new AddNewUser()))
+            {
+                Set(form, "txtFName", "TINA");
+                Assert.Equal(new[] { "INVAILD LAST NAME" }, Click(form, "btnUSave"));
+                AddUser(form, tag);
+            }
+            DataRow row = DB.GetData("select * from rx_user where LastName = @L", new[] { new SqlParameter("@L", "TESTER" + tag) }).Rows.Cast<DataRow>().Single();
+            Assert.Equal("7" + tag, row["AccessCode"]);
+            Assert.Equal((int)NewUserType.TECH, Convert.ToInt32(row["UserType"]));
+            Assert.Equal("Login", new Admins().Auth("T" + tag.Substring(0, 2), "Secret1"));
+        }
+
+        [Fact]
+        public void EditUserKeepsItsOwnAccessCodeAndState()
+        {
+            string tag = Tag();
+            using (AddNewUser form = Open(() => new AddNewUser()))
+            {
+                string record = AddUser(form, tag);
+                for (int pass = 0; pass < 2; pass++)
+                {
+                    OpenFromList(form, record);
+                    Assert.Equal("7" + tag, Find<TextBox>(form, "txtAccessCode").Text);
+                    if (pass == 0) Pick(form, "cmbState", "NY");
+                    Assert.Equal("NY", Find<ComboBox>(form, "cmbState").Text);
+                    Set(form, "txtPwd", "Secret1");
+                    Set(form, "txtConfirmPwd", "Secret1");
+                    Assert.Equal(new[] { "USER UPDATED SUCCESSFULLY." }, Click(form, "btnUSave"));
+                }
+                Assert.Equal(DB.GetDataField("select RecordID from Rx_Master where Type = 'USState' and Code = 'NY'", "RecordID", 0),
+                    DB.GetDataField("select State from rx_user where RecordID = " + record, "State", 0));
+            }
+        }
+
+        [Fact]
+        public void DeleteUserMarksItStatusTwoAndDropsItFromTheList()
+        {
+            using (AddNewUser form = Open(() => new AddNewUser()))
+            {
+                string record = AddUser(form, Tag());
+                OpenFromList(form, record);
+                Assert.Contains("RECORD DELETED SUCCESSFULLY.", Click(form, "btnUDelete", DialogResult.Yes));
+                Assert.DoesNotContain(record, Column(Find<DataGridView>(form, "dgvSearch"), "RecordID"));
+                Assert.Equal("2", DB.GetDataField("select Status from rx_user where RecordID = " + record, "Status", 0));
+            }
+        }
+
+        [Fact]
+        public void ListSearchPrintAndExportTheUsers()
+        {
+            string tag = Tag();
+            using (AddNewUser form = Open(() => new AddNewUser()))
+            {
+                AddUser(form, tag);
+                DataGridView grid = Find<DataGridView>(form, "dgvSearch");
+                Click(form, "btnDisplayAll");
+                Assert.Contains("TESTER" + tag + ", TINA", Column(grid, "Name"));
+                Assert.Contains("User, Admin", Column(grid, "Name"));
+
+                Set(form, "txtPSearch", "TESTER" + tag);
+                Assert.Empty(Click(form, "btnsearchiconPFSearch"));
+                Assert.Equal(new[] { "TESTER" + tag + ", TINA" }, Column(grid, "Name"));
+
+                PrintPreviewDialog preview = null;
+                Timer close = new Timer { Interval = 100 };
+                close.Tick += delegate
+                {
+                    preview = Application.OpenForms.OfType<PrintPreviewDialog>().FirstOrDefault() ?? preview;
+                    if (preview != null) preview.Close();
+                };
+                close.Start();
+                try { Assert.Empty(Click(form, "btnPrint")); }
+                finally { close.Stop(); }
+                Assert.Equal("User's List", preview.Document.DocumentName);
+
+                List<string> exported = Click(form, "btnExport");
+                Assert.Equal("REPORT EXPORTED SUCCESSFULLY..!!", exported[1]);
+                Assert.Contains("TESTER" + tag + ", TINA", File.ReadAllText(exported[0].Substring("Report saved to ".Length)));
+            }
+        }
+
+        [Fact]
+        public void UserRightsAreSavedAndReadBackIntoTheForm()
+        {
+            string record = AddUser(Tag());
+            using (UserRights form = Open(() => new UserRights()))
+            {
+                Find<ComboBox>(form, "CmbUserName").SelectedValue = Convert.ToInt32(record);
+                CheckedListBox pos1 = Find<CheckedListBox>(form, "ChkListPOS1");
+                pos1.SetItemChecked(1, true);
+                pos1.SetItemChecked(3, true);
+                Assert.Equal(new[] { "SAVED SUCCESSFULLY" }, Click(form, "BtnUpdate"));
+            }
+            Assert.Equal("FullAccess", DB.GetDataField("select case FullAccess when 1 then 'FullAccess' else '' end as F from UserRights where UserId = " + record + " and AppId = 35", "F", 0));
+            using (UserRights form = Open(() => new UserRights()))
+            {
+                Find<ComboBox>(form, "CmbUserName").SelectedValue = Convert.ToInt32(record);
+                CheckedListBox pos1 = Find<CheckedListBox>(form, "ChkListPOS1");
+                Assert.Equal(new[] { "Pharmacy Settings", "User Settings" }, pos1.CheckedItems.Cast<DataRowView>().Select(r => r["GroupModule"].ToString().Trim()));
+            }
+        }
+
+        [Fact]
+        public void ChangePasswordRefusesAWrongOldPasswordAndSavesTheNewOne()
+        {
+            string tag = Tag();
+            GlobalVariables.UserRID = GlobalVariables.RPH_RecordID = AddUser(tag);
+            GlobalVariables.UserId = "T" + tag.Substring(0, 2);
+            DB.GetData("insert into UserRights (UserId, AppId, FullAccess, ReadOnly) values (" + GlobalVariables.UserRID + ", 267, 1, 0)");
+            using (ChangePassword form = Open(() => new ChangePassword { flag2 = 1 }))
+            {
+                Assert.Equal(GlobalVariables.UserId, Find<TextBox>(form, "txtUserId").Text);
+                Set(form, "txtUOldPwd", "Wrong1");
+                Set(form, "txtNewPwd", "Better2");
+                Set(form, "txtConfirmPwd", "Better2");
+                Assert.Equal(new[] { "OLD PASSWORD IS NOT CORRECT." }, Click(form, "btnChangePwd"));
+                Set(form, "txtUOldPwd", "Secret1");
+                Assert.Equal(new[] { "YOUR PASSWORD CHANGED SUCCESSFULLY" }, Click(form, "btnChangePwd"));
+            }
+            Assert.Equal("Login", new Admins().Auth(GlobalVariables.UserId, "Better2"));
+            Assert.Equal("2", new Admins().Auth(GlobalVariables.UserId, "Secret1"));
+        }
+
+        [Fact]
+        public void AdminPasswordIsChangedAndVerifyCredentialAcceptsOnlyIt()
+        {
+            try
+            {
+                using (ChangePassword form = Open(() => new ChangePassword { flag2 = 0 }))
+                {
+                    Assert.True(Find<Button>(form, "btnAdmin").Visible);
+                    Set(form, "txtAdminPassword", "NEWADMIN9");
+                    Assert.Equal(new[] { "ADMIN PASSWORD UPDATED SUCCESSFULLY..!!" }, Click(form, "btnAdmin"));
+                }
+                foreach (string pass in new[] { "admin123", "NEWADMIN9" })
+                    using (VerifyCredential form = Open(() => new VerifyCredential()))
+                    {
+                        Set(form, "txtPassword", pass);
+                        List<string> messages = Click(form, "btnLogin");
+                        Assert.Equal(pass == "NEWADMIN9", form.resp);
+                        Assert.Equal(pass == "NEWADMIN9" ? new string[0] : new[] { "PLEASE ENTER THE VALID PASSWORD..!!" }, messages);
+                    }
+            }
+            finally
+            {
+                DB.GetData("UPDATE rx_user SET AdminPass = 'admin123' WHERE UserID = 'ADMIN'");
+            }
+        }
+
+        [Fact]
+        public void PharmacyRecordIsAddedOnFirstRunAndEditedFromSettings()
+        {
+            try
+            {
+                Assert.Empty(new Pharmacy().GetPharmacyName().Rows);
+                using (NewPharmacyInfo form = Open(() => new NewPharmacyInfo()))
+                {
+                    Assert.Equal("", Find<TextBox>(form, "txtPhrmRecno").Text);
+                    Set(form, "txtPharmacyName", "MAIN STREET PHARMACY");
+                    Set(form, "txtPhrmNPI", "1234567890");
+                    Find<ComboBox>(form, "cmbPharmacyServiceType").SelectedIndex = 1;
+                    Pick(form, "cmbPhrmState", "NY");
+                    Assert.Equal(new[] { "PHARMACY ADDED SUCCESSFULLY." }, Click(form, "btnPhmySave"));
+                }
+                using (NewPharmacyInfo form = Open(() => new NewPharmacyInfo()))
+                {
+                    Assert.Equal("MAIN STREET PHARMACY", Find<TextBox>(form, "txtPharmacyName").Text);
+                    Assert.Equal("NY", Find<ComboBox>(form, "cmbPhrmState").Text);
+                    Set(form, "txtPhrmCity", "ALBANY");
+                    Assert.Equal(new[] { "PHARMACY UPDATED SUCCESSFULLY." }, Click(form, "btnPhmySave"));
+                }
+                DataRow row = DB.GetData("select * from rx_pharmacy").Rows.Cast<DataRow>().Single();
+                Assert.Equal("ALBANY", row["City"]);
+                Assert.Equal("1234567890", row["NPI"]);
+                Assert.Equal(DB.GetDataField("select RecordID from Rx_Master where Type = 'State' and Code = 'NY'", "RecordID", 0), row["State"].ToString());
+            }
+            finally
+            {
+                DB.GetData("delete from rx_pharmacy");
+            }
+        }
+
+        [Fact]
+        public void LockScreenUnlocksWithAUsersAccessCodeAndRefusesAWrongOne()
+        {
+            using (AccesCodeNew form = Open(() => new AccesCodeNew()))
+            {
+                Assert.True(ClsGeneral.IsLocked);
+                Set(form, "txtAccessCode", "9999");
+                Assert.Equal(new[] { "INVALID ACCESS CODE..!!" }, Click(form, "____btnok"));
+                Assert.True(ClsGeneral.IsLocked);
+                Assert.Equal("ADMIN", GlobalVariables.UserId);
+
+                Click(form, "____btnClear");
+                foreach (string key in new[] { "____btn2", "____btn0", "____btn0", "____btn2" })
+                    Click(form, key);
+                Assert.Empty(Click(form, "____btnok"));
+                Assert.False(ClsGeneral.IsLocked);
+                Assert.True(form.IsDisposed || !form.Visible);
+            }
+            Assert.Equal("cashier", GlobalVariables.UserId);
+            Assert.Equal(DB.GetDataField("select RecordID from rx_user where UserID = 'cashier'", "RecordID", 0), GlobalVariables.UserRID);
+        }
+
+        [Fact]
+        public void LicencePopUpRefusesTheKeyAndEndsTheProgram()
+        {
+            // A form that turns down Application.Exit, so the run goes on: it only records that the program was told to end.
+            bool exitAsked = false;
+            using (Form program = new Form())
+            using (LicencePopUp form = Open(() => new LicencePopUp { LicenseKey = "ABCD-1234", validate = 0 }))
+            {
+                program.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.ApplicationExitCall) e.Cancel = exitAsked = true; };
+                program.Show();
+                Assert.Equal("ABCD-1234", Find<TextBox>(form, "txtLicenseKey").Text);
+                Assert.Contains("CANNOT BE CONFIRMED", Click(form, "btnActivate").Single());
+                Assert.True(exitAsked);
+            }
+        }
+    }
+}

@@ -1,0 +1,311 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DrateFen.BLL;
+using DrateFen.Controls;
+using DrateFen.POS;
+using Drug = DrateFen.POS.Drug;
+using DrugClass = DrateFen.BLL.DrugClass;
+using GlobalData;
+using Xunit;
+
+namespace DrateFen.Tests
+{
+    /// <summary>Items: the drug master, drug packs with their plan references, one-click items and the SIGIS import.</summary>
+    public class DrugTests
+    {
+        static readonly Random random = new Random();
+
+        public DrugTests()
+        {
+            GlobalVariables.UserId = "ADMIN";
+            GlobalVariables.UserRID = "1";
+            GlobalVariables.PharmacyName = "Main Street Pharmacy";
+            GlobalVariables.Drug_Name = "";
+        }
+
+        static string Tag() { return random.Next(100000, 999999).ToString(); }
+
+        static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        static void Click(Form form, string button)
+        {
+            Raise(Find<Button>(form, button), "OnClick", EventArgs.Empty);
+        }
+
+        static void Raise(Control control, string method, EventArgs e)
+        {
+            control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(control, new object[] { e });
+        }
+
+        static void Call(object target, string method, params object[] args)
+        {
+            target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(target, args);
+        }
+
+        static long AddDrug(string name, string ndc, int active = 1)
+        {
+            return Convert.ToInt64(DB.GetData("insert into rx_drug (Drug_Name, NDC_ProductID, Pkg_Size, Unit_Of_Measure, Drug_Type, Control_Class, Generic_Drug, Compound_Drug, Active_Drug, Status) "
+                + "values (@Name, @Ndc, 100, '124', 1, 1, 1, 0, @Active, 1); select scope_identity() as id",
+                new[] { new SqlParameter("@Name", name), new SqlParameter("@Ndc", ndc), new SqlParameter("@Active", active) }).Rows[0]["id"]);
+        }
+
+        /// <summary>Runs each form's step once, when a form of that type is open (dialogs shown modally).</summary>
+        static List<string> Drive(Action action, params KeyValuePair<Type, Action<Form>>[] steps)
+        {
+            HashSet<Form> done = new HashSet<Form>();
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    foreach (var step in steps)
+                        if (f.GetType() == step.Key && f.Visible && done.Add(f))
+                            f.BeginInvoke(new Action(() => step.Value(f)));
+            };
+            timer.Start();
+            try { return MessageBoxes.Capture(action); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
+        static KeyValuePair<Type, Action<Form>> Step<T>(Action<Form> a) { return new KeyValuePair<Type, Action<Form>>(typeof(T), a); }
+
+        static void FillMandatory(Drug form, string name, string ndc)
+        {
+            Find<TextBox>(form, "txtDIDrugDesc").Text = name;
+            Find<TextBox>(form, "txtDIProductID").Text = ndc;
+            Find<NumGARLADORCtrl>(form, "txtPackageSize").textBox1.Text = "100";
+            Find<ComboBox>(form, "cmbDIUnitOfMes").SelectedIndex = 1;
+            Find<ComboBox>(form, "cmbDIControlClass").SelectedIndex = 1;
+        }
+
+        [Fact]
+        public void AddDrugRefusesAMissingMandatoryFieldThenSavesIt()
+        {
+            string name = "AMOXICILLIN " + Tag();
+            using (Drug form = new Drug())
+            {
+                List<string> refused = MessageBoxes.Capture(() =>
+                {
+                    form.Show();
+                    FillMandatory(form, name, "00093" + Tag());
+                    Find<TextBox>(form, "txtCW1").Text = "TAKE WITH FOOD";
+                    Click(form, "btnDISave");
+                });
+                Assert.Contains("PLEASE SELECT DRUG TYPE..!!", refused);
+                Assert.Equal(0, DB.GetData("select RecordID from rx_drug where Drug_Name = @N", new[] { new SqlParameter("@N", name) }).Rows.Count);
+
+                List<string> saved = MessageBoxes.Capture(() =>
+                {
+                    Find<ComboBox>(form, "cmbDIDrugType").SelectedIndex = 1;
+                    Click(form, "btnDISave");
+                });
+                Assert.Contains("DRUG SAVED SUCCESSFULLY..!!", saved);
+                DataTable dt = DB.GetData("select d.RecordID, d.Drug_Type, d.Control_Class, d.Unit_Of_Measure, d.Active_Drug, w.CW1 from rx_drug d left join rx_drugwarninglabel w on w.Drugid = d.RecordID where d.Drug_Name = @N",
+                    new[] { new SqlParameter("@N", name) });
+                Assert.Equal(1, dt.Rows.Count);
+                Assert.Equal("1", dt.Rows[0]["Drug_Type"].ToString());
+                Assert.Equal(((int)DrugClass.Regular).ToString(), dt.Rows[0]["Control_Class"].ToString());
+                Assert.Equal("124", dt.Rows[0]["Unit_Of_Measure"].ToString());
+                Assert.Equal("TAKE WITH FOOD", dt.Rows[0]["CW1"].ToString());
+                Assert.Equal(dt.Rows[0]["RecordID"].ToString(), GlobalVariables.DrugRID);
+            }
+        }
+
+        [Fact]
+        public void FindEditAndSaveADrugLogsPriceUnderThatDrug()
+        {
+            string tag = Tag();
+            long other = AddDrug("OTHER DRUG " + tag, "111" + tag);
+            long id = AddDrug("METFORMIN " + tag, "222" + tag);
+            using (Drug form = new Drug())
+            {
+                List<string> messages = MessageBoxes.Capture(() =>
+                {
+                    form.Show();
+                    Click(form, "btnDisplay");
+                    Find<SearchCombo>(form, "txtSearch").TextBox1.Text = "METFORMIN " + tag;
+                    Click(form, "btnSearch");
+                    DataGridView list = Find<DataGridView>(form, "dgvList");
+                    Assert.Equal(new[] { id.ToString() }, list.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["RecordId"].Value.ToString()));
+                    Call(form, "dgvList_CellDoubleClick", list, new DataGridViewCellEventArgs(2, 0));
+                    Assert.Equal("METFORMIN " + tag, Find<TextBox>(form, "txtDIDrugDesc").Text);
+                    Find<TextBox>(form, "txtDIManufacturer").Text = "TEVA";
+                    Find<NumGARLADORCtrl>(form, "txtAcquisitionCost").textBox1.Text = "12.50";
+                    Click(form, "btnDISave");
+                });
+                Assert.Contains("DRUG SAVED SUCCESSFULLY..!!", messages);
+            }
+            DataTable dt = DB.GetData("select Manufacturer, Acquisition_Cost, Drug_Name from rx_drug where RecordID = " + id);
+            Assert.Equal("TEVA", dt.Rows[0]["Manufacturer"].ToString());
+            Assert.Equal(12.50m, Convert.ToDecimal(dt.Rows[0]["Acquisition_Cost"]));
+            Assert.Equal("METFORMIN " + tag, dt.Rows[0]["Drug_Name"].ToString());
+            Assert.Equal("12.50", DB.GetDataField("select AcqCost from rx_drugpricehistory where DrugID = " + id, "AcqCost", 0));
+            Assert.Equal(0, DB.GetData("select RecordID from rx_drugpricehistory where DrugID = " + other).Rows.Count);
+        }
+
+        [Fact]
+        public void DisplayAllListsActiveAndInactiveDrugsButNotDeletedOnes()
+        {
+            string tag = Tag();
+            AddDrug("ACTIVE " + tag, "333" + tag);
+            AddDrug("INACTIVE " + tag, "444" + tag, 0);
+            long deleted = AddDrug("DELETED " + tag, "555" + tag);
+            DB.GetData("update rx_drug set Status = 2 where RecordID = " + deleted);
+            using (Drug form = new Drug())
+            {
+                MessageBoxes.Capture(() =>
+                {
+                    form.Show();
+                    Click(form, "btnDisplay");
+                    Click(form, "btnDisplayAll");
+                });
+                DataGridView list = Find<DataGridView>(form, "dgvList");
+                var rows = list.Rows.Cast<DataGridViewRow>().Where(r => r.Cells["Drug Name"].Value.ToString().EndsWith(tag))
+                    .ToDictionary(r => r.Cells["Drug Name"].Value.ToString(), r => r.Cells["Status"].Value.ToString());
+                Assert.Equal(new Dictionary<string, string> { { "ACTIVE " + tag, "Y" }, { "INACTIVE " + tag, "N" } }, rows);
+            }
+        }
+
+        [Fact]
+        public void AddAPackageWithItsPlanReferences()
+        {
+            string tag = Tag();
+            long drug = AddDrug("LISINOPRIL " + tag, "666" + tag);
+            long plan = Convert.ToInt64(DB.GetData("insert into RX_Insurance (PlanName, Status) values (@P, 1); select scope_identity() as id",
+                new[] { new SqlParameter("@P", "PLAN " + tag) }).Rows[0]["id"]);
+            using (Drug form = new Drug())
+            {
+                Drive(() =>
+                {
+                    form.Show();
+                    form.iDrugId = drug.ToString();
+                    Click(form, "btnAddNewPack");
+                },
+                Step<AddDrugPack>(pack =>
+                {
+                    Find<TextBox>(pack, "txtPack").Text = "30";
+                    Find<TextBox>(pack, "txtUnitCost").Text = "0.25";
+                    Click(pack, "btnAddNewPack");
+                    Click(pack, "btnOk");
+                }),
+                Step<DrugPlanRef>(plans =>
+                {
+                    Find<ComboBox>(plans, "cmbPlan").SelectedValue = Convert.ToInt32(plan);
+                    Find<TextBox>(plans, "txtPseudoDin").Text = "PD" + tag;
+                    Find<TextBox>(plans, "txtpackSize").Text = "30";
+                    Find<TextBox>(plans, "txtCost").Text = "7.50";
+                    Find<TextBox>(plans, "txtRxPrice").Text = "9.99";
+                    Click(plans, "btnAddPlan");
+                    Click(plans, "btnExit");
+                }));
+                Assert.Equal(1, Find<DataGridView>(form, "dgvpackage").Rows.Count);
+            }
+            DataTable dt = DB.GetData("select p.Package, p.UnitCost, r.PlanID, r.PseudoDin, r.Cost, r.RxPrice from Rx_DrugPackage p join Rx_DrugPlanRef r on r.DrugPackRefID = p.RecordID where p.DrugID = " + drug);
+            Assert.Equal(1, dt.Rows.Count);
+            Assert.Equal("30", dt.Rows[0]["Package"].ToString());
+            Assert.Equal(plan.ToString(), dt.Rows[0]["PlanID"].ToString());
+            Assert.Equal("PD" + tag, dt.Rows[0]["PseudoDin"].ToString());
+            Assert.Equal("9.99", dt.Rows[0]["RxPrice"].ToString());
+        }
+
+        /// <summary>The form class is internal; it is made as MDIPOS and the sale screen make it.</summary>
+        static Form NewOneClickItem()
+        {
+            return (Form)Activator.CreateInstance(typeof(Drug).Assembly.GetType("DrateFen.POS.POSOneClickItem"), true);
+        }
+
+        static DataRow Item(string name)
+        {
+            DataTable dt = DB.GetData("select * from POS_OneClickItem where ItemName = @N", new[] { new SqlParameter("@N", name) });
+            return dt.Rows.Count == 0 ? null : dt.Rows[0];
+        }
+
+        [Fact]
+        public void OneClickItemIsAddedFoundEditedAndDeactivated()
+        {
+            string tag = Tag();
+            using (Form form = NewOneClickItem())
+            {
+                List<string> messages = MessageBoxes.Capture(() =>
+                {
+                    form.Show();
+                    Find<TextBox>(form, "txtItemName").Text = "Cough Drops " + tag;
+                    Find<TextBox>(form, "txtPrice").Text = "3.49";
+                    Find<TextBox>(form, "txttax").Text = "8";
+                    Click(form, "btnSave");
+                });
+                Assert.Contains("ONE CLICK ITEM ADDED SUCCESSFULLY.", messages);
+                Assert.Equal(1, Convert.ToInt32(Item("COUGH DROPS " + tag)["Is_Active"]));
+
+                MessageBoxes.Capture(() =>
+                {
+                    Click(form, "btnDisplay");
+                    Find<TextBox>(form, "txtSearchItem").Text = "COUGH";
+                    Click(form, "btnSearch");
+                    DataGridView grid = Find<DataGridView>(form, "dgvBatchCash");
+                    DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["ItemName"].Value.ToString() == "COUGH DROPS " + tag);
+                    Call(form, "setdata", row.Cells["Recordid"].Value.ToString());
+                    Find<TextBox>(form, "txtPrice").Text = "3.99";
+                    Find<CheckBox>(form, "chkActive").Checked = false;
+                    Click(form, "btnSave");
+                });
+            }
+            DataRow item = Item("COUGH DROPS " + tag);
+            Assert.Equal(3.99m, Convert.ToDecimal(item["Price"]));
+            Assert.Equal(0, Convert.ToInt32(item["Is_Active"]));
+            Assert.Equal(8m, Convert.ToDecimal(item["Tax"]));
+        }
+
+        [Fact]
+        public void OneClickItemFromTheSaleScreenKeepsTheScannedBarcodeAndCloses()
+        {
+            string tag = Tag();
+            Form form = NewOneClickItem();
+            form.GetType().GetField("IsFromPOS").SetValue(form, "1");
+            Find<TextBox>(form, "txtBarCode").Text = "0300" + tag;
+            MessageBoxes.Capture(() =>
+            {
+                form.Show();
+                Find<TextBox>(form, "txtItemName").Text = "Lip Balm " + tag;
+                Find<TextBox>(form, "txtPrice").Text = "1.99";
+                Click(form, "btnSave");
+            });
+            Assert.True(form.IsDisposed || !form.Visible);
+            Assert.Equal("0300" + tag, Item("LIP BALM " + tag)["BarCode"].ToString());
+            Assert.True(GlobalVariables.IsOneClickAdded);
+        }
+
+        [Fact]
+        public void SigisImportReadsTheFileLinesByTheLayoutSkippingTheHeader()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "sigis" + Tag());
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "items.txt");
+            File.WriteAllLines(file, new[]
+            {
+                "UPC".PadRight(12) + "ITEMDESCRIPTION".PadRight(60) + "CATG",
+                "030045000123" + "BANDAGES 30CT".PadRight(60) + "FA01",
+                "030045000456" + "THERMOMETER".PadRight(60) + "DX02",
+            });
+            using (AddSigisOtcItem form = new AddSigisOtcItem())
+            {
+                form.Show();
+                // The folder dialog of btnInvoiceImport_Click empties the table, then hands each file here.
+                DB.GetData("delete from POS_SigisOtcItemDetail");
+                Call(form, "ExtractSigisItemFile", file);
+            }
+            DataTable dt = DB.GetData("select UPC, ItemDescription, Category from POS_SigisOtcItemDetail order by UPC");
+            Assert.Equal(new[] { "030045000123", "030045000456" }, dt.Rows.Cast<DataRow>().Select(r => r["UPC"].ToString()));
+            Assert.Equal("THERMOMETER", dt.Rows[1]["ItemDescription"].ToString());
+            Assert.Equal("DX02", dt.Rows[1]["Category"].ToString());
+        }
+    }
+}
