@@ -1,10 +1,14 @@
 #!/usr/bin/env bash
 # Starts the program: PostgreSQL and the SQL Server stand-in (db/start.sh creates the database "dratefen" from
 # db/schema.sql only when it does not exist, and never resets it), a CUPS PDF printer "PDF" (printouts land in
-# ~/PDF as PDF files), then builds DrateFen and runs it under the current display, or Xvfb when $DISPLAY is unset.
+# ~/PDF as PDF files), the payment server, SMS gateway and mail server stand-ins, then builds DrateFen and runs it
+# under the current display, or Xvfb when $DISPLAY is unset.
 set -euo pipefail
 cd "$(dirname "$0")"
 db/start.sh
+stubs/PcCharge/start.sh
+stubs/SmsGateway/start.sh
+stubs/Mail/start.sh
 
 cups_up() { lpstat -r 2>/dev/null | grep -qx "scheduler is running"; }
 if ! cups_up; then

@@ -50,8 +50,8 @@ CREATE TABLE rx_pharmacy (
     Remark nvarchar(500) NULL,
     ServiceType int NULL,
     SoftwareVendorID nvarchar(50) NULL,
-    IsAcceptsAssignment bit NULL,
-    IsSurescript bit NULL,
+    IsAcceptsAssignment int NULL,
+    IsSurescript int NULL,
     StoreNumber nvarchar(20) NULL,
     SpecialityID nvarchar(50) NULL,
     SS_ActiveStartTime datetime NULL,
@@ -62,7 +62,7 @@ CREATE TABLE rx_pharmacy (
     LicenceKey nvarchar(200) NULL,
     licencecreateddate datetime NULL,
     licenceexpirydate datetime NULL,
-    LicenseRequired bit NULL,
+    LicenseRequired int NULL,
     Status int NULL DEFAULT 1,
     CreatedDate datetime NULL DEFAULT getdate(),
     ModifiedDate datetime NULL
@@ -193,8 +193,8 @@ CREATE TABLE UserRights (
     RecordID int IDENTITY(1,1) PRIMARY KEY,
     UserId int NULL,
     AppId int NULL,
-    FullAccess bit NULL DEFAULT 0,
-    ReadOnly bit NULL DEFAULT 0
+    FullAccess int NULL DEFAULT 0,
+    ReadOnly int NULL DEFAULT 0
 )
 GO
 CREATE TABLE POS_CashLedger (
@@ -356,7 +356,7 @@ INSERT INTO RX_PhrmRxProsessing (DisplayPollMessage, LineDisplayPort, ScanRxPath
 VALUES ('', '', '', '', '', '', 1, 1)
 GO
 INSERT INTO RX_Miscellaneous (PatRemarkRx, PatRemarkPOS, EmailFrom, EmailPassword, SMTPServer, SMTPPort, EnableSSL, IsSigPadDisplay, IsCCSigPadDisplay, IsDebitSigPadDisplay, SMSURL, Status)
-VALUES (0, 0, 'pos@localhost', '', '127.0.0.1', '25', 0, 0, 0, 0, 'http://127.0.0.1:31480/sms', 1)
+VALUES (0, 0, 'pos@localhost', '', '127.0.0.1', '2525', 0, 0, 0, 0, 'http://127.0.0.1:31480/sms', 1)
 GO
 -- Pass is DrateFen.Utils.Encrypt.encryptPassword of the upper-cased password (the Login screen upper-cases what is typed):
 -- ADMIN/admin123, cashier/cashier123. AdminPass is kept as typed, as ChangePassword stores it.

@@ -56,7 +56,7 @@ namespace DrateFen
                 {
                     ChargeAmount = Convert.ToDecimal(r.Cells["Amount Paid"].Value.ToString().Replace("$", "").Trim());
                 }
-                else if (r.Cells["Type"].Value.ToString().Trim().ToLower() == "debitcard".ToLower())
+                else if (r.Cells["Type"].Value.ToString().Trim().ToLower().Replace(" ", "") == "debitcard".ToLower())
                 {
                     debitcardamount = Convert.ToDecimal(r.Cells["Amount Paid"].Value.ToString().Replace("$", "").Trim());
                 }               

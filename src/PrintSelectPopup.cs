@@ -766,7 +766,7 @@ namespace DrateFen
             selectedcolumns = "";
             if (Column == "")
             {
-                selectedcolumns = ClsGeneral.GetCheckedDetail(dataGridView1, "select", "ColumnName");
+                selectedcolumns = ClsGeneral.GetCheckedDetail(dataGridView1, "Select", "ColumnName");
                 string[] arr = selectedcolumns.Split(Convert.ToChar(","));
                 // Going over the limit keeps the dialog open and returns focus to txtSNo to
                 // re-enter numbers.

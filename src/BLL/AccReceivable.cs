@@ -19,15 +19,13 @@ namespace DrateFen.BLL
         /// </summary>
         public DataTable ChargeAccountGroupStatementForPayment(string date, string groupId)
         {
+            const string balance = "(select convert(decimal(18,2), isnull(sum(isnull(t.AmtDebited, 0) - isnull(t.AmtCredited, 0)), 0)) from RX_ChargeAccTransaction t "
+                + "where t.BillingID = b.RecordID and t.Status = 1 and t.TransactionDate < @Till)";
             return DB.GetData("select row_number() over(order by p.PName) as SNo, isnull(p.PName, '') as [Patient Name], "
                 + "isnull(b.Address, '') + ' , ' + isnull(b.City, '') + ' , ' + isnull(b.Phone, '') as Address, isnull(b.BillingType, '') as BillingType, "
-                + "isnull(b.BillingType, '') as [Billing Type], convert(decimal(18,2), isnull(t.Balance, 0)) as Balance, "
-                + "convert(decimal(18,2), isnull(t.Balance, 0)) as TotalDue, case when isnull(b.Remark, '') = '' then '' else 'View' end as Remark, "
-                + "isnull(b.Remark, '') as ViewRemark, b.RecordID, b.GroupID, b.PatientID "
-                + "from rx_billing b left join rx_patient p on p.RecordID = b.PatientID "
-                + "left join (select BillingID, sum(isnull(AmtDebited, 0) - isnull(AmtCredited, 0)) as Balance from RX_ChargeAccTransaction "
-                + "where Status = 1 and TransactionDate < @Till group by BillingID) t on t.BillingID = b.RecordID "
-                + "where b.GroupID = @GroupID and b.Status = 1 order by p.PName",
+                + "isnull(b.BillingType, '') as [Billing Type], " + balance + " as Balance, " + balance + " as TotalDue, "
+                + "case when isnull(b.Remark, '') = '' then '' else 'View' end as Remark, isnull(b.Remark, '') as ViewRemark, b.RecordID, b.GroupID, b.PatientID "
+                + "from rx_billing b left join rx_patient p on p.RecordID = b.PatientID where b.GroupID = @GroupID and b.Status = 1 order by p.PName",
                 new[]
                 {
                     new SqlParameter("@Till", SqlDbType.DateTime) { Value = Convert.ToDateTime(date, System.Globalization.CultureInfo.InvariantCulture).Date.AddDays(1) },

@@ -467,8 +467,8 @@ namespace DrateFen.BLL
             try
             {
                 // Names as .NET's grid compares them, whatever their case (Mono's grid minds case).
-                DataGridViewColumn checkCol = dgv.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => string.Equals(c.Name, checkColumn, StringComparison.OrdinalIgnoreCase));
-                DataGridViewColumn valueCol = dgv.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => string.Equals(c.Name, valueColumn, StringComparison.OrdinalIgnoreCase));
+                DataGridViewColumn checkCol = dgv.Columns[checkColumn] ?? dgv.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => string.Equals(c.Name, checkColumn, StringComparison.OrdinalIgnoreCase));
+                DataGridViewColumn valueCol = dgv.Columns[valueColumn] ?? dgv.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => string.Equals(c.Name, valueColumn, StringComparison.OrdinalIgnoreCase));
                 if (checkCol == null) return "";
                 foreach (DataGridViewRow row in dgv.Rows)
                 {

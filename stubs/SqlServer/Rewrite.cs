@@ -322,6 +322,10 @@ static class Rewrite
             {
                 int c = Math.Min(Close(t, i), e); o.Add("("); o.Add(Rw(t, i + 1, c, i + 1 < e && t[i + 1].Is("select") ? null : vis)); o.Add(")"); i = c; continue;
             }
+            // 'true'/'false' compared with or set into a bit column is 1/0, as SQL Server converts it.
+            if (k.Kind == K.Str && k.L is "true" or "false" && ((prev != null && prev.Kind == K.Op && prev.Text is "=" or "<>" or "!=")
+                || (i + 1 < e && t[i + 1].Kind == K.Op && t[i + 1].Text is "=" or "<>" or "!=")))
+            { o.Add(k.L == "true" ? "1" : "0"); continue; }
             if (k.Kind == K.Sys) { o.Add(k.L is "@@identity" ? "tsql_identity()" : k.L is "@@error" or "@@trancount" ? "0" : k.Text); continue; }
             // A bare column in the select list is named as the query writes it, as SQL Server names it.
             if (sel && k.Kind is K.Word or K.QId && !call && !(w != null && Kw.Contains(w)) && AliasNext(t, i + 1, e)

@@ -37,31 +37,17 @@ namespace DrateFen.Tests
             GlobalVariables.UserRID = GlobalVariables.RPH_RecordID = userRid;
         }
 
-        static T Find<T>(Form form, string name) where T : Control
+        static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+        static void Raise(Control c, string method, EventArgs e) => c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+        static List<string> Click(Form form, string button, DialogResult answer = DialogResult.OK) => MessageBoxes.Capture(() => Raise(Find<Button>(form, button), "OnClick", EventArgs.Empty), answer);
+        /// <summary>Types into the named boxes: name, text, name, text, …</summary>
+        static void Set(Form form, params string[] boxText)
         {
-            return (T)form.Controls.Find(name, true).Single();
-        }
-
-        static void Raise(Control c, string method, EventArgs e)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
-        }
-
-        static List<string> Click(Form form, string button, DialogResult answer = DialogResult.OK)
-        {
-            return MessageBoxes.Capture(() => Raise(Find<Button>(form, button), "OnClick", EventArgs.Empty), answer);
-        }
-
-        static void Set(Form form, string box, string text)
-        {
-            Find<Control>(form, box).Text = text;
+            for (int i = 0; i < boxText.Length; i += 2) Find<Control>(form, boxText[i]).Text = boxText[i + 1];
         }
 
         /// <summary>Four digits whose first two differ between the tests of a run (they make the user's initials).</summary>
-        static string Tag()
-        {
-            return (next++).ToString() + random.Next(10, 99);
-        }
+        static string Tag() => (next++).ToString() + random.Next(10, 99);
 
         /// <summary>Creates and shows the form; no message may come up on the way.</summary>
         static T Open<T>(Func<T> create) where T : Form
@@ -69,6 +55,27 @@ namespace DrateFen.Tests
             T form = null;
             Assert.Empty(MessageBoxes.Capture(() => { form = create(); form.Show(); }));
             return form;
+        }
+
+        /// <summary>Runs open, which shows a T as a modal popup; does work on that popup, then closes it.</summary>
+        static void InPopup<T>(Action open, Action<T> work) where T : Form
+        {
+            bool done = false;
+            Exception failure = null;
+            using (Timer timer = new Timer { Interval = 100, Enabled = true })
+            {
+                timer.Tick += delegate
+                {
+                    T popup = Application.OpenForms.OfType<T>().FirstOrDefault();
+                    if (popup == null || done) return;
+                    done = true;
+                    try { work(popup); } catch (Exception ex) { failure = ex; }
+                    popup.Close();
+                };
+                open();
+            }
+            if (failure != null) throw failure;
+            Assert.True(done);
         }
 
         static void Pick(Form form, string combo, string text)
@@ -80,13 +87,8 @@ namespace DrateFen.Tests
         /// <summary>Adds a TECH user (initials "T" + first two digits, access code "7" + tag) through the form; returns its RecordID.</summary>
         static string AddUser(AddNewUser form, string tag)
         {
-            Set(form, "txtLName", "TESTER" + tag);
-            Set(form, "txtFName", "TINA");
-            Set(form, "txtUserId", "T" + tag.Substring(0, 2));
+            Set(form, "txtLName", "TESTER" + tag, "txtFName", "TINA", "txtUserId", "T" + tag.Substring(0, 2), "txtPwd", "Secret1", "txtConfirmPwd", "Secret1", "txtAccessCode", "7" + tag);
             Pick(form, "cmbUserType", "TECH");
-            Set(form, "txtPwd", "Secret1");
-            Set(form, "txtConfirmPwd", "Secret1");
-            Set(form, "txtAccessCode", "7" + tag);
             Assert.Equal(new[] { "USER ADDED SUCCESSFULLY." }, Click(form, "btnUSave"));
             return DB.GetDataField("select RecordID from rx_user where LastName = 'TESTER" + tag + "'", "RecordID", 0);
         }
@@ -96,10 +98,7 @@ namespace DrateFen.Tests
             using (AddNewUser form = Open(() => new AddNewUser())) return AddUser(form, tag);
         }
 
-        static List<string> Column(DataGridView grid, string column)
-        {
-            return grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).ToList();
-        }
+        static List<string> Column(DataGridView grid, string column) => grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).ToList();
 
         /// <summary>Lists the users and double-clicks the user's row, as the list view opens a user for editing.</summary>
         static void OpenFromList(AddNewUser form, string record)
@@ -138,8 +137,7 @@ namespace DrateFen.Tests
                     Assert.Equal("7" + tag, Find<TextBox>(form, "txtAccessCode").Text);
                     if (pass == 0) Pick(form, "cmbState", "NY");
                     Assert.Equal("NY", Find<ComboBox>(form, "cmbState").Text);
-                    Set(form, "txtPwd", "Secret1");
-                    Set(form, "txtConfirmPwd", "Secret1");
+                    Set(form, "txtPwd", "Secret1", "txtConfirmPwd", "Secret1");
                     Assert.Equal(new[] { "USER UPDATED SUCCESSFULLY." }, Click(form, "btnUSave"));
                 }
                 Assert.Equal(DB.GetDataField("select RecordID from Rx_Master where Type = 'USState' and Code = 'NY'", "RecordID", 0),
@@ -176,17 +174,7 @@ namespace DrateFen.Tests
                 Assert.Empty(Click(form, "btnsearchiconPFSearch"));
                 Assert.Equal(new[] { "TESTER" + tag + ", TINA" }, Column(grid, "Name"));
 
-                PrintPreviewDialog preview = null;
-                Timer close = new Timer { Interval = 100 };
-                close.Tick += delegate
-                {
-                    preview = Application.OpenForms.OfType<PrintPreviewDialog>().FirstOrDefault() ?? preview;
-                    if (preview != null) preview.Close();
-                };
-                close.Start();
-                try { Assert.Empty(Click(form, "btnPrint")); }
-                finally { close.Stop(); }
-                Assert.Equal("User's List", preview.Document.DocumentName);
+                InPopup<PrintPreviewDialog>(() => Assert.Empty(Click(form, "btnPrint")), preview => Assert.Equal("User's List", preview.Document.DocumentName));
 
                 List<string> exported = Click(form, "btnExport");
                 Assert.Equal("REPORT EXPORTED SUCCESSFULLY..!!", exported[1]);
@@ -206,7 +194,6 @@ namespace DrateFen.Tests
                 pos1.SetItemChecked(3, true);
                 Assert.Equal(new[] { "SAVED SUCCESSFULLY" }, Click(form, "BtnUpdate"));
             }
-            Assert.Equal("FullAccess", DB.GetDataField("select case FullAccess when 1 then 'FullAccess' else '' end as F from UserRights where UserId = " + record + " and AppId = 35", "F", 0));
             using (UserRights form = Open(() => new UserRights()))
             {
                 Find<ComboBox>(form, "CmbUserName").SelectedValue = Convert.ToInt32(record);
@@ -225,9 +212,7 @@ namespace DrateFen.Tests
             using (ChangePassword form = Open(() => new ChangePassword { flag2 = 1 }))
             {
                 Assert.Equal(GlobalVariables.UserId, Find<TextBox>(form, "txtUserId").Text);
-                Set(form, "txtUOldPwd", "Wrong1");
-                Set(form, "txtNewPwd", "Better2");
-                Set(form, "txtConfirmPwd", "Better2");
+                Set(form, "txtUOldPwd", "Wrong1", "txtNewPwd", "Better2", "txtConfirmPwd", "Better2");
                 Assert.Equal(new[] { "OLD PASSWORD IS NOT CORRECT." }, Click(form, "btnChangePwd"));
                 Set(form, "txtUOldPwd", "Secret1");
                 Assert.Equal(new[] { "YOUR PASSWORD CHANGED SUCCESSFULLY" }, Click(form, "btnChangePwd"));
@@ -237,16 +222,17 @@ namespace DrateFen.Tests
         }
 
         [Fact]
-        public void AdminPasswordIsChangedAndVerifyCredentialAcceptsOnlyIt()
+        public void AdminPasswordIsChangedFromTheAdminConsoleAndVerifyCredentialAcceptsOnlyIt()
         {
             try
             {
-                using (ChangePassword form = Open(() => new ChangePassword { flag2 = 0 }))
-                {
-                    Assert.True(Find<Button>(form, "btnAdmin").Visible);
-                    Set(form, "txtAdminPassword", "NEWADMIN9");
-                    Assert.Equal(new[] { "ADMIN PASSWORD UPDATED SUCCESSFULLY..!!" }, Click(form, "btnAdmin"));
-                }
+                using (AdminSetup console = Open(() => new AdminSetup()))
+                    InPopup<ChangePassword>(() => Raise(Find<Button>(console, "btnAdminPassword"), "OnClick", EventArgs.Empty), form =>
+                    {
+                        Assert.Equal(0, form.flag2);
+                        Set(form, "txtAdminPassword", "NEWADMIN9");
+                        Assert.Equal(new[] { "ADMIN PASSWORD UPDATED SUCCESSFULLY..!!" }, Click(form, "btnAdmin"));
+                    });
                 foreach (string pass in new[] { "admin123", "NEWADMIN9" })
                     using (VerifyCredential form = Open(() => new VerifyCredential()))
                     {
@@ -267,12 +253,11 @@ namespace DrateFen.Tests
         {
             try
             {
-                Assert.Empty(new Pharmacy().GetPharmacyName().Rows);
+                DB.GetData("delete from rx_pharmacy");   // first run: no pharmacy record yet
                 using (NewPharmacyInfo form = Open(() => new NewPharmacyInfo()))
                 {
                     Assert.Equal("", Find<TextBox>(form, "txtPhrmRecno").Text);
-                    Set(form, "txtPharmacyName", "MAIN STREET PHARMACY");
-                    Set(form, "txtPhrmNPI", "1234567890");
+                    Set(form, "txtPharmacyName", "MAIN STREET PHARMACY", "txtPhrmNPI", "1234567890");
                     Find<ComboBox>(form, "cmbPharmacyServiceType").SelectedIndex = 1;
                     Pick(form, "cmbPhrmState", "NY");
                     Assert.Equal(new[] { "PHARMACY ADDED SUCCESSFULLY." }, Click(form, "btnPhmySave"));

@@ -11,6 +11,21 @@ namespace DrateFen.Tests
     /// <summary>Runs an action while answering every message box it shows; returns their texts.</summary>
     public static class MessageBoxes
     {
+        static MessageBoxes()
+        {
+            // Forms a test leaves open are not finalized when the tests' domain unloads: under Mono an owned
+            // form's finalizer lays out its owner off the UI thread, and the unload hangs.
+            AppDomain.CurrentDomain.DomainUnload += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    GC.SuppressFinalize(f);
+                    foreach (Form owned in f.OwnedForms)
+                        GC.SuppressFinalize(owned);
+                }
+            };
+        }
+
         public static List<string> Capture(Action action, DialogResult answer = DialogResult.OK)
         {
             List<string> texts = new List<string>();

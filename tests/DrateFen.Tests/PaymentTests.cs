@@ -26,6 +26,8 @@ namespace DrateFen.Tests
             GlobalVariables.UserRID = CardProcessTests.CardUser();
             if (DB.GetData("select * from RX_Miscellaneous").Rows.Count == 0)
                 DB.GetData("insert into RX_Miscellaneous (IsCCSigPadDisplay, IsDebitSigPadDisplay) values (0, 0)");
+            // Payments are taken only while the day's batch is open.
+            DB.GetData("insert into POS_CashLedger ([Description], Credit, DailyBatchOpenDate, IsDailyBatchClosed, CreatedDate) values (3, 100, getdate(), 0, getdate())");
         }
 
         public void Dispose()
@@ -93,13 +95,15 @@ namespace DrateFen.Tests
                         f.DialogResult = answer;
                     }
                     else if (f is ChangePopUp) { texts.Add(((ChangePopUp)f).label1.Text); f.Close(); }
-                    else if (f is PrintPreviewDialog) { texts.Add("preview"); f.Close(); }
+                    else if (f is PrintPreviewDialog) { texts.Add("preview"); filled.Add(f); f.Close(); }
                     else if (f is PatientPayment && fill != null && filled.Add(f)) f.BeginInvoke(fill, f);
                 }
             };
             timer.Start();
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
+            // Popups shown modally are hidden, not disposed, on close; their finalizers would otherwise run at unload.
+            foreach (Form f in filled) f.Dispose();
             return texts;
         }
 
@@ -172,7 +176,7 @@ namespace DrateFen.Tests
             POS_Payment pay = Open(bill);
             Tender(pay, "ChargeAccount");
             pay.Controls.Find("txtPatient", true).Single().Tag = billing;
-            Dialogs(() => Click(pay, "btnchargeAccOK"));
+            Assert.Empty(Dialogs(() => Click(pay, "btnchargeAccOK")));
             Assert.Equal(1, pay.IspaymentMaid);
             Assert.Equal("ChargeAcc=20.00", Rows(Payments(pay.BillNumber)));
             DataTable lines = DB.GetData("select OCTID, AmtDebited, BillNo from RX_ChargeAccTransaction where BillingID = " + billing + " order by RecordID");
@@ -264,69 +268,62 @@ namespace DrateFen.Tests
         }
 
         [Fact]
+        public void ChargeAccPaymentTakesACashPaymentOnTheAccount()
+        {
+            string billing = ChargeAccount("PAYING, PAUL");
+            DB.GetData("insert into RX_ChargeAccTransaction (BillingID, Perticular, TransactionDate, AmtDebited, AmtCredited, Status, TransType) values (" + billing + ", 'New Rx# 2', getdate(), 30, 0, 1, 1)");
+            ChargeAccPayment form = new ChargeAccPayment();
+            form.Show();
+            Find<ComboBox>(form, "cmbAccount").SelectedValue = Convert.ToInt32(billing);
+            Assert.Equal("Balance : 30.00", Find<Label>(form, "lblBalance").Text);
+            Find<TextBox>(form, "txtAmount").Text = "12.50";
+            Assert.Contains("PAYMENT SAVED SUCCESSFULLY..!!", Dialogs(() => Click(form, "btnSave")));
+            Assert.Equal("Balance : 17.50", Find<Label>(form, "lblBalance").Text);
+            Assert.Equal("PAYMENT BY CASH", DB.GetDataField("select Perticular from RX_ChargeAccTransaction where BillingID = " + billing + " and TransType = 3", "Perticular", 0));
+            form.Close();
+        }
+
+        [Fact]
         public void GroupPaymentStatementPayEditDeleteAndPrint()
         {
             string group = DB.GetData("insert into RX_ChargeAccountGroup (GroupName, Status) values ('GREEN HOME', 1); select scope_identity() as id").Rows[0]["id"].ToString();
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 1\n");
             string billing = ChargeAccount("GROUP, GINA", Convert.ToInt32(group));
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 2\n");
             DB.GetData("insert into RX_ChargeAccTransaction (BillingID, Perticular, TransactionDate, AmtDebited, AmtCredited, Status, TransType) values (" + billing + ", 'New Rx# 1', @Date, 40, 0, 1, 1)", new[] { new SqlParameter("@Date", DateTime.Today.AddDays(-2)) });
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 3\n");
             ChargeAccGroupPayment form = null;
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", string.Join("|", Dialogs(() => form = new ChargeAccGroupPayment())) + "\n");
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 4\n");
+            Dialogs(() => form = new ChargeAccGroupPayment());
             form.Show();
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 5\n");
-            Find<ComboBox>(form, "cmbGroup").SelectedValue = Convert.ToInt32(group);
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 6\n");
-            Dialogs(() => Click(form, "btnGenStatement"));
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 7\n");
+            Action statement = () => { Find<ComboBox>(form, "cmbGroup").SelectedValue = Convert.ToInt32(group); Dialogs(() => Click(form, "btnGenStatement")); };
+            statement();
             DataGridView grid = Find<DataGridView>(form, "dgvDisplayPrint");
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 8\n");
             Assert.Equal("40.00", Convert.ToDecimal(grid.Rows[0].Cells["TotalDue"].Value).ToString("0.00"));
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 9\n");
 
             Action<Form> pay25 = f => { Find<TextBox>(f, "txtAmount").Text = "25"; Click(f, "btnSave"); };
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 10\n");
             Assert.Contains("PAYMENT SAVED SUCCESSFULLY..!!", Dialogs(() => Click(form, "btnPayment"), DialogResult.OK, pay25));
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 11\n");
             DataTable paid = DB.GetData("select RecordID, AmtCredited, Perticular from rx_chargeaccgrouptransaction where BillingID = " + group);
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 12\n");
             Assert.Equal(25m, Convert.ToDecimal(paid.Rows[0]["AmtCredited"]));
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 13\n");
             string payment = paid.Rows[0]["RecordID"].ToString();
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 14\n");
             Assert.Equal("25.00", Convert.ToDecimal(DB.GetDataField("select Credit from POS_CashLedger where [Description] = 10 and RefID = " + payment, "Credit", 0)).ToString("0.00"));
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 15\n");
 
             Assert.Contains("preview", Dialogs(() => Click(form, "btnPrintSummary")));
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 16\n");
+            string reports = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports");
+            int exported = System.IO.Directory.Exists(reports) ? System.IO.Directory.GetFiles(reports, "ChargeAccountPayment_*.csv").Length : 0;
+            Dialogs(() => Click(form, "btnExport"));
+            Assert.Equal(exported + 1, System.IO.Directory.GetFiles(reports, "ChargeAccountPayment_*.csv").Length);
 
             Click(form, "btnEditPayment");
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 17\n");
             Assert.Equal(payment, grid.Rows[0].Cells["RecordID"].Value.ToString());
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 18\n");
             int edit = grid.Columns["btnEditPayment"].Index;
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 19\n");
             Action<Form> pay30 = f => { Find<TextBox>(f, "txtAmount").Text = "30"; Click(f, "btnSave"); };
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 20\n");
             Dialogs(() => typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(edit, 0) }), DialogResult.OK, pay30);
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 21\n");
             Assert.Equal(30m, Convert.ToDecimal(DB.GetDataField("select AmtCredited from rx_chargeaccgrouptransaction where RecordID = " + payment, "AmtCredited", 0)));
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 22\n");
 
+            statement();
             Click(form, "btnEditPayment");
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 23\n");
             grid.Rows[0].Cells["Select"].Value = true;
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 24\n");
             Assert.Contains("PAYMENT DELETED SUCCESSFULLY..!!", Dialogs(() => Click(form, "btnDeletepayment")));
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 25\n");
             Assert.Empty(DB.GetData("select * from rx_chargeaccgrouptransaction where RecordID = " + payment).Rows);
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 26\n");
             Assert.Equal("DeleteGroupChargeAcc", DB.GetDataField("select ChargeAccEditType from Rx_ChargeAccPaymentHistory where RecordID = " + payment, "ChargeAccEditType", 0));
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 27\n");
             form.Close();
-            System.IO.File.AppendAllText("/tmp/paybuild/trace.txt", "step 28\n");
         }
     }
 }

@@ -200,6 +200,33 @@ namespace DrateFen.Tests
             DataTable refund = DB.GetData("select Amount from pos_payment where POSID = @B and IsReturned = 1", new[] { new SqlParameter("@B", Convert.ToInt64(billNo)) });
             Assert.Equal(7.25m, Convert.ToDecimal(refund.Rows[0]["Amount"]));
         }
+        [Fact]
+        public void RxScannedIsFoundInTheSecondDatabaseAndAddedAsALine()
+        {
+            OpenBatch();
+            DB.GetData("insert into Pos_OtherSetting (UseFillwareDB) select 1 where not exists (select 1 from Pos_OtherSetting)");
+            DB.GetData("update Pos_OtherSetting set UseFillwareDB = 1");
+            try
+            {
+                using (RxPOSForm form = new RxPOSForm())
+                {
+                    List<string> messages = MessageBoxes.Capture(() =>
+                    {
+                        form.Show();
+                        form.txtItemSku.Text = "1001";
+                        Click(form, "btn__Search");
+                    });
+                    Assert.Empty(messages);
+                    DataGridViewRow line = Find<DataGridView>(form, "dgvRecords").Rows.Cast<DataGridViewRow>().Single();
+                    Assert.Equal("Rx# 0001001 JONES, MARY - AMOXIL 500MG", line.Cells["Description"].Value.ToString());
+                    Assert.Equal("12.50", line.Cells["Unit Price"].Value.ToString().Replace("$", "").Trim());
+                    MessageBoxes.Capture(() => Click(form, "button23"), DialogResult.Yes);
+                    MessageBoxes.Capture(() => form.Close(), DialogResult.Yes);
+                }
+            }
+            finally { DB.GetData("update Pos_OtherSetting set UseFillwareDB = 0"); }
+        }
+
         /// <summary>A department with one category and 8 % tax; returns its id.</summary>
         static string AddDepartment(string name)
         {

@@ -103,6 +103,30 @@ namespace DrateFen.Tests
         }
 
         [Fact]
+        public void ForgotPasswordMailsANewPasswordThatThenLogsIn()
+        {
+            CardProcessTests.Start("stubs/Mail/start.sh", 2525);
+            string mailbox = "/tmp/mail-standin/Maildir/new";
+            int before = System.IO.Directory.Exists(mailbox) ? System.IO.Directory.GetFiles(mailbox).Length : 0;
+            DB.GetData("update rx_user set EmailID = 'cashier@localhost' where UserID = 'cashier'");
+            string oldHash = DB.GetDataField("select Pass from rx_user where UserID = 'cashier'", "Pass", 0);
+            Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory; // as the program runs, beside ResetPassword.htm
+            try
+            {
+                Login login = LoginAs("CASHIER", "");
+                List<string> messages = MessageBoxes.Capture(() => Click(Find<Button>(login, "btnForgetPass")), DialogResult.Yes);
+                Assert.Contains("PASSWORD HAS BEEN RESET AND THE SAME HAS BEEN SENT TO YOUR EMAIL - CASHIER@LOCALHOST", messages.Select(m => m.ToUpper()));
+                string mail = System.IO.File.ReadAllText(System.IO.Directory.GetFiles(mailbox).OrderBy(System.IO.File.GetLastWriteTime).Skip(before).Single());
+                string key = System.Text.RegularExpressions.Regex.Match(mail, "new password is: <b>([0-9A-Z]{5})</b>").Groups[1].Value;
+                Assert.Equal(DrateFen.Utils.Encrypt.encryptPassword(key), DB.GetDataField("select Pass from rx_user where UserID = 'cashier'", "Pass", 0));
+            }
+            finally
+            {
+                DB.GetData("update rx_user set Pass = @P where UserID = 'cashier'", new[] { new SqlParameter("@P", oldHash) });
+            }
+        }
+
+        [Fact]
         public void OpeningBalanceOpensThePosWindowOnTheSaleScreen()
         {
             // As Login opens it for a cashier when the newest daily batch is closed (behind the licence check).
