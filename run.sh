@@ -9,16 +9,7 @@ db/start.sh
 stubs/PcCharge/start.sh
 stubs/SmsGateway/start.sh
 stubs/Mail/start.sh
-
-cups_up() { lpstat -r 2>/dev/null | grep -qx "scheduler is running"; }
-if ! cups_up; then
-    cupsd
-    for _ in $(seq 1 20); do cups_up && break; sleep 0.5; done
-fi
-if ! lpstat -p PDF >/dev/null 2>&1; then
-    lpadmin -p PDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd 2>/dev/null
-    lpadmin -d PDF
-fi
+stubs/Printer/start.sh
 
 dotnet build src/DrateFen.csproj -nologo -v q -clp:ErrorsOnly
 cd src/bin/Debug/net48

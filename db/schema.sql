@@ -997,3 +997,10 @@ SELECT row_number() over(order by t.RecordID desc) AS SNo, convert(varchar(10), 
 FROM rx_chargeaccgrouptransaction t LEFT JOIN RX_ChargeAccountGroup g ON g.RecordID = t.BillingID
 WHERE t.BillingID = @BillingID AND t.Status = 1 ORDER BY t.RecordID desc
 GO
+-- The cashier's rights (UserRights, read by ClsGeneral.GetUserRights): the till's POS1 screens, pharmacy settings
+-- included for the first-run setup, but not User Settings (35) or User Rights (36), which stay with ADMIN; and the
+-- day's Daily Batch (274) and End of Day (272).
+INSERT INTO UserRights (UserId, AppId, FullAccess, ReadOnly)
+SELECT u.RecordID, m.RecordId, 1, 0 FROM rx_user u CROSS JOIN RX_ApplicationModule m
+WHERE u.UserID = 'cashier' AND m.RecordId IN (12, 14, 26, 45, 170, 171, 172, 174, 192, 248, 267, 268, 272, 274)
+GO

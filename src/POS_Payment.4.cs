@@ -442,7 +442,7 @@ namespace DrateFen
         /// <summary>
         /// Rounds the cents digit to a 0 or 5 step for cash amounts. The input must parse as a
         /// decimal. Examples: 12.31 gives "12.30", 12.34 gives "12.35", 12.37 gives "12.35", and
-        /// 12.38 gives "12.39", because that branch adds 0.01 instead of choosing a step.
+        /// 12.38 gives "12.40".
         /// </summary>
         private string AmtRoundoff(string roundamount)
             {
@@ -459,7 +459,7 @@ namespace DrateFen
             string val3 = val.Substring(1, 1);
 
             // The branches are tested in order. The "== n" halves never change the outcome: 0–2
-            // goes to 0, 3–5 goes to 5, 6–7 goes to 5, and 8–9 adds one cent.
+            // goes to 0, 3–5 goes to 5, 6–7 goes to 5, and 8–9 goes to the next 0.
             if ((Convert.ToDecimal(val3) == 0) || (Convert.ToDecimal(val3) <= 2))
             {
                 roundamount = Convert.ToString(val1 + "." + val2 + "0");
@@ -474,10 +474,7 @@ namespace DrateFen
             }
             else if ((Convert.ToDecimal(val3) == 8) || (Convert.ToDecimal(val3) <= 9))
             {
-                // The result comes from double.ToString, so it is not padded to two decimals the
-                // way the other branches are.
-                double val6 =Convert.ToDouble(roundamount) + Convert.ToDouble(0.01);
-                roundamount = Convert.ToString(val6);
+                roundamount = string.Format("{0:0.00}", decimal.Parse(val1 + "." + val2 + "0") + 0.10m);
             }
             return roundamount;
 

@@ -723,7 +723,7 @@ namespace DrateFen
 
         /// <summary>
         /// Prints one receipt page: bold text in a 300-unit-wide column, plus an optional signature
-        /// decoded from base64. It returns silently when the printer name is blank.
+        /// read from its saved image file. It returns silently when the printer name is blank.
         /// </summary>
         public void Print(string str, string PrinterName, string fontname, int size, string EsignName)
         {
@@ -749,9 +749,10 @@ namespace DrateFen
                     if (EsignName.Trim() != "")
                        
                     {
-                        // EsignName must be valid base64. Bad data throws inside the PrintPage
+                        // EsignName is the signature's file name as EsignForm saved it under
+                        // BarcodededRxPath\EsignImage. A missing file throws inside the PrintPage
                         // handler, not inside the try around Print.
-                        byte[] imgbyte = System.Convert.FromBase64String(EsignName.ToString().Trim());
+                        byte[] imgbyte = File.ReadAllBytes(GlobalData.GlobalVariables.BarcodededRxPath + "\\EsignImage\\" + EsignName.Trim() + ".jpg");
 
                         using (MemoryStream ms = new MemoryStream(imgbyte))
                         {

@@ -625,6 +625,9 @@ namespace DrateFen.BLL
                     mail.Subject = subject;
                     mail.Body = body;
                     mail.IsBodyHtml = isHtml;
+                    // Mail lines may not pass 998 characters (a receipt's HTML is one line): such a body goes base64.
+                    if (body != null && body.Split('\n').Any(line => line.Length > 998))
+                        mail.BodyEncoding = Encoding.UTF8;
                     if (attachments != null)
                     {
                         foreach (string file in attachments)

@@ -604,7 +604,7 @@ namespace DrateFen.POS
                     ClsGeneral.EnabledButton(new System.Windows.Forms.Button[] { btnCmdDelete }, false);
                     dgvCompound.DataSource = dt;
                     CalculateSubTotal();
-                    DisplayCompoundSetting();
+                    DGvCompoundSetting();
                 }
             }
             catch (Exception ex)

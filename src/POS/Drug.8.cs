@@ -237,7 +237,7 @@ namespace DrateFen.POS
                         {
                             // The database column is cleared before the file is deleted, so a file
                             // that cannot be deleted still leaves the record without an image.
-                            DB.GetData("update rx_drug set DrugImage ='' where RecordID = '" + EscapeSqlText(iDrugId) + "'");
+                            DB.GetData("update rx_drug set DrugImage ='' where RecordID = '" + EscapeSql(iDrugId) + "'");
                             if (ImgPath != "")
                             {
                                 try
@@ -368,7 +368,7 @@ namespace DrateFen.POS
                     // shows "0". For example, credits of 100 and debits of 35.5 show as 64.50.
                     DataTable DT1 = DB.GetData("select (sum(convert(money,QtyCredited)) - sum(convert(money,QtyDebited))) QOH " +
                                " from rx_inventoryupdate " +
-                               " where drugid='" + EscapeSqlText(iDrugId) + "' and isnull(inventorytype,'')!='' ");
+                               " where drugid='" + EscapeSql(iDrugId) + "' and isnull(inventorytype,'')!='' ");
 
                     if (DT1.Rows.Count > 0)
                     {
@@ -447,7 +447,7 @@ namespace DrateFen.POS
         {
             if (Validation.v.MsgBoxWarningYesNo("Do you want to reset Auto Generic link ? ") == DialogResult.Yes)
             {
-                DB.GetData("delete from RX_BrandGenericDiscard where  BrandDrugID = '" + EscapeSqlText(iDrugId) + "'");
+                DB.GetData("delete from RX_BrandGenericDiscard where  BrandDrugID = '" + EscapeSql(iDrugId) + "'");
                 displayDrugBrand();
             }
         }
@@ -913,7 +913,7 @@ namespace DrateFen.POS
                 private void setfile(string RecordID)
         {
 
-            DataTable dt1 = DB.GetData("select filename from Rx_PatientDocument where active=1 and RecordID='" + EscapeSqlText(RecordID) + "'");
+            DataTable dt1 = DB.GetData("select filename from Rx_PatientDocument where active=1 and RecordID='" + EscapeSql(RecordID) + "'");
         
             string fileNames = "";
             if (dt1.Rows.Count>0)
@@ -933,7 +933,7 @@ namespace DrateFen.POS
 
             if (fileNames.Trim() == "")
             {
-                DB.GetData("delete from Rx_PatientDocument where RecordID='" + EscapeSqlText(RecordID) + "'");
+                DB.GetData("delete from Rx_PatientDocument where RecordID='" + EscapeSql(RecordID) + "'");
             }
             else
             {
@@ -948,7 +948,7 @@ namespace DrateFen.POS
                 // The database is written only when the cleaned list differs from the stored one.
                 if (FileName != fileNames)
                 {
-                    DB.GetData("update Rx_PatientDocument  set filename = '" + EscapeSqlText(fileNames) + "' where RecordID='" + EscapeSqlText(RecordID) + "'");
+                    DB.GetData("update Rx_PatientDocument  set filename = '" + EscapeSql(fileNames) + "' where RecordID='" + EscapeSql(RecordID) + "'");
                 }
             }
         }

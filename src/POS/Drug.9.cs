@@ -562,7 +562,7 @@ namespace DrateFen.POS
         {
             try
             {
-                string packrecordIds = GetCheckedDetail(dgvpackage, "select", "recordid");
+                string packrecordIds = ClsGeneral.GetCheckedDetail(dgvpackage, "select", "recordid");
                 if (!string.IsNullOrEmpty(packrecordIds))
                 {
                     DB.GetData("delete rx_drugpackage where recordid in ('" + packrecordIds.Replace("'", "''").Replace(",", "','") + "')");

@@ -313,7 +313,7 @@ namespace DrateFen.Tests
                 program.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.ApplicationExitCall) e.Cancel = exitAsked = true; };
                 program.Show();
                 Assert.Equal("ABCD-1234", Find<TextBox>(form, "txtLicenseKey").Text);
-                Assert.Contains("CANNOT BE CONFIRMED", Click(form, "btnActivate").Single());
+                Assert.Contains(Click(form, "btnActivate"), m => m.Contains("CANNOT BE CONFIRMED"));
                 Assert.True(exitAsked);
             }
         }

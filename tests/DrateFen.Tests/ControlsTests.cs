@@ -83,6 +83,7 @@ namespace DrateFen.Tests
             string userId = GlobalVariables.UserId, userRid = GlobalVariables.UserRID;
             string cashierId = DB.GetDataField("select RecordID from rx_user where UserID = 'cashier'", "RecordID", 0);
             Func<SqlParameter[]> user = () => new SqlParameter[] { new SqlParameter("@UserId", int.Parse(cashierId)) };
+            DataTable rights = DB.GetData("select AppId, FullAccess, ReadOnly from UserRights where UserId = @UserId", user()); // the cashier's own, put back after
             try
             {
                 GlobalVariables.UserId = "cashier";
@@ -103,6 +104,9 @@ namespace DrateFen.Tests
             finally
             {
                 DB.GetData("delete from UserRights where UserId = @UserId", user());
+                foreach (DataRow r in rights.Rows)
+                    DB.GetData("insert into UserRights (UserId, AppId, FullAccess, ReadOnly) values (@UserId, @App, @Full, @Read)",
+                        user().Concat(new[] { new SqlParameter("@App", r["AppId"]), new SqlParameter("@Full", r["FullAccess"]), new SqlParameter("@Read", r["ReadOnly"]) }).ToArray());
                 GlobalVariables.UserId = userId;
                 GlobalVariables.UserRID = userRid;
             }

@@ -360,11 +360,13 @@ namespace DrateFen.Tests
 
                 Find<TabControl>(form, "tabSaleData").SelectedTab = Find<TabPage>(form, "tabROL");
                 List<string> printed = null;
+                // The columns the page is drawn with, as the preview renders it.
+                ((System.Drawing.Printing.PrintDocument)typeof(RecorderInventoryReport).GetField("printDocument1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PrintPage +=
+                    (s, e) => printed = printed ?? rol.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name).ToList();
                 Drive(() => Click(form, "btnPrintReport"), f =>
                 {
                     if (f is PrintPreviewDialog)
                     {
-                        printed = rol.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.Name).ToList();
                         f.Close();
                         return;
                     }

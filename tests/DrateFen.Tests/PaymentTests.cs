@@ -16,7 +16,7 @@ namespace DrateFen.Tests
     /// The payment dialog (POS_Payment) for bills built as the sale screen builds them, and the charge-account
     /// payment screens, against the database and PC-Charge stand-ins.
     /// </summary>
-    public class PaymentTests : IDisposable
+    public partial class PaymentTests : IDisposable
     {
         readonly string userId = GlobalVariables.UserId, userRid = GlobalVariables.UserRID;
 
@@ -163,7 +163,9 @@ namespace DrateFen.Tests
 
         static string ChargeAccount(string name, int groupId = 0)
         {
-            long patient = Convert.ToInt64(DB.GetData("insert into rx_patient (PName, ChargeAccount, Status) values (@Name, 1, 1); select scope_identity() as id", new[] { new SqlParameter("@Name", name) }).Rows[0]["id"]);
+            // Named as the pharmacy program keeps a patient: PName "LAST, FIRST" beside LName and FName (the account search matches these).
+            long patient = Convert.ToInt64(DB.GetData("insert into rx_patient (PName, LName, FName, ChargeAccount, Status) values (@Name, @Last, @First, 1, 1); select scope_identity() as id",
+                new[] { new SqlParameter("@Name", name), new SqlParameter("@Last", name.Split(',')[0].Trim()), new SqlParameter("@First", name.Split(',')[1].Trim()) }).Rows[0]["id"]);
             return DB.GetData("insert into rx_billing (PatientID, PName, Address, City, GroupID, Status) values (@Patient, @Name, '1 MAIN ST', 'TOWN', @Group, 1); select scope_identity() as id",
                 new[] { new SqlParameter("@Patient", patient), new SqlParameter("@Name", name), new SqlParameter("@Group", groupId) }).Rows[0]["id"].ToString();
         }

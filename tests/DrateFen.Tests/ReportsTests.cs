@@ -50,6 +50,24 @@ namespace DrateFen.Tests
             return Convert.ToInt64(DB.GetData(sql + "; select scope_identity() as id", p).Rows[0]["id"]);
         }
 
+        /// <summary>Sets a column of Pos_OtherSetting, the settings row the program reads as its top 1 (added when there is none);
+        /// the action returned puts it back.</summary>
+        static Action OtherSetting(string column, object value)
+        {
+            DataTable rows = DB.GetData("select RecordID, " + column + " from Pos_OtherSetting");
+            if (rows.Rows.Count == 0)
+            {
+                long id = Insert("insert into Pos_OtherSetting (" + column + ") values (@V)", new SqlParameter("@V", value));
+                return () => DB.GetData("delete from Pos_OtherSetting where RecordID = @Id", new[] { new SqlParameter("@Id", id) });
+            }
+            DB.GetData("update Pos_OtherSetting set " + column + " = @V", new[] { new SqlParameter("@V", value) });
+            return () =>
+            {
+                foreach (DataRow r in rows.Rows)
+                    DB.GetData("update Pos_OtherSetting set " + column + " = @V where RecordID = @Id", new[] { new SqlParameter("@V", r[1]), new SqlParameter("@Id", r[0]) });
+            };
+        }
+
         static long AddRx(string rxNo, string patient, DateTime fill, decimal total, decimal copay, int nursingId, int dispenseStatus)
         {
             long patientId = Insert("insert into rx_patient (PName, Status) values (@Name, 1)", new SqlParameter("@Name", patient));
@@ -168,7 +186,7 @@ namespace DrateFen.Tests
             // that is not installed here, so its error shows and the close goes on) and backs the database up.
             string sendTo = "555" + random.Next(1000000, 9999999), backups = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "eod-" + sendTo);
             CardProcessTests.Start("stubs/SmsGateway/start.sh", 31480);
-            long setting = Insert("insert into Pos_OtherSetting (EODMessageNo) values (@To)", new SqlParameter("@To", sendTo));
+            Action restore = OtherSetting("EODMessageNo", sendTo);
             DB.GetData("update RX_Miscellaneous set IsSmsFacility = 1, SMSUserID = 'pharm', Password = 'pw', MsgType = 'text', StampToSend = 'RXPOS'; update RX_PhrmRxProsessing set DataBaseBackupPath = @Path",
                 new[] { new SqlParameter("@Path", backups) });
             try
@@ -179,7 +197,8 @@ namespace DrateFen.Tests
             finally
             {
                 Application.DoEvents(); // takes the quit message the close's Application.Exit posts, so the next dialog shows
-                DB.GetData("update RX_Miscellaneous set IsSmsFacility = 0; update RX_PhrmRxProsessing set DataBaseBackupPath = ''; delete from Pos_OtherSetting where RecordID = " + setting);
+                DB.GetData("update RX_Miscellaneous set IsSmsFacility = 0; update RX_PhrmRxProsessing set DataBaseBackupPath = ''");
+                restore();
             }
             Assert.Contains("TEXT MESSAGE SENT SUCCESSFULLY..!!", messages);
             string sms = System.IO.File.ReadAllLines("/tmp/sms-standin/received.jsonl").Last(l => l.Contains("\"to\":\"" + sendTo + "\""));
@@ -319,7 +338,7 @@ namespace DrateFen.Tests
         {
             DateTime day = OwnDay().AddHours(10);
             long bill = Sale(day, "Vitamin D", 12m);
-            long setting = Insert("insert into Pos_OtherSetting (IsPatChargeAccAmtOnBill) values (1)");
+            Action restore = OtherSetting("IsPatChargeAccAmtOnBill", 1);
             try
             {
                 using (ReprintReceipt form = new ReprintReceipt())
@@ -340,7 +359,7 @@ namespace DrateFen.Tests
                     Assert.All(shown.SkipWhile(m => m == "DATA NOT FOUND").Skip(1), m => Assert.True(PrinterError(m), m));
                 }
             }
-            finally { DB.GetData("delete from Pos_OtherSetting where RecordID = @Id", new[] { new SqlParameter("@Id", setting) }); }
+            finally { restore(); }
         }
 
         [Fact]

@@ -179,6 +179,8 @@ namespace DrateFen.Tests
         public void ReturnOfATickedLineRefundsItInCash()
         {
             OpenBatch();
+            // The payment screen takes a refund only from a user with a valid PC-Charge setting.
+            GlobalVariables.UserRID = CardProcessTests.CardUser();
             string billNo = SaveBill(0);
             using (POSEdit form = new POSEdit())
             {
@@ -192,7 +194,7 @@ namespace DrateFen.Tests
                     sold.Rows[1].Cells["Select"].Value = true;
                     Click(form, "btnEdit");
                 }, payment => Click(payment, "button2"), DialogResult.Yes);
-                Assert.Contains("TOTAL RETURN AMOUNT IS 7.25, CONTINUE ?", messages);
+                Assert.Equal(new[] { "DO YOU WANT TO RETURN THE SELECTED ITEM ?", "TOTAL RETURN AMOUNT IS 7.25, CONTINUE ?" }, messages);
                 Assert.Single(Find<DataGridView>(form, "dgvDisplayPrint").Rows.Cast<DataGridViewRow>());
             }
             DataTable lines = DB.GetData("select Description, ReturnStatus from pos_posdetail where PosID = @B order by RecordID", new[] { new SqlParameter("@B", Convert.ToInt64(billNo)) });

@@ -17,6 +17,11 @@ namespace DrateFen.Tests
     {
         static int next = 1;
         readonly string userId = GlobalVariables.UserId, userRid = GlobalVariables.UserRID;
+        // The misc settings saved here are the program's own (receipts, stock, discounts, idle lock): put back afterwards.
+        readonly DataTable otherSetting = DB.GetData("select * from Pos_OtherSetting");
+        readonly string maxDisAllowed = GlobalVariables.MaxDisAllowed, isConsiderDisc = GlobalVariables.IsConsiderDisc, manualPrice = POSGlobal.IsManualOTCPriceUpdate;
+        readonly bool showBalance = GlobalVariables.DisplayChargeAccBalanceOnBill, manageInventory = GlobalVariables.IsManagePOSInventory;
+        readonly int autoLock = ClsGeneral.AutoLockTimeGapInSec;
 
         public SettingsTests()
         {
@@ -29,6 +34,20 @@ namespace DrateFen.Tests
         {
             GlobalVariables.UserId = userId;
             GlobalVariables.UserRID = userRid;
+            GlobalVariables.MaxDisAllowed = maxDisAllowed;
+            GlobalVariables.IsConsiderDisc = isConsiderDisc;
+            POSGlobal.IsManualOTCPriceUpdate = manualPrice;
+            GlobalVariables.DisplayChargeAccBalanceOnBill = showBalance;
+            GlobalVariables.IsManagePOSInventory = manageInventory;
+            ClsGeneral.AutoLockTimeGapInSec = autoLock;
+            if (otherSetting.Rows.Count == 0)
+                DB.GetData("delete from Pos_OtherSetting");
+            foreach (DataRow row in otherSetting.Rows)
+            {
+                List<DataColumn> columns = otherSetting.Columns.Cast<DataColumn>().Where(c => c.ColumnName.ToLower() != "recordid").ToList();
+                DB.GetData("update Pos_OtherSetting set " + string.Join(", ", columns.Select(c => c.ColumnName + " = " + (row.IsNull(c) ? "null" : "@" + c.ColumnName))) + " where RecordID = @RecordID",
+                    otherSetting.Columns.Cast<DataColumn>().Where(c => !row.IsNull(c)).Select(c => new SqlParameter("@" + c.ColumnName, row[c])).ToArray());
+            }
         }
 
         static T Find<T>(Control form, string name) where T : Control

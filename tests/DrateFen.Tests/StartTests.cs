@@ -14,7 +14,7 @@ using Xunit;
 namespace DrateFen.Tests
 {
     /// <summary>The start: Login (refusals, first run, licence check, ADMIN), the opening balance, and MDIPOS's menus.</summary>
-    public class StartTests : IDisposable
+    public partial class StartTests : IDisposable
     {
         readonly long lastLedger = Convert.ToInt64(DB.GetDataField("select isnull(max(RecordID), 0) as id from POS_CashLedger", "id", 0));
 
