@@ -367,6 +367,8 @@ namespace DrateFen.Tests
                 {
                     if (f is PrintPreviewDialog)
                     {
+                        ((PrintPreviewDialog)f).Document.PrintController = new System.Drawing.Printing.PreviewPrintController();
+                        ((PrintPreviewDialog)f).Document.Print();
                         f.Close();
                         return;
                     }
