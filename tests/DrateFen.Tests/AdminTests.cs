@@ -305,6 +305,9 @@ namespace DrateFen.Tests
         [Fact]
         public void LicencePopUpRefusesTheKeyAndEndsTheProgram()
         {
+            // Forms other tests left open could turn down Application.Exit before it reaches ours.
+            foreach (Form left in Application.OpenForms.Cast<Form>().ToList())
+                left.Dispose();
             // A form that turns down Application.Exit, so the run goes on: it only records that the program was told to end.
             bool exitAsked = false;
             using (Form program = new Form())
