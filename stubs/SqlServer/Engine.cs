@@ -61,11 +61,14 @@ sealed class Engine : IDisposable
         if (toks.Count > h + 1 && toks[0].Is("create") && toks[h].Is("function"))
             return Run(DefineFunction(toks, h + 1), "create", s, inProc);
         var stmts = Rewrite.Split(toks);
+        var vars = new Dictionary<string, List<Tok>>(StringComparer.OrdinalIgnoreCase);
         for (int n = 0; n < stmts.Count; n++)
         try
         {
             var st = stmts[n]; string f = st[0].Kind == K.Word ? st[0].L : "";
             string second = st.Count > 1 && st[1].Kind == K.Word ? st[1].L : "";
+            if (Assign(st, f, vars)) continue;
+            if (vars.Count > 0) st = st.SelectMany(k => k.Kind == K.Var && vars.TryGetValue(k.Text, out var v) ? v : new List<Tok> { k }).ToList();
             switch (f)
             {
                 case "set":
@@ -174,6 +177,59 @@ sealed class Engine : IDisposable
         c.Parameters.AddWithValue(name); c.Parameters.AddWithValue(string.Join("\n", ps)); c.Parameters.AddWithValue(text[t[asAt].End..]);
         c.ExecuteNonQuery();
         s.Done(inProc ? DONEINPROC : DONE, 0x01, 0, 0);
+        return true;
+    }
+
+    // Batch variables: DECLARE @v type [= expr], SET @v = expr and SELECT @v = expr, … [FROM …] keep values that later
+    // statements of the batch read.
+    bool Assign(List<Tok> st, string f, Dictionary<string, List<Tok>> vars)
+    {
+        List<Tok> Sub(IEnumerable<Tok> ts) => ts.SelectMany(k => k.Kind == K.Var && vars.TryGetValue(k.Text, out var v) ? v : new List<Tok> { k }).ToList();
+        List<List<Tok>> Items(int from, int to)
+        {
+            var r = new List<List<Tok>>(); var cur = new List<Tok>(); int d = 0;
+            for (int i = from; i < to; i++)
+            {
+                if (st[i].IsOp("(")) d++; else if (st[i].IsOp(")")) d--;
+                if (d == 0 && st[i].IsOp(",")) { r.Add(cur); cur = new List<Tok>(); } else cur.Add(st[i]);
+            }
+            r.Add(cur); return r;
+        }
+        object[] Row(List<Tok> sel)
+        {
+            using var c = new NpgsqlCommand(Rewrite.Statement(sel), Db);
+            using var r = c.ExecuteReader();
+            if (!r.Read()) return null;
+            var vals = new object[r.FieldCount]; r.GetValues(vals);
+            return vals.Select(v => v is DBNull ? null : v).ToArray();
+        }
+        var nul = new List<Tok> { new Tok(K.Word, "NULL") };
+        if (f == "declare")
+        {
+            foreach (var it in Items(1, st.Count).Where(x => x.Count > 0 && x[0].Kind == K.Var))
+            {
+                int eq = it.FindIndex(x => x.IsOp("="));
+                vars[it[0].Text] = eq < 0 ? nul : Literal(Row(new[] { new Tok(K.Word, "select") }.Concat(Sub(it.Skip(eq + 1))).ToList())?[0]);
+            }
+            return true;
+        }
+        if (f == "set" && st.Count > 2 && st[1].Kind == K.Var && st[2].IsOp("="))
+        {
+            vars[st[1].Text] = Literal(Row(new[] { new Tok(K.Word, "select") }.Concat(Sub(st.Skip(3))).ToList())?[0]);
+            return true;
+        }
+        if (f != "select") return false;
+        int j = 1;
+        if (j < st.Count && st[j].Is("top")) j += st[j + 1].IsOp("(") ? 4 : 2;
+        if (j + 1 >= st.Count || st[j].Kind != K.Var || !st[j + 1].IsOp("=")) return false;
+        int end = j, dd = 0;
+        for (; end < st.Count; end++) { if (st[end].IsOp("(")) dd++; else if (st[end].IsOp(")")) dd--; else if (dd == 0 && st[end].Is("from")) break; }
+        var items = Items(j, end);
+        var sel = st.Take(j).ToList();
+        for (int i = 0; i < items.Count; i++) { if (i > 0) sel.Add(new Tok(K.Op, ",")); sel.AddRange(Sub(items[i].Skip(2))); }
+        sel.AddRange(Sub(st.Skip(end)));
+        var row = Row(sel);
+        if (row != null) for (int i = 0; i < items.Count; i++) vars[items[i][0].Text] = Literal(row[i]);
         return true;
     }
 

@@ -134,6 +134,11 @@ namespace DrateFen.Tests
                 Assert.True(patients.IndexOf("LTC : A Home " + tag) < rx.IndexOf("A" + tag));
                 Assert.True(patients.IndexOf("LTC : B Home " + tag) < rx.IndexOf("B" + tag));
                 Assert.DoesNotContain("C" + tag, rx);
+
+                // Search one home: only its rows over its limit.
+                Find<ComboBox>(form, "cmbNursingList").SelectedValue = small;
+                Assert.Empty(MessageBoxes.Capture(() => Click(form, "btnSearch")));
+                Assert.Equal(new[] { "", "B" + tag }, Column(grid, "RxPrintID"));
             }
         }
 
