@@ -477,8 +477,8 @@ namespace DrateFen
                     if (dtMyOneClickMaster.Rows[0]["Qty_In_Hand"].ToString() != "" && ClsGeneral.IsNumeric(dtMyOneClickMaster.Rows[0]["Qty_In_Hand"].ToString()))
                     {
 
-                        // Qty still holds whatever value was last assigned. It is set to 1 only
-                        // further down.
+                        // A scan sells one unit: the check weighs that unit, not the last line's Qty.
+                        Qty = 1;
                         if (Convert.ToDouble(dtMyOneClickMaster.Rows[0]["Qty_In_Hand"].ToString()) < Qty)
                         {
                             v.MsgBox("This Item Has not Qty In Hand \r\n\r\nItem Name : " + dtMyOneClickMaster.Rows[0]["ItemName"].ToString() + "\r\nQOH : " + dtMyOneClickMaster.Rows[0]["Qty_In_Hand"].ToString());

@@ -102,6 +102,33 @@ namespace DrateFen.Tests
         }
 
         [Fact]
+        public void StockCheckWeighsTheScannedUnitNotTheLastLinesQty()
+        {
+            string inStock = "ST" + random.Next(10000000, 99999999), none = "NO" + random.Next(10000000, 99999999);
+            DB.GetData("insert into POS_OneClickItem (ItemName, Price, Tax, Is_Active, BarCode, Qty_In_Hand) values (@N1, 3, 0, 1, @B1, 2), (@N2, 3, 0, 1, @B2, 0)",
+                new[] { new SqlParameter("@N1", "SOAP " + inStock), new SqlParameter("@B1", inStock), new SqlParameter("@N2", "GUM " + none), new SqlParameter("@B2", none) });
+            string dept = AddDepartment("STOCK " + random.Next(100000, 999999));
+            RxPOSForm form = SaleScreen();
+            GlobalVariables.IsManagePOSInventory = true;
+            try
+            {
+                Assert.Empty(WithDialog<POS_Category>(() => Click(Find<Panel>(form, "__panel3").Controls.OfType<Button>().Single(b => b.Name == dept)),
+                    popup => { popup.txtAmount.textBox1.Text = "5"; popup.txtQty.textBox1.Text = "3"; Click(popup, "btnOk"); }));
+                form.txtItemSku.Text = inStock;
+                Assert.Empty(MessageBoxes.Capture(() => Click(form, "btn__Search")));
+                form.txtItemSku.Text = none;
+                Assert.Contains("THIS ITEM HAS NOT QTY IN HAND", MessageBoxes.Capture(() => Click(form, "btn__Search")).Single().ToUpper());
+                Assert.Equal(2, Find<DataGridView>(form, "dgvRecords").Rows.Count);
+            }
+            finally
+            {
+                GlobalVariables.IsManagePOSInventory = false;
+                MessageBoxes.Capture(() => Click(form, "button23"));
+                Close(form);
+            }
+        }
+
+        [Fact]
         public void UnknownBarcodeOffersToCreateTheItem()
         {
             Ready();
