@@ -260,10 +260,14 @@ sealed class Engine : IDisposable
         var sel = new List<Tok> { new Tok(K.Word, "select") }; sel.AddRange(st.Skip(st.FindIndex(x => x.IsOp("=")) + 1));
         string file;
         using (var c = new NpgsqlCommand(Rewrite.Statement(sel), Db)) file = Convert.ToString(c.ExecuteScalar()).Replace('\\', '/');
-        Directory.CreateDirectory(Path.GetDirectoryName(file));
-        var p = System.Diagnostics.Process.Start("pg_dump", new[] { "-h", "/var/run/postgresql", "-U", "root", "-Fc", "-f", file, Db.Database });
-        p.WaitForExit();
-        if (p.ExitCode != 0) { s.Error("BACKUP DATABASE is terminating abnormally."); return false; }
+        try
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            using var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pg_dump", new[] { "-h", "/var/run/postgresql", "-U", "root", "-Fc", "-f", file, Db.Database }) { WorkingDirectory = "/" });
+            p.WaitForExit();
+            if (p.ExitCode != 0) throw new IOException("pg_dump exited with " + p.ExitCode);
+        }
+        catch (Exception e) when (e is IOException or System.ComponentModel.Win32Exception) { s.Error("BACKUP DATABASE is terminating abnormally. " + e.Message); return false; }
         s.Done(inProc ? DONEINPROC : DONE, 0x01, 0, 0);
         return true;
     }
