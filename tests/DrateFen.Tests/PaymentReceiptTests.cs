@@ -26,15 +26,9 @@ namespace DrateFen.Tests
             DB.GetData("insert into Pos_OtherSetting (IsPatChargeAccAmtOnBill) select 0 where not exists (select 1 from Pos_OtherSetting)");
             DB.GetData("update Pos_OtherSetting set IsPatChargeAccAmtOnBill = 1");
             GlobalVariables.RegularRecPrintNo = GlobalVariables.ChgAccRecPrintNo = "1"; // copies, as Login reads them from rx_printing
-            Timer keep = new Timer { Interval = 1 };
-            keep.Tick += delegate
-            {
-                foreach (PrintPreviewDialog f in Application.OpenForms.OfType<PrintPreviewDialog>())
-                    if (!previews.Contains(f.Document)) previews.Add(f.Document);
-            };
-            keep.Start();
+            Previewed.Clear();
             try { return Dialogs(action, DialogResult.Yes); }
-            finally { keep.Stop(); keep.Dispose(); DB.GetData("update Pos_OtherSetting set IsPatChargeAccAmtOnBill = 0"); GlobalVariables.RegularRecPrintNo = GlobalVariables.ChgAccRecPrintNo = null; }
+            finally { previews.AddRange(Previewed); DB.GetData("update Pos_OtherSetting set IsPatChargeAccAmtOnBill = 0"); GlobalVariables.RegularRecPrintNo = GlobalVariables.ChgAccRecPrintNo = null; }
         }
 
         /// <summary>Draws the document's pages as the preview does; a fault in the drawing fails here.</summary>

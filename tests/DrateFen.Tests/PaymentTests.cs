@@ -79,6 +79,9 @@ namespace DrateFen.Tests
 
         /// <summary>Runs the action answering message boxes (answer), closing the change popup and print previews,
         /// and handing any PatientPayment popup to fill; returns the texts shown.</summary>
+        /// <summary>The documents of the print previews Dialogs closed.</summary>
+        static readonly List<System.Drawing.Printing.PrintDocument> Previewed = new List<System.Drawing.Printing.PrintDocument>();
+
         static List<string> Dialogs(Action action, DialogResult answer = DialogResult.OK, Action<Form> fill = null)
         {
             List<string> texts = new List<string>();
@@ -95,7 +98,7 @@ namespace DrateFen.Tests
                         f.DialogResult = answer;
                     }
                     else if (f is ChangePopUp) { texts.Add(((ChangePopUp)f).label1.Text); f.Close(); }
-                    else if (f is PrintPreviewDialog) { texts.Add("preview"); filled.Add(f); f.Close(); }
+                    else if (f is PrintPreviewDialog) { texts.Add("preview"); Previewed.Add(((PrintPreviewDialog)f).Document); filled.Add(f); f.Close(); }
                     else if (f is PatientPayment && fill != null && filled.Add(f)) f.BeginInvoke(fill, f);
                 }
             };
