@@ -89,7 +89,7 @@ sealed class Engine : IDisposable
                     }
                 case "backup" when second == "database":
                     if (!Backup(st, s, inProc)) return false; continue;
-                case "declare": case "if": case "while": case "backup":
+                case "if": case "while": case "backup":
                     s.Error("The SQL Server stand-in does not support " + f.ToUpperInvariant() + " statements."); return false;
             }
             if (n == 0 && !SqlStarts.Contains(f) && (st[0].Kind == K.QId || f.Length > 0)) { if (!Exec(st, 0, s)) return false; continue; }
