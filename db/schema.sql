@@ -709,6 +709,7 @@ CREATE TABLE POS_OneClickItem (
     Min_Qty_On_Hand decimal(18,2) NULL,
     MaxQtyOnHand decimal(18,2) NULL,
     Manufacturer varchar(200) NULL,
+    Control_Class varchar(20) NULL,
     UnitAcqCost decimal(18,2) NULL,
     Discount decimal(18,2) NULL,
     DiscountableItem int NULL DEFAULT 0,
