@@ -268,20 +268,28 @@ namespace DrateFen.Tests
             using (GARLADOR.Inventory.InventoryUpdate form = new GARLADOR.Inventory.InventoryUpdate())
             {
                 Assert.True((bool)form.Tag);
+                using (Login login = new Login())
+                    typeof(Login).GetMethod("LoadDrug", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, null);
                 Drive(() => form.Show());
-                Pick(form, "txtItem", "VITAMIN C " + tag, item);
+                Find<Controls.SearchCombo>(form, "txtItem").TextBox1.Text = "VITAMIN C " + tag;
+                DataGridView found = Find<DataGridView>(form, "DGVsearchDrug");
+                Assert.Equal(new[] { item.ToString() }, Column(found, "RecordId"));
+                Raise(found, "OnCellClick", new DataGridViewCellEventArgs(0, 0));
+                Assert.Equal(item.ToString(), Find<Controls.SearchCombo>(form, "txtItem").Tag);
                 Find<ComboBox>(form, "cmbVendor").SelectedValue = (int)vendor;
                 Find<TextBox>(form, "txtInvoiceNo").Text = "INV-" + tag;
                 Find<ComboBox>(form, "cmbInventoryType").SelectedIndex = 1;
                 Assert.Equal(new[] { "PLEASE ENTER QTY..!!" }, Drive(() => Click(form, "btnSave")));
 
                 Find<TextBox>(form, "txtQty").Text = "12";
+                Find<TextBox>(form, "txtAcqCost").Text = "3.75";
                 Assert.Equal(new[] { "INVENTORY UPDATED SUCCESSFULLY..!!" }, Drive(() => Click(form, "btnSave")));
             }
             Assert.Equal(14m, Qoh(item));
-            DataTable line = DB.GetData("select Type, QtyCredited, VendorID, InvoiceNo from pos_inventoryupdate where ItemID = @Item", new[] { new SqlParameter("@Item", item) });
+            DataTable line = DB.GetData("select Type, QtyCredited, AcqCost, VendorID, InvoiceNo from pos_inventoryupdate where ItemID = @Item", new[] { new SqlParameter("@Item", item) });
             Assert.Equal("Purchased", line.Rows.Cast<DataRow>().Single()["Type"]);
             Assert.Equal(12m, Convert.ToDecimal(line.Rows[0]["QtyCredited"]));
+            Assert.Equal(3.75m, Convert.ToDecimal(line.Rows[0]["AcqCost"]));
             Assert.Equal(vendor, Convert.ToInt64(line.Rows[0]["VendorID"]));
         }
 

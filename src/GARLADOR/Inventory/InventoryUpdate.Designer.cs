@@ -41,6 +41,7 @@ namespace GARLADOR.Inventory
             this.txtItem.CtrlType = "oneclickitem";
             this.txtItem.DisplayMember = "ItemName";
             this.txtItem.HidenMember = "Recordid";
+            this.txtItem.ValueMember = "RecordID";
             this.txtItem.SearchingMember = "ItemName,Barcode";
             this.txtItem.DirectSearch = true;
             this.txtItem.Query = "  ";
