@@ -234,9 +234,9 @@ namespace DrateFen.POS
                         txtLOT.Text = dt.Rows[0]["Lot"].ToString();
                         txtUPC.Text = dt.Rows[0]["UPC"].ToString();
                         txtSKU.Text = dt.Rows[0]["SKU"].ToString();
-                        dtpexpiry.Text = dt.Rows[0]["Expiry"].ToString();
-                        dtplastModified.Text = dt.Rows[0]["LastOnlineDate"].ToString();
-                        dtplastUpdate.Text = dt.Rows[0]["LastModifiedDate"].ToString();
+                        dtpexpiry.Value = Convert.ToDateTime(dt.Rows[0]["Expiry"]);
+                        dtplastModified.Value = Convert.ToDateTime(dt.Rows[0]["LastOnlineDate"]);
+                        dtplastUpdate.Value = Convert.ToDateTime(dt.Rows[0]["LastModifiedDate"]);
                         txtMckesson.Text = dt.Rows[0]["Mckesson"].ToString();
                         txtABBC.Text = dt.Rows[0]["ABBC"].ToString();
                         txtKF.Text = dt.Rows[0]["KandF"].ToString();

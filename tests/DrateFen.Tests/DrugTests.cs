@@ -216,6 +216,39 @@ namespace DrateFen.Tests
             Assert.Equal("9.99", dt.Rows[0]["RxPrice"].ToString());
         }
 
+        [Fact]
+        public void EditingAPackKeepsItsPricesAndDates()
+        {
+            string tag = Tag();
+            long drug = AddDrug("ATENOLOL " + tag, "777" + tag);
+            long pack = Convert.ToInt64(DB.GetData("insert into Rx_DrugPackage (DrugID, Package, UnitCost, Expiry, LastOnlineDate, LastModifiedDate, sellingUnitPrice, sellingAcqPrice, splitlabel, shrink, Status) "
+                + "values (@Drug, '30', '0.25', '2027-03-31', '2026-01-15', '2026-02-20', '0.45', '0.30', 1, 1, 0); select scope_identity() as id", new[] { new SqlParameter("@Drug", drug) }).Rows[0]["id"]);
+            using (Drug form = new Drug())
+            {
+                List<string> messages = Drive(() =>
+                {
+                    form.Show();
+                    form.iDrugId = drug.ToString();
+                    form.getData();
+                    Call(form, "dgvpackage_CellClick", Find<DataGridView>(form, "dgvpackage"), new DataGridViewCellEventArgs(0, 0));
+                    Click(form, "btnEditPack");
+                },
+                Step<AddDrugPack>(dialog =>
+                {
+                    Find<TextBox>(dialog, "txtPack").Text = "60";
+                    Click(dialog, "btnOk");
+                }));
+                Assert.Empty(messages);
+            }
+            DataRow row = DB.GetData("select * from Rx_DrugPackage where RecordID = " + pack).Rows[0];
+            Assert.Equal("60", row["Package"].ToString());
+            Assert.Equal("0.45", row["sellingUnitPrice"].ToString());
+            Assert.Equal("0.30", row["sellingAcqPrice"].ToString());
+            Assert.Equal(1, Convert.ToInt32(row["splitlabel"]));
+            Assert.Equal(1, Convert.ToInt32(row["shrink"]));
+            Assert.Equal(new DateTime(2027, 3, 31), Convert.ToDateTime(row["Expiry"]).Date);
+        }
+
         /// <summary>The form class is internal; it is made as MDIPOS and the sale screen make it.</summary>
         static Form NewOneClickItem()
         {
