@@ -317,6 +317,7 @@ namespace DrateFen.POS
                         FromRx = iDrugId.ToString();
                     }
                     BlankField();
+                    iDrugId = "0";
                     dgvBrandGenDrug.DataSource = null;
                     txtDIDrugDesc.Focus();
                     txtDIDrugDesc.Select();

@@ -120,6 +120,28 @@ namespace DrateFen.Tests
         }
 
         [Fact]
+        public void TwoDrugsEnteredOneAfterTheOtherAreTwoRows()
+        {
+            string tag = Tag();
+            using (Drug form = new Drug())
+            {
+                List<string> saved = MessageBoxes.Capture(() =>
+                {
+                    form.Show();
+                    foreach (string name in new[] { "ASPIRIN " + tag, "IBUPROFEN " + tag })
+                    {
+                        FillMandatory(form, name, "00094" + name.Length + tag);
+                        Find<ComboBox>(form, "cmbDIDrugType").SelectedIndex = 1;
+                        Click(form, "btnDISave");
+                    }
+                });
+                Assert.Equal(2, saved.Count(m => m == "DRUG SAVED SUCCESSFULLY..!!"));
+            }
+            DataTable dt = DB.GetData("select Drug_Name from rx_drug where Drug_Name like @N order by RecordID", new[] { new SqlParameter("@N", "% " + tag) });
+            Assert.Equal(new[] { "ASPIRIN " + tag, "IBUPROFEN " + tag }, dt.Rows.Cast<DataRow>().Select(r => r["Drug_Name"].ToString()));
+        }
+
+        [Fact]
         public void FindEditAndSaveADrugLogsPriceUnderThatDrug()
         {
             string tag = Tag();
