@@ -27,6 +27,8 @@ namespace DrateFen.BLL
         public string Zip { get; set; }
         public int UserType { get; set; }
         public string Status { get; set; }
+        /// <summary>The user's PCChargeUser (PCID), "0" for none.</summary>
+        public string PCChargeUserID { get; set; }
 
         const string ListQuery = "select row_number() over(order by LastName, FirstName) as Sno, RecordID, PCChargeUserID, UserName, LastName + ', ' + FirstName as Name, Rph_Initials as 'RPH Initial', Address, EmailID, State_license, case Status when 1 then 'Active' else 'InActive' end as Status from rx_user where Status <> 2 and UserID <> 'AUTO'";
 
@@ -84,8 +86,8 @@ namespace DrateFen.BLL
         {
             if (IsDuplicate(user))
                 return Result.Duplication.ToString();
-            DB.GetData("insert into rx_user (UserID, UserName, Pass, FirstName, LastName, Rph_Initials, AccessCode, UserType, Address, EmailID, Phone, Fax, City, State, Zip, State_license, Status, CreatedDate, ModifiedDate) "
-                + "values (@UserID, @UserName, @Pass, @FirstName, @LastName, @Rph_Initials, @AccessCode, @UserType, @Address, @EmailID, @Phone, @Fax, @City, @State, @Zip, @State_license, @Status, getdate(), getdate())", Parameters(user));
+            DB.GetData("insert into rx_user (UserID, UserName, Pass, FirstName, LastName, Rph_Initials, AccessCode, UserType, Address, EmailID, Phone, Fax, City, State, Zip, State_license, Status, PCChargeUserID, CreatedDate, ModifiedDate) "
+                + "values (@UserID, @UserName, @Pass, @FirstName, @LastName, @Rph_Initials, @AccessCode, @UserType, @Address, @EmailID, @Phone, @Fax, @City, @State, @Zip, @State_license, @Status, @PCChargeUserID, getdate(), getdate())", Parameters(user));
             return Result.Saved.ToString();
         }
 
@@ -95,7 +97,7 @@ namespace DrateFen.BLL
                 return Result.Duplication.ToString();
             string pass = string.IsNullOrEmpty(user.Pass) ? "" : " Pass = @Pass,";
             DB.GetData("update rx_user set UserID = @UserID, UserName = @UserName," + pass + " FirstName = @FirstName, LastName = @LastName, Rph_Initials = @Rph_Initials, AccessCode = @AccessCode, UserType = @UserType, "
-                + "Address = @Address, EmailID = @EmailID, Phone = @Phone, Fax = @Fax, City = @City, State = @State, Zip = @Zip, State_license = @State_license, Status = @Status, ModifiedDate = getdate() where RecordID = @RecordID", Parameters(user));
+                + "Address = @Address, EmailID = @EmailID, Phone = @Phone, Fax = @Fax, City = @City, State = @State, Zip = @Zip, State_license = @State_license, Status = @Status, PCChargeUserID = @PCChargeUserID, ModifiedDate = getdate() where RecordID = @RecordID", Parameters(user));
             return Result.Saved.ToString();
         }
 
@@ -134,7 +136,8 @@ namespace DrateFen.BLL
                 new SqlParameter("@Rph_Initials", user.Rph_Initials ?? ""), new SqlParameter("@AccessCode", user.AccesCode ?? ""), new SqlParameter("@UserType", user.UserType),
                 new SqlParameter("@Address", user.Address ?? ""), new SqlParameter("@EmailID", user.EmailID ?? ""), new SqlParameter("@Phone", user.Phone ?? ""),
                 new SqlParameter("@Fax", user.Fax ?? ""), new SqlParameter("@City", user.City ?? ""), new SqlParameter("@State", user.State ?? "0"),
-                new SqlParameter("@Zip", user.Zip ?? ""), new SqlParameter("@State_license", user.Social_Security ?? ""), new SqlParameter("@Status", Convert.ToInt32(user.Status ?? "1"))
+                new SqlParameter("@Zip", user.Zip ?? ""), new SqlParameter("@State_license", user.Social_Security ?? ""), new SqlParameter("@Status", Convert.ToInt32(user.Status ?? "1")),
+                new SqlParameter("@PCChargeUserID", Convert.ToInt32(user.PCChargeUserID ?? "0"))
             };
         }
     }

@@ -278,6 +278,8 @@ namespace GARLADOR
                 else
                    objAdmins.State = "0";
                 objAdmins.Zip = txtZip.Text.Trim();                
+                // Index 0 is fillPcChargeUser's "Select" row: no PC-Charge user.
+                objAdmins.PCChargeUserID = cmbPCChargeUser.SelectedIndex > 0 ? cmbPCChargeUser.SelectedValue.ToString() : "0";
                 string strResult = "";
 
 
@@ -520,6 +522,8 @@ namespace GARLADOR
                             cmbState.SelectedValue = dtRecord.Rows[0]["State"];
                         }
                         txtZip.Text = dtRecord.Rows[0]["Zip"].ToString();
+                        // A user with no PC-Charge user shows the "Select" row (PCID 0).
+                        cmbPCChargeUser.SelectedValue = dtRecord.Rows[0]["PCChargeUserID"] == DBNull.Value ? 0 : dtRecord.Rows[0]["PCChargeUserID"];
                         // The box named for social security shows the State_license column, and
                         // saveuser writes it back through Social_Security.
                         txtUSoSecurityNo.Text = dtRecord.Rows[0]["State_license"].ToString();
@@ -629,6 +633,9 @@ namespace GARLADOR
                     dt.Rows[0][0] = "0";
                     dt.Rows[0][1] = "Select";
                     dt.AcceptChanges();
+                    cmbPCChargeUser.DataSource = dt;
+                    cmbPCChargeUser.DisplayMember = "UserName";
+                    cmbPCChargeUser.ValueMember = "PCID";
                 }
                 else
                 {
@@ -644,6 +651,7 @@ namespace GARLADOR
                     dt1.Rows[0][0] = "0";
                     dt1.Rows[0][1] = "Select";
                     dt1.AcceptChanges();
+                    cmbPCChargeUser.DataSource = dt1;
                 }
             }
             catch (Exception ex) { Validation.v.MsgBox(ex.Message); Errorlog.WriteError("AddNewUser", "fillPcChargeUser", ex.Message, ex); }
@@ -781,6 +789,7 @@ namespace GARLADOR
                 txtPwd.Text="";
                 txtRPHInitials.Text="";
                 cmbState.SelectedValue=0;
+                cmbPCChargeUser.SelectedValue=0;
                 txtUAddress.Text="";
                 txtUEmail.Text="";
                 txtURec.Text="";
@@ -1415,6 +1424,8 @@ namespace GARLADOR
         {
             if (e.KeyChar == (char)Keys.Enter)
             {
+                cmbPCChargeUser.Focus();
+                cmbPCChargeUser.Select();
             }
         }
 
@@ -1494,6 +1505,8 @@ namespace GARLADOR
             this.lblRPHInitials = new System.Windows.Forms.Label();
             this.grpAddress = new System.Windows.Forms.Panel();
             this.chkActiveUser = new System.Windows.Forms.CheckBox();
+            this.lblPCChargeUser = new System.Windows.Forms.Label();
+            this.cmbPCChargeUser = new System.Windows.Forms.ComboBox();
             this.cmbState = new System.Windows.Forms.ComboBox();
             this.txtUAddress = new System.Windows.Forms.TextBox();
             this.txtFax = new System.Windows.Forms.MaskedTextBox();
@@ -1992,6 +2005,8 @@ namespace GARLADOR
             // grpAddress
             // 
             this.grpAddress.Controls.Add(this.chkActiveUser);
+            this.grpAddress.Controls.Add(this.lblPCChargeUser);
+            this.grpAddress.Controls.Add(this.cmbPCChargeUser);
             this.grpAddress.Controls.Add(this.cmbState);
             this.grpAddress.Controls.Add(this.txtUAddress);
             this.grpAddress.Controls.Add(this.txtFax);
@@ -2024,6 +2039,29 @@ namespace GARLADOR
             this.chkActiveUser.Text = "Active";
             this.chkActiveUser.UseVisualStyleBackColor = true;
             this.chkActiveUser.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.chkActiveUser_KeyPress);
+            // 
+            // lblPCChargeUser
+            // 
+            this.lblPCChargeUser.AutoSize = true;
+            this.lblPCChargeUser.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblPCChargeUser.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(0)))), ((int)(((byte)(0)))), ((int)(((byte)(64)))));
+            this.lblPCChargeUser.Location = new System.Drawing.Point(519, 110);
+            this.lblPCChargeUser.Name = "lblPCChargeUser";
+            this.lblPCChargeUser.Size = new System.Drawing.Size(79, 13);
+            this.lblPCChargeUser.TabIndex = 123;
+            this.lblPCChargeUser.Text = "PC Charge User";
+            // 
+            // cmbPCChargeUser
+            // 
+            this.cmbPCChargeUser.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmbPCChargeUser.FormattingEnabled = true;
+            this.cmbPCChargeUser.Location = new System.Drawing.Point(604, 106);
+            this.cmbPCChargeUser.Name = "cmbPCChargeUser";
+            this.cmbPCChargeUser.Size = new System.Drawing.Size(121, 21);
+            this.cmbPCChargeUser.TabIndex = 16;
+            this.cmbPCChargeUser.Leave += new System.EventHandler(this.cmbState_Leave);
+            this.cmbPCChargeUser.Enter += new System.EventHandler(this.cmbState_Enter);
+            this.cmbPCChargeUser.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.cmbPCChargeUser_KeyPress);
             // 
             // cmbState
             // 
@@ -2392,6 +2430,8 @@ namespace GARLADOR
         private System.Windows.Forms.TextBox txtSNo;
         private System.Windows.Forms.CheckBox chkActiveUser;
         private System.Windows.Forms.ComboBox cmbUserType;
+        private System.Windows.Forms.Label lblPCChargeUser;
+        private System.Windows.Forms.ComboBox cmbPCChargeUser;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Button btnExport;
         private System.Windows.Forms.ProgressBar progressBar1;

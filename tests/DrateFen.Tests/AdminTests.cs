@@ -146,6 +146,21 @@ namespace DrateFen.Tests
         }
 
         [Fact]
+        public void UserIsGivenAPcChargeUserThatTheCardJobsReadAndEditShows()
+        {
+            string tag = Tag();
+            DB.GetData("insert into PCChargeUser (UserName, CCMerchantAccountNo, IP, IPAddress, Port) values (@Name, '44' + @Name, 1, '127.0.0.1', '31419')", new[] { new SqlParameter("@Name", "PCUSER" + tag) });
+            using (AddNewUser form = Open(() => new AddNewUser()))
+            {
+                Pick(form, "cmbPCChargeUser", "PCUSER" + tag);
+                string record = AddUser(form, tag);
+                Assert.Equal("44PCUSER" + tag, new DrateFen.CardProcess.Config("", record).glbCreditCardMerchantNum);
+                OpenFromList(form, record);
+                Assert.Equal("PCUSER" + tag, Find<ComboBox>(form, "cmbPCChargeUser").Text);
+            }
+        }
+
+        [Fact]
         public void DeleteUserMarksItStatusTwoAndDropsItFromTheList()
         {
             using (AddNewUser form = Open(() => new AddNewUser()))
