@@ -1265,7 +1265,7 @@ namespace DrateFen.PCCharge
 				Getdata();
 				ValidateControl();
 				Blank ();
-				txtIPAddress.KeyPress += this.objNumericTextBox.OnKeyPress;
+				txtIPAddress.KeyPress += this.txtIPAddress_KeyPress;
 				txtPort.KeyPress += this.objNumericTextBox.OnKeyPress;
 				txtSSLPort.KeyPress += this.objNumericTextBox.OnKeyPress;
 				txtSerialNo.KeyPress += this.objNumericTextBox.OnKeyPress;
@@ -1278,6 +1278,16 @@ namespace DrateFen.PCCharge
 				Validation.v.MsgBox (ex.Message);
 				Errorlog.WriteError ("PCSystemConfig", "PCSystemConfig_Load", ex.Message, ex);
 			}
+		}
+
+		/// <summary>
+		/// The address takes the digits of the numeric filter and the dots between them.
+		/// </summary>
+		private void txtIPAddress_KeyPress (object sender, KeyPressEventArgs e)
+		{
+			objNumericTextBox.OnKeyPress (sender, e);
+			if (e.KeyChar == '.')
+				e.Handled = false;
 		}
 
 		private void chkEnable_CheckedChanged (object sender, EventArgs e)

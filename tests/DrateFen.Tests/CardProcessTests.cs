@@ -190,6 +190,18 @@ namespace DrateFen.Tests
             return (T)form.Controls.Find(name, true).Single();
         }
 
+        /// <summary>Types text key by key: each key goes through the box's KeyPress handlers and lands unless they handle it.</summary>
+        static void Type(TextBox box, string text)
+        {
+            box.Text = "";
+            foreach (char key in text)
+            {
+                KeyPressEventArgs e = new KeyPressEventArgs(key);
+                typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { e });
+                if (!e.Handled) box.AppendText(key.ToString());
+            }
+        }
+
         static DataRow PcChargeUser(string userName)
         {
             return DB.GetData("select * from PCChargeUser where UserName = @UserName", new[] { new SqlParameter("@UserName", userName) }).Rows[0];
@@ -207,7 +219,7 @@ namespace DrateFen.Tests
                     form.Show();
                     Find<Button>(form, "button1").PerformClick();
                     userName = Find<TextBox>(form, "txtUser").Text;
-                    Find<TextBox>(form, "txtIPAddress").Text = "127.0.0.1";
+                    Type(Find<TextBox>(form, "txtIPAddress"), "127.0.0.1");
                     Find<TextBox>(form, "txtPort").Text = "31419";
                     Find<TextBox>(form, "txtCashier").Text = "Cashier1";
                     Find<TextBox>(form, "txtPassword").Text = "Secret9";
