@@ -47,6 +47,7 @@ namespace DrateFen
 
         public PatientPayment()
         {
+            Tag = true;
             InitializeComponent();
         }
 

@@ -277,8 +277,11 @@ namespace DrateFen.Tests
         {
             string billing = ChargeAccount("PAYING, PAUL");
             DB.GetData("insert into RX_ChargeAccTransaction (BillingID, Perticular, TransactionDate, AmtDebited, AmtCredited, Status, TransType) values (" + billing + ", 'New Rx# 2', getdate(), 30, 0, 1, 1)");
-            ChargeAccPayment form = new ChargeAccPayment();
-            form.Show();
+            // Charge Acc > Charge Acc Payment: MDIPOS.LoadForm shows the form in its panel.
+            MDIPOS mdi = new MDIPOS(0);
+            MessageBoxes.Capture(() => mdi.Show());
+            typeof(MDIPOS).GetMethod("patientPaymentToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mdi, new object[] { null, EventArgs.Empty });
+            ChargeAccPayment form = Find<Panel>(mdi, "panel1").Controls.OfType<ChargeAccPayment>().Single(f => f.Visible);
             Find<ComboBox>(form, "cmbAccount").SelectedValue = Convert.ToInt32(billing);
             Assert.Equal("Balance : 30.00", Find<Label>(form, "lblBalance").Text);
             Find<TextBox>(form, "txtAmount").Text = "12.50";
@@ -286,6 +289,7 @@ namespace DrateFen.Tests
             Assert.Equal("Balance : 17.50", Find<Label>(form, "lblBalance").Text);
             Assert.Equal("PAYMENT BY CASH", DB.GetDataField("select Perticular from RX_ChargeAccTransaction where BillingID = " + billing + " and TransType = 3", "Perticular", 0));
             form.Close();
+            mdi.Hide();
         }
 
         [Fact]
