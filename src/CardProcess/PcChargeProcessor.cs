@@ -175,7 +175,10 @@ namespace DrateFen.CardProcess
             Dictionary<string, string> answer = Send(request, config.TimeOutAuth, out records);
             if (answer == null)
                 return Unreachable(request);
-            return NewResult(request, answer);
+            ProcessResult result = NewResult(request, answer);
+            if (result.Result != "CAPTURED")
+            { result.Isvalidation = true; result.Result = Value(answer, "message"); }
+            return result;
         }
 
         private ProcessResult Void(string tender, string troutD)

@@ -3,9 +3,9 @@ namespace DrateFen.CardProcess
     /// <summary>
     /// The answer to one card request. Result is the server's word: "CAPTURED" (a sale or return
     /// went through), "VOIDED", "DECLINED", "NOT FOUND", … With Isvalidation the request was
-    /// refused before it reached the server (or the server could not be reached): nothing was
-    /// charged, Result holds the message and ValidatedFor the field at fault ("card", "date",
-    /// "amount" or "").
+    /// refused before it reached the server, the server could not be reached, or the server refused
+    /// a sale or return: nothing was charged, Result holds the message and ValidatedFor the field at
+    /// fault ("card", "date", "amount" or "").
     /// </summary>
     public class ProcessResult
     {

@@ -114,8 +114,8 @@ namespace DrateFen.Tests
             string user = CardUser();
 
             ProcessResult declined = FactoryProcessCard.getProcessor(Sale(user, "10.00")).ProcessCreditCard(false, "", "", "");
-            Assert.False(declined.Isvalidation);
-            Assert.Equal("DECLINED", declined.Result);
+            Assert.True(declined.Isvalidation);
+            Assert.Equal("Declined", declined.Result);
 
             ApproveNextCharge();
             ProcessResult approved = FactoryProcessCard.getProcessor(Sale(user, "12.50")).ProcessCreditCard(false, "", "", "");
@@ -126,7 +126,7 @@ namespace DrateFen.Tests
             Assert.DoesNotContain(Visa, approved.XMLRequest);
 
             ProcessResult again = FactoryProcessCard.getProcessor(Sale(user, "12.50")).ProcessCreditCard(false, "", "", "");
-            Assert.Equal("DECLINED", again.Result);
+            Assert.Equal("Declined", again.Result);
         }
 
         [Fact]

@@ -230,7 +230,7 @@ namespace DrateFen.Tests
                 Find<TextBox>(pay, "txtCCName").Text = "JOHN DOE";
                 Click(pay, "btnCCOk");
             };
-            Dialogs(swipe);
+            Assert.Equal(new[] { "DECLINED" }, Dialogs(swipe));
             Assert.Equal(0, pay.IspaymentMaid);
             Assert.Equal("$ 12.50", Find<Label>(pay, "lblRemaining").Text);
             CardProcessTests.ApproveNextCharge();
@@ -260,6 +260,10 @@ namespace DrateFen.Tests
             POS_Payment refund = Open(parent, p => { p.IsReturnedTransaction = true; p.ReturnDGV = returned; p.BatchDesc = batch; p.ReturnedBillNumber = sale.BillNumber; });
             Assert.Equal(new[] { "RETURN BILL BY CHEQUE, IS NOT ALLOWED!!" }, Dialogs(() => Pay(refund, "Cheque", "txtCheckAmount", "8", "btnChkOK")));
             Assert.StartsWith("INVALID AMOUNT", Dialogs(() => Pay(refund, "Cash", "txtCashAmount", "5", "button16")).Single());
+            Tender(refund, "Credit Card");
+            Find<TextBox>(refund, "txtCard").Text = "4111111111111111";
+            Find<TextBox>(refund, "txtExpDate").Text = "1240";
+            Assert.Equal(new[] { "DECLINED" }, Dialogs(() => Click(refund, "btnCCOk")));
             Dialogs(() => Pay(refund, "Cash", "txtCashAmount", "8", "button16"));
             Assert.Equal(1, refund.IspaymentMaid);
             Assert.True(parent.updatePOSData(returned.Rows[0].Cells["PosDetailRecordId"].Value.ToString(), sale.BillNumber, Convert.ToInt32(GlobalVariables.UserRID), 8m, refund.PaymentMaidMode, "0", batch, ""));
