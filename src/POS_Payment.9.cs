@@ -406,7 +406,7 @@ private void terminalpay()
                         + terminalcardtype + "','"
                         + txtterminalcash.Text.Replace("'", "''") + "','"
                         + GlobalData.GlobalVariables.UserRID.ToString() + "','" + txtCCName.Text.Replace("'", "''") + "','" + (objissuer == "UnKn" ? "" : objissuer) + "')");
-            SetAmount(lbltype.Text, txtterminalcash.Text.ToString().Trim(), "0", false);
+            SetAmount(lbltype.Text, txtterminalcash.Text.ToString().Trim(), "0", true);
             PaymentMaidMode += terminalcardtype + ":" + txtterminalcash.Text + ",";
             if (Convert.ToDecimal(this.lblRemaining.Text.Replace("$", "").Trim()) <= 0)
             {
@@ -449,7 +449,7 @@ private void terminalpay()
                         + "DebitCard" + "','"
                         + txtterminalcash.Text.Replace("'", "''") + "','"
                         + GlobalData.GlobalVariables.UserRID.ToString() + "','" + txtCCName.Text.Replace("'", "''") + "','" + (objissuer == "UnKn" ? "" : objissuer) + "')");
-            SetAmount(lbltype.Text, txtterminalcash.Text.ToString().Trim(), "0", false);
+            SetAmount(lbltype.Text, txtterminalcash.Text.ToString().Trim(), "0", true);
             PaymentMaidMode += " " + "DebitCard" + ": " + txtterminalcash.Text + ",";
             if (Convert.ToDecimal(this.lblRemaining.Text.Replace("$", "").Trim()) <= 0)
             {

@@ -205,17 +205,24 @@ namespace DrateFen.Tests
             Assert.Empty(Payments(bill).Rows);
         }
 
-        [Fact]
-        public void Terminal2RecordsTheCardBrand()
+        /// <summary>Pays amount by Terminal2 as a Visa.</summary>
+        static void Terminal2Visa(Form pay, string amount)
         {
-            POS_Payment pay = Open(Bill(30m));
             Tender(pay, "Terminal2");
             Find<RadioButton>(pay, "radCreditcard").Checked = true;
             Find<ComboBox>(pay, "cmbCardtype").SelectedIndex = 3;
-            Find<TextBox>(pay, "txtterminalcash").Text = "30";
+            Find<TextBox>(pay, "txtterminalcash").Text = amount;
             Dialogs(() => Click(pay, "button42"));
+        }
+
+        [Fact]
+        public void Terminal2RecordsTheCardBrandAndTheCashTenderedBeforeIt()
+        {
+            POS_Payment pay = Open(Bill(30m));
+            Dialogs(() => Pay(pay, "Cash", "txtCashAmount", "5", "button16"));
+            Terminal2Visa(pay, "25");
             Assert.Equal(1, pay.IspaymentMaid);
-            Assert.Equal("CC-Visa=30.00", Rows(Payments(pay.BillNumber)));
+            Assert.Equal("CC-Visa=25.00;CASH=5.00", Rows(Payments(pay.BillNumber)));
         }
 
         [Fact]
