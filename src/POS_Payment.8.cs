@@ -361,7 +361,7 @@ namespace DrateFen
                                         {
                                             DB.GetData("delete from  pos_payment where recordid=" + drw["recordid"].ToString());
                                         }
-                                        else if (drw["PaymentType"].ToString().ToUpper() == "terminal2".ToUpper())
+                                        else if ((drw["PaymentType"].ToString().ToUpper().StartsWith("CC-") || drw["PaymentType"].ToString().ToUpper() == "DEBITCARD") && drw["TroutD"].ToString() == "")
                                         {
                                             DB.GetData("delete from  pos_payment where recordid=" + drw["recordid"].ToString());
                                         }

@@ -226,6 +226,17 @@ namespace DrateFen.Tests
         }
 
         [Fact]
+        public void ClosingUndoesAPartTerminal2Payment()
+        {
+            POS_Payment pay = Open(Bill(20m));
+            Terminal2Visa(pay, "3");
+            string bill = pay.BillNumber;
+            Assert.Equal("CC-Visa=3.00", Rows(Payments(bill)));
+            Dialogs(() => pay.Close(), DialogResult.Yes);
+            Assert.Empty(Payments(bill).Rows);
+        }
+
+        [Fact]
         public void CreditCardDeclinedByTheStandInThenApproved()
         {
             POS_Payment pay = Open(Bill(12.50m));
