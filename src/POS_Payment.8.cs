@@ -20,6 +20,12 @@ namespace DrateFen
         {
             Resetgridcolor();
             DataGridViewRow dr;
+            if (!IsChargeAccPayment)
+            {
+                // As a click on the tender's grid row: only cash works from the rounded total.
+                lblPayAmount.Text = "$ " + (type.ToUpper().Trim() == "CASH" ? string.Format("{0:0.00}", decimal.Parse(AmtRoundoff(obj_Parent.AmountToCollect.ToString()))) : obj_Parent.AmountToCollect.ToString());
+                lblRemaining.Text = "$ " + ClsGeneral.FormatDecimal((Convert.ToDecimal(lblPayAmount.Text.Replace("$", "").Trim()) - gridtotal).ToString());
+            }
             if (type.ToUpper().Trim() == "Cash".ToUpper())
             {
                 SetPanel(pnlCash, "cash", txtCashAmount);

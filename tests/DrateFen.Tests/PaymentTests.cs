@@ -237,6 +237,18 @@ namespace DrateFen.Tests
         }
 
         [Fact]
+        public void FKeyTendersPrefillTheUnroundedAmount()
+        {
+            POS_Payment pay = Open(Bill(8.59m));
+            MethodInfo key = typeof(POS_Payment).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (var tender in new[] { Tuple.Create(Keys.F3, "txtCheckAmount"), Tuple.Create(Keys.F8, "txtChargeAccAmt"), Tuple.Create(Keys.F4, "txtCCAmt") })
+            {
+                key.Invoke(pay, new object[] { Message.Create(IntPtr.Zero, 256, IntPtr.Zero, IntPtr.Zero), tender.Item1 });
+                Assert.Equal("8.59", Find<TextBox>(pay, tender.Item2).Text);
+            }
+        }
+
+        [Fact]
         public void CreditCardDeclinedByTheStandInThenApproved()
         {
             POS_Payment pay = Open(Bill(12.50m));
