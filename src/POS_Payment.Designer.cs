@@ -133,25 +133,25 @@ namespace DrateFen
             this.lbltype.Text = "-";
             this.grpPayment.Controls.Add(this.lbltype);
             // label3
-            this.label3.Location = new System.Drawing.Point(320, 340);
+            this.label3.Location = new System.Drawing.Point(320, 380);
             this.label3.Name = "label3";
             this.label3.Size = new System.Drawing.Size(200, 24);
             this.label3.Text = "Total Amount To Collect";
             this.grpPayment.Controls.Add(this.label3);
             // lblPayAmount
-            this.lblPayAmount.Location = new System.Drawing.Point(530, 340);
+            this.lblPayAmount.Location = new System.Drawing.Point(530, 380);
             this.lblPayAmount.Name = "lblPayAmount";
             this.lblPayAmount.Size = new System.Drawing.Size(200, 24);
             this.lblPayAmount.Text = "$ 0.00";
             this.grpPayment.Controls.Add(this.lblPayAmount);
             // label2
-            this.label2.Location = new System.Drawing.Point(320, 370);
+            this.label2.Location = new System.Drawing.Point(320, 410);
             this.label2.Name = "label2";
             this.label2.Size = new System.Drawing.Size(200, 24);
             this.label2.Text = "Remaining";
             this.grpPayment.Controls.Add(this.label2);
             // lblRemaining
-            this.lblRemaining.Location = new System.Drawing.Point(530, 370);
+            this.lblRemaining.Location = new System.Drawing.Point(530, 410);
             this.lblRemaining.Name = "lblRemaining";
             this.lblRemaining.Size = new System.Drawing.Size(200, 24);
             this.lblRemaining.Text = "$ 0.00";
@@ -437,7 +437,7 @@ namespace DrateFen
             // pnlCC
             this.pnlCC.Location = new System.Drawing.Point(320, 26);
             this.pnlCC.Name = "pnlCC";
-            this.pnlCC.Size = new System.Drawing.Size(440, 300);
+            this.pnlCC.Size = new System.Drawing.Size(440, 340);
             this.pnlCC.Visible = false;
             this.grpPayment.Controls.Add(this.pnlCC);
             // lblCardCaption
@@ -597,28 +597,28 @@ namespace DrateFen
             this.txtissuer.ReadOnly = true;
             this.pnlCC.Controls.Add(this.txtissuer);
             // btnCCOk
-            this.btnCCOk.Location = new System.Drawing.Point(30, 260);
+            this.btnCCOk.Location = new System.Drawing.Point(30, 300);
             this.btnCCOk.Name = "btnCCOk";
             this.btnCCOk.Size = new System.Drawing.Size(90, 35);
             this.btnCCOk.Text = "OK";
             this.btnCCOk.Click += new System.EventHandler(this.btnCCOk_Click_1);
             this.pnlCC.Controls.Add(this.btnCCOk);
             // btnCCReset
-            this.btnCCReset.Location = new System.Drawing.Point(125, 260);
+            this.btnCCReset.Location = new System.Drawing.Point(125, 300);
             this.btnCCReset.Name = "btnCCReset";
             this.btnCCReset.Size = new System.Drawing.Size(90, 35);
             this.btnCCReset.Text = "Reset";
             this.btnCCReset.Click += new System.EventHandler(this.btnCCReset_Click_1);
             this.pnlCC.Controls.Add(this.btnCCReset);
             // btnCCCancel
-            this.btnCCCancel.Location = new System.Drawing.Point(220, 260);
+            this.btnCCCancel.Location = new System.Drawing.Point(220, 300);
             this.btnCCCancel.Name = "btnCCCancel";
             this.btnCCCancel.Size = new System.Drawing.Size(90, 35);
             this.btnCCCancel.Text = "Cancel";
             this.btnCCCancel.Click += new System.EventHandler(this.btnCancel_Click_1);
             this.pnlCC.Controls.Add(this.btnCCCancel);
             // button10
-            this.button10.Location = new System.Drawing.Point(315, 260);
+            this.button10.Location = new System.Drawing.Point(315, 300);
             this.button10.Name = "button10";
             this.button10.Size = new System.Drawing.Size(110, 35);
             this.button10.Text = "Cancel Device";
