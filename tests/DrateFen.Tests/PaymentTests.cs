@@ -205,17 +205,47 @@ namespace DrateFen.Tests
             Assert.Empty(Payments(bill).Rows);
         }
 
-        [Fact]
-        public void Terminal2RecordsTheCardBrand()
+        /// <summary>Pays amount by Terminal2 as a Visa.</summary>
+        static void Terminal2Visa(Form pay, string amount)
         {
-            POS_Payment pay = Open(Bill(30m));
             Tender(pay, "Terminal2");
             Find<RadioButton>(pay, "radCreditcard").Checked = true;
             Find<ComboBox>(pay, "cmbCardtype").SelectedIndex = 3;
-            Find<TextBox>(pay, "txtterminalcash").Text = "30";
+            Find<TextBox>(pay, "txtterminalcash").Text = amount;
             Dialogs(() => Click(pay, "button42"));
+        }
+
+        [Fact]
+        public void Terminal2RecordsTheCardBrandAndTheCashTenderedBeforeIt()
+        {
+            POS_Payment pay = Open(Bill(30m));
+            Dialogs(() => Pay(pay, "Cash", "txtCashAmount", "5", "button16"));
+            Terminal2Visa(pay, "25");
             Assert.Equal(1, pay.IspaymentMaid);
-            Assert.Equal("CC-Visa=30.00", Rows(Payments(pay.BillNumber)));
+            Assert.Equal("CC-Visa=25.00;CASH=5.00", Rows(Payments(pay.BillNumber)));
+        }
+
+        [Fact]
+        public void ClosingUndoesAPartTerminal2Payment()
+        {
+            POS_Payment pay = Open(Bill(20m));
+            Terminal2Visa(pay, "3");
+            string bill = pay.BillNumber;
+            Assert.Equal("CC-Visa=3.00", Rows(Payments(bill)));
+            Dialogs(() => pay.Close(), DialogResult.Yes);
+            Assert.Empty(Payments(bill).Rows);
+        }
+
+        [Fact]
+        public void FKeyTendersPrefillTheUnroundedAmount()
+        {
+            POS_Payment pay = Open(Bill(8.59m));
+            MethodInfo key = typeof(POS_Payment).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (var tender in new[] { Tuple.Create(Keys.F3, "txtCheckAmount"), Tuple.Create(Keys.F8, "txtChargeAccAmt"), Tuple.Create(Keys.F4, "txtCCAmt") })
+            {
+                key.Invoke(pay, new object[] { Message.Create(IntPtr.Zero, 256, IntPtr.Zero, IntPtr.Zero), tender.Item1 });
+                Assert.Equal("8.59", Find<TextBox>(pay, tender.Item2).Text);
+            }
         }
 
         [Fact]
@@ -230,7 +260,7 @@ namespace DrateFen.Tests
                 Find<TextBox>(pay, "txtCCName").Text = "JOHN DOE";
                 Click(pay, "btnCCOk");
             };
-            Dialogs(swipe);
+            Assert.Equal(new[] { "DECLINED" }, Dialogs(swipe));
             Assert.Equal(0, pay.IspaymentMaid);
             Assert.Equal("$ 12.50", Find<Label>(pay, "lblRemaining").Text);
             CardProcessTests.ApproveNextCharge();
@@ -260,6 +290,10 @@ namespace DrateFen.Tests
             POS_Payment refund = Open(parent, p => { p.IsReturnedTransaction = true; p.ReturnDGV = returned; p.BatchDesc = batch; p.ReturnedBillNumber = sale.BillNumber; });
             Assert.Equal(new[] { "RETURN BILL BY CHEQUE, IS NOT ALLOWED!!" }, Dialogs(() => Pay(refund, "Cheque", "txtCheckAmount", "8", "btnChkOK")));
             Assert.StartsWith("INVALID AMOUNT", Dialogs(() => Pay(refund, "Cash", "txtCashAmount", "5", "button16")).Single());
+            Tender(refund, "Credit Card");
+            Find<TextBox>(refund, "txtCard").Text = "4111111111111111";
+            Find<TextBox>(refund, "txtExpDate").Text = "1240";
+            Assert.Equal(new[] { "DECLINED" }, Dialogs(() => Click(refund, "btnCCOk")));
             Dialogs(() => Pay(refund, "Cash", "txtCashAmount", "8", "button16"));
             Assert.Equal(1, refund.IspaymentMaid);
             Assert.True(parent.updatePOSData(returned.Rows[0].Cells["PosDetailRecordId"].Value.ToString(), sale.BillNumber, Convert.ToInt32(GlobalVariables.UserRID), 8m, refund.PaymentMaidMode, "0", batch, ""));
