@@ -49,12 +49,11 @@ namespace DrateFen.PCCharge
             dgvBatch = new DataGridView
             {
                 Name = "dgvBatch", Location = new Point(12, 12), Size = new Size(660, 330), TabIndex = 0,
-                Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right,
                 AllowUserToAddRows = false, AllowUserToDeleteRows = false, ReadOnly = true, RowHeadersVisible = false
             };
-            lblTotal = new Label { Name = "lblTotal", Text = "", AutoSize = true, Location = new Point(12, 358), Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
-            btnSettle = new Button { Name = "btnSettle", Text = "&Settle", Location = new Point(482, 350), Size = new Size(90, 28), TabIndex = 1, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
-            btnClose = new Button { Name = "btnClose", Text = "&Close", Location = new Point(582, 350), Size = new Size(90, 28), TabIndex = 2, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+            lblTotal = new Label { Name = "lblTotal", Text = "", AutoSize = true, Location = new Point(12, 358) };
+            btnSettle = new Button { Name = "btnSettle", Text = "&Settle", Location = new Point(482, 350), Size = new Size(90, 28), TabIndex = 1 };
+            btnClose = new Button { Name = "btnClose", Text = "&Close", Location = new Point(582, 350), Size = new Size(90, 28), TabIndex = 2 };
             btnSettle.Click += new EventHandler(btnSettle_Click);
             btnClose.Click += new EventHandler(btnClose_Click);
             Controls.AddRange(new Control[] { dgvBatch, lblTotal, btnSettle, btnClose });

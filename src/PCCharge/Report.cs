@@ -59,10 +59,9 @@ namespace DrateFen.PCCharge
             dgvReport = new DataGridView
             {
                 Name = "dgvReport", Location = new Point(12, 50), Size = new Size(760, 380), TabIndex = 4,
-                Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right,
                 AllowUserToAddRows = false, AllowUserToDeleteRows = false, ReadOnly = true, RowHeadersVisible = false
             };
-            lblTotal = new Label { Name = "lblTotal", Text = "", AutoSize = true, Location = new Point(12, 440), Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
+            lblTotal = new Label { Name = "lblTotal", Text = "", AutoSize = true, Location = new Point(12, 440) };
             printDocument1 = new PrintDocument();
 
             btnShow.Click += new EventHandler(btnShow_Click);

@@ -28,7 +28,7 @@ namespace DrateFen.POS.POSReports
             Label lblTo = new Label { Text = "To :", Location = new Point(185, 47), AutoSize = true };
             dtpTo = new DateTimePicker { Name = "dtpTo", Format = DateTimePickerFormat.Short, Location = new Point(220, 43), Size = new Size(110, 20) };
             btnGenerate = new Button { Name = "btnGenerate", Text = "&Generate", Location = new Point(345, 40), Size = new Size(90, 27) };
-            dgvList = new DataGridView { Name = "dgvList", Location = new Point(12, 80), Size = new Size(760, 400), ReadOnly = true, AllowUserToAddRows = false, Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right };
+            dgvList = new DataGridView { Name = "dgvList", Location = new Point(12, 80), Size = new Size(760, 400), ReadOnly = true, AllowUserToAddRows = false };
             btnGenerate.Click += new EventHandler(btnGenerate_Click);
             Controls.AddRange(new Control[] { lblTitle, lblFrom, dtpFrom, lblTo, dtpTo, btnGenerate, dgvList });
             ClientSize = new Size(784, 492);
