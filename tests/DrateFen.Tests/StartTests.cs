@@ -219,5 +219,20 @@ namespace DrateFen.Tests
             Application.DoEvents();
             Assert.True(mdi.IsDisposed || !mdi.Visible);
         }
+
+        [Fact]
+        public void PcChargeAndDateRangeScreensShowWholeInThePosWindow()
+        {
+            SessionAs("ADMIN");
+            MDIPOS mdi = new MDIPOS(0);
+            MessageBoxes.Capture(() => mdi.Show());
+            foreach (Form form in new Form[] { new PCCharge.Batch(), new PCCharge.Report(), new POS.POSReports.OrderSummaryReport() })
+            {
+                MessageBoxes.Capture(() => mdi.LoadForm(form));
+                Assert.True(form.Visible);
+                foreach (Control c in form.Controls)
+                    Assert.True(form.ClientRectangle.Contains(c.Bounds), form.Name + "." + c.Name + " " + c.Bounds + " outside " + form.ClientSize);
+            }
+        }
     }
 }
