@@ -256,6 +256,7 @@ INSERT INTO RX_ApplicationModule (RecordId, GroupModule, ModuleName, Application
 (36, 'User Rights', 'POS1', 'POS', 1),
 (45, 'Department Settings', 'POS1', 'POS', 1),
 (170, 'Regular Inventory Management', 'POS1', 'POS', 1),
+(171, 'Inventory Update', 'POS1', 'POS', 1),
 (172, 'Return Inventory', 'POS1', 'POS', 1),
 (174, 'Charge Account Group Payment', 'POS1', 'POS', 1),
 (192, 'One Click Item', 'POS1', 'POS', 1),
@@ -352,11 +353,23 @@ VALUES ('Silver', '236, 236, 236', '192, 192, 192', 'Black', 3, '9', 'Microsoft 
     '221, 234, 248', 'Microsoft Sans Serif', '128, 128, 128', '9', 'Microsoft Sans Serif', '255, 255, 255', '9',
     '255, 255, 255', '240, 240, 240', '176, 196, 222')
 GO
+-- DataBaseBackupPath: the folder End of Day copies its backup into (no screen sets it).
 INSERT INTO RX_PhrmRxProsessing (DisplayPollMessage, LineDisplayPort, ScanRxPath, BarCodeRxPath, DrugImagePath, DataBaseBackupPath, Theme, Status)
-VALUES ('', '', '', '', '', '', 1, 1)
+VALUES ('', '', '', '', '', '/var/tmp/dratefen-backup/EOD', 1, 1)
 GO
-INSERT INTO RX_Miscellaneous (PatRemarkRx, PatRemarkPOS, EmailFrom, EmailPassword, SMTPServer, SMTPPort, EnableSSL, IsSigPadDisplay, IsCCSigPadDisplay, IsDebitSigPadDisplay, SMSURL, Status)
-VALUES (0, 0, 'pos@localhost', '', '127.0.0.1', '2525', 0, 0, 0, 0, 'http://127.0.0.1:31480/sms', 1)
+-- End of Day's text (no screen sets these): IsSmsFacility on, the gateway's login, type and sender; the number
+-- it goes to is Pos_OtherSetting.EODMessageNo (Misc Settings).
+INSERT INTO RX_Miscellaneous (PatRemarkRx, PatRemarkPOS, EmailFrom, EmailPassword, SMTPServer, SMTPPort, EnableSSL, IsSigPadDisplay, IsCCSigPadDisplay, IsDebitSigPadDisplay,
+    IsSmsFacility, SMSUserID, Password, MsgType, SMSURL, StampToSend, Status)
+VALUES (0, 0, 'pos@localhost', '', '127.0.0.1', '2525', 0, 0, 0, 0, 1, 'pharmacy', 'sms', 'text', 'http://127.0.0.1:31480/sms', 'RXPOS', 1)
+GO
+-- The till's settings row (Misc Settings), as a fresh install starts: no second database, no discount, no auto-lock.
+INSERT INTO Pos_OtherSetting (UseFillwareDB, DifferentPatient, IsPatChargeAccAmtOnBill, DiscountAllowed, IsConsiderDisc, IsOtcPriceUpdate, IsManageInv, EODMessageNo, LockAfterMin)
+VALUES (0, 0, 0, '0', 0, 0, 0, '', '0')
+GO
+-- The payment server's connection (PC Charge Settings): the stand-in on this machine; the seeded users use it.
+INSERT INTO PCChargeUser (UserName, CashierName, CashierPassword, IP, IPAddress, Port, EnableSSL, IsFileTransfer, TimeOutAuth, TimeOutSettlement, Status)
+VALUES ('PCCHARGE', 'CASHIER', '', 1, '127.0.0.1', '31419', 0, 0, '30', '60', 1)
 GO
 -- Pass is DrateFen.Utils.Encrypt.encryptPassword of the upper-cased password (the Login screen upper-cases what is typed):
 -- ADMIN/admin123, cashier/cashier123. AdminPass is kept as typed, as ChangePassword stores it.
@@ -365,6 +378,8 @@ INSERT INTO rx_user (UserID, UserName, Pass, FirstName, LastName, Rph_Initials, 
 ('cashier', 'cashier', 'c77a9c42bdb08cee8d8513d928f56254894a2169e293544dbd6967b478b4e3b3', 'Cashier', 'One', 'CSH', 1, '2002', 1, getdate())
 GO
 UPDATE rx_user SET AdminPass = 'admin123' WHERE UserID = 'ADMIN'
+GO
+UPDATE rx_user SET PCChargeUserID = (SELECT PCID FROM PCChargeUser WHERE UserName = 'PCCHARGE')
 GO
 
 -- Card devices of the till, one row per [Type]: 'Esign' (signature pad), 'CardSwipe', 'PinPad'.
@@ -792,12 +807,6 @@ CREATE TABLE pos_inventoryupdate (
     CreatedDate datetime NULL
 )
 GO
-SET IDENTITY_INSERT RX_ApplicationModule ON
-GO
-INSERT INTO RX_ApplicationModule (RecordId, GroupModule, ModuleName, ApplicationId, IsActive) VALUES (171, 'Inventory Update', 'POS1', 'POS', 1)
-GO
-SET IDENTITY_INSERT RX_ApplicationModule OFF
-GO
 
 -- Payment dialog (POS_Payment) and charge accounts.
 -- A sale: pos_pos is the bill (RecordID = bill number), pos_posdetail its lines. RxID is the rx_process
@@ -876,7 +885,7 @@ CREATE TABLE POS_PaymentType (
     RecordID int identity(1,1) primary key,
     [Key] varchar(10) null,
     [Type] varchar(50) not null,
-    Active int not null default 1
+    Active bit not null default 1
 )
 GO
 INSERT INTO POS_PaymentType ([Key], [Type], Active) VALUES
@@ -998,10 +1007,13 @@ SELECT row_number() over(order by t.RecordID desc) AS SNo, convert(varchar(10), 
 FROM rx_chargeaccgrouptransaction t LEFT JOIN RX_ChargeAccountGroup g ON g.RecordID = t.BillingID
 WHERE t.BillingID = @BillingID AND t.Status = 1 ORDER BY t.RecordID desc
 GO
--- The cashier's rights (UserRights, read by ClsGeneral.GetUserRights): the till's POS1 screens, pharmacy settings
--- included for the first-run setup, but not User Settings (35) or User Rights (36), which stay with ADMIN; and the
--- day's Daily Batch (274) and End of Day (272).
+-- The users' rights (UserRights, read by ClsGeneral.GetUserRights and shown by User Rights, which ticks its lists by
+-- position: one row per module for each user, in module order). ADMIN has every module. The cashier has the till's POS1
+-- screens, pharmacy settings included for the first-run setup, but not User Settings (35) or User Rights (36), which
+-- stay with ADMIN; and the day's Daily Batch (274) and End of Day (272).
 INSERT INTO UserRights (UserId, AppId, FullAccess, ReadOnly)
-SELECT u.RecordID, m.RecordId, 1, 0 FROM rx_user u CROSS JOIN RX_ApplicationModule m
-WHERE u.UserID = 'cashier' AND m.RecordId IN (12, 14, 26, 45, 170, 171, 172, 174, 192, 248, 267, 268, 272, 274)
+SELECT u.RecordID, m.RecordId,
+    CASE WHEN u.UserID = 'ADMIN' OR m.RecordId IN (12, 14, 26, 45, 170, 171, 172, 174, 192, 248, 267, 268, 272, 274) THEN 1 ELSE 0 END, 0
+FROM rx_user u CROSS JOIN RX_ApplicationModule m
+ORDER BY u.RecordID, m.RecordId
 GO

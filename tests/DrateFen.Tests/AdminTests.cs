@@ -182,24 +182,38 @@ namespace DrateFen.Tests
             }
         }
 
+        /// <summary>The user's UserRights rows as "AppId FullAccess ReadOnly", in AppId order.</summary>
+        static List<string> Rights(string record) => DB.GetData("select AppId, FullAccess, ReadOnly from UserRights where UserId = " + record + " order by AppId")
+            .Rows.Cast<DataRow>().Select(r => r["AppId"] + " " + r["FullAccess"] + " " + r["ReadOnly"]).ToList();
+
+        /// <summary>The ticked items of the form's three lists, as their module ids.</summary>
+        static List<string> Ticked(UserRights form) => new[] { "ChkListPOS1", "ChkListPOS2", "ChkListPCCharge" }
+            .SelectMany(l => Find<CheckedListBox>(form, l).CheckedItems.Cast<DataRowView>().Select(r => r["RecordId"].ToString())).OrderBy(id => Convert.ToInt32(id)).ToList();
+
         [Fact]
-        public void UserRightsAreSavedAndReadBackIntoTheForm()
+        public void UserRightsShowTheCashiersStoredRightsAndSaveOnlyTheChange()
         {
-            string record = AddUser(Tag());
-            using (UserRights form = Open(() => new UserRights()))
+            string cashier = DB.GetDataField("select RecordID from rx_user where UserID = 'cashier'", "RecordID", 0);
+            List<string> before = Rights(cashier);
+            try
             {
-                Find<ComboBox>(form, "CmbUserName").SelectedValue = Convert.ToInt32(record);
-                CheckedListBox pos1 = Find<CheckedListBox>(form, "ChkListPOS1");
-                pos1.SetItemChecked(1, true);
-                pos1.SetItemChecked(3, true);
-                Assert.Equal(new[] { "SAVED SUCCESSFULLY" }, Click(form, "BtnUpdate"));
+                using (UserRights form = Open(() => new UserRights()))
+                {
+                    Find<ComboBox>(form, "CmbUserName").SelectedValue = Convert.ToInt32(cashier);
+                    Assert.Equal(before.Where(r => r.Split(' ')[1] == "1").Select(r => r.Split(' ')[0]), Ticked(form));
+                    Assert.DoesNotContain("36", Ticked(form));
+                    CheckedListBox pos2 = Find<CheckedListBox>(form, "ChkListPOS2");
+                    pos2.SetItemChecked(pos2.Items.Cast<DataRowView>().ToList().FindIndex(r => r["GroupModule"].ToString().Trim() == "Daily Batch Report"), false);
+                    Assert.Equal(new[] { "SAVED SUCCESSFULLY" }, Click(form, "BtnUpdate"));
+                }
+                Assert.Equal(before.Select(r => r == "274 1 0" ? "274 0 0" : r), Rights(cashier));
+                using (UserRights form = Open(() => new UserRights()))
+                {
+                    Find<ComboBox>(form, "CmbUserName").SelectedValue = Convert.ToInt32(cashier);
+                    Assert.Equal(before.Where(r => r.Split(' ')[1] == "1" && r != "274 1 0").Select(r => r.Split(' ')[0]), Ticked(form));
+                }
             }
-            using (UserRights form = Open(() => new UserRights()))
-            {
-                Find<ComboBox>(form, "CmbUserName").SelectedValue = Convert.ToInt32(record);
-                CheckedListBox pos1 = Find<CheckedListBox>(form, "ChkListPOS1");
-                Assert.Equal(new[] { "Pharmacy Settings", "User Settings" }, pos1.CheckedItems.Cast<DataRowView>().Select(r => r["GroupModule"].ToString().Trim()));
-            }
+            finally { DB.GetData("update UserRights set FullAccess = 1 where UserId = " + cashier + " and AppId = 274"); }
         }
 
         [Fact]

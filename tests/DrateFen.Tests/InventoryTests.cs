@@ -180,7 +180,15 @@ namespace DrateFen.Tests
             {
                 Assert.True((bool)form.Tag);
                 Drive(() => form.Show());
-                Pick(form, "txtDrug", "COUGH DROPS " + tag, item);
+                // The item search lists the items through the query Login sets, and choosing one keeps its id.
+                using (Login login = new Login())
+                    login.GetType().GetMethod("LoadDrug", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, null);
+                Controls.SearchCombo search = Find<Controls.SearchCombo>(form, "txtDrug");
+                search.TextBox1.Text = "COUGH DROPS " + tag;
+                DataGridView found = Find<DataGridView>(form, "DGVsearchDrug");
+                Assert.Equal(new[] { "COUGH DROPS " + tag }, Column(found, "ItemName"));
+                Raise(found, "OnCellClick", new DataGridViewCellEventArgs(0, 0));
+                Assert.Equal(item.ToString(), search.Tag);
                 Assert.Empty(Drive(() => Click(form, "btnSearch")));
                 DataGridView list = Find<DataGridView>(form, "dgvAllList");
                 Assert.Equal(new[] { "6.00" }, Column(list, "QOH"));

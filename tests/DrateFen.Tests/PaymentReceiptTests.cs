@@ -22,8 +22,6 @@ namespace DrateFen.Tests
         /// keeping the documents of the print previews shown; returns the texts shown.</summary>
         static List<string> Receipts(Action action, List<PrintDocument> previews)
         {
-            // The program reads the settings row as its top 1: set it there (adding it when there is none).
-            DB.GetData("insert into Pos_OtherSetting (IsPatChargeAccAmtOnBill) select 0 where not exists (select 1 from Pos_OtherSetting)");
             DB.GetData("update Pos_OtherSetting set IsPatChargeAccAmtOnBill = 1");
             GlobalVariables.RegularRecPrintNo = GlobalVariables.ChgAccRecPrintNo = "1"; // copies, as Login reads them from rx_printing
             Previewed.Clear();

@@ -50,16 +50,11 @@ namespace DrateFen.Tests
             return Convert.ToInt64(DB.GetData(sql + "; select scope_identity() as id", p).Rows[0]["id"]);
         }
 
-        /// <summary>Sets a column of Pos_OtherSetting, the settings row the program reads as its top 1 (added when there is none);
+        /// <summary>Sets a column of Pos_OtherSetting, the settings row the program reads as its top 1;
         /// the action returned puts it back.</summary>
         static Action OtherSetting(string column, object value)
         {
             DataTable rows = DB.GetData("select RecordID, " + column + " from Pos_OtherSetting");
-            if (rows.Rows.Count == 0)
-            {
-                long id = Insert("insert into Pos_OtherSetting (" + column + ") values (@V)", new SqlParameter("@V", value));
-                return () => DB.GetData("delete from Pos_OtherSetting where RecordID = @Id", new[] { new SqlParameter("@Id", id) });
-            }
             DB.GetData("update Pos_OtherSetting set " + column + " = @V", new[] { new SqlParameter("@V", value) });
             return () =>
             {
@@ -187,13 +182,14 @@ namespace DrateFen.Tests
             Assert.Contains(messages, m => m.Contains("CLOSE, DAILY TRANSACTION"));
             Assert.False(Convert.ToBoolean(DB.GetData("select IsDailyBatchClosed from POS_CashLedger where RecordID = " + batch).Rows[0][0]));
 
-            // Closing texts the day's summary to the gateway stand-in, prints the close-out receipt (to a printer
-            // that is not installed here, so its error shows and the close goes on) and backs the database up.
-            string sendTo = "555" + random.Next(1000000, 9999999), backups = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "eod-" + sendTo);
+            // Closing texts the day's summary to the gateway stand-in (the seeded SMS settings; the number is the one
+            // Misc Settings keeps), prints the close-out receipt (to a printer that is not installed here, so its error
+            // shows and the close goes on) and copies the database backup into the seeded backup folder.
+            string sendTo = "555" + random.Next(1000000, 9999999);
+            string backup = "/var/tmp/dratefen-backup/EOD/" + DB.GetDataField("select db_name() + '_' + convert(varchar(8), getdate(), 112) + '.bak' as f", "f", 0);
+            System.IO.File.Delete(backup); // the copy is refused when the day's file is there already
             CardProcessTests.Start("stubs/SmsGateway/start.sh", 31480);
             Action restore = OtherSetting("EODMessageNo", sendTo);
-            DB.GetData("update RX_Miscellaneous set IsSmsFacility = 1, SMSUserID = 'pharm', Password = 'pw', MsgType = 'text', StampToSend = 'RXPOS'; update RX_PhrmRxProsessing set DataBaseBackupPath = @Path",
-                new[] { new SqlParameter("@Path", backups) });
             try
             {
                 using (POS.EODClosed form = new POS.EODClosed())
@@ -202,7 +198,6 @@ namespace DrateFen.Tests
             finally
             {
                 Application.DoEvents(); // takes the quit message the close's Application.Exit posts, so the next dialog shows
-                DB.GetData("update RX_Miscellaneous set IsSmsFacility = 0; update RX_PhrmRxProsessing set DataBaseBackupPath = ''");
                 restore();
             }
             Assert.Contains("TEXT MESSAGE SENT SUCCESSFULLY..!!", messages);
@@ -210,8 +205,8 @@ namespace DrateFen.Tests
             Assert.Contains("CA:", sms);
             Assert.Contains(messages, m => PrinterError(m));
             Assert.Contains("DATABASE BACKUP TAKEN SUCCESSFULLY", messages);
-            Assert.Contains(System.IO.Directory.GetFiles(backups), f => f.EndsWith(".bak"));
-            System.IO.Directory.Delete(backups, true);
+            Assert.True(System.IO.File.Exists(backup));
+            System.IO.File.Delete(backup);
             Assert.Contains(messages, m => m.Contains("DAILY TRANSACTION BATCH CLOSED"));
             DataTable closed = DB.GetData("select IsDailyBatchClosed, DailyBatchClosedDate from POS_CashLedger where RecordID = " + batch);
             Assert.True(Convert.ToBoolean(closed.Rows[0]["IsDailyBatchClosed"]));

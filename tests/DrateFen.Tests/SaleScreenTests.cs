@@ -30,7 +30,6 @@ namespace DrateFen.Tests
             OpenBatch();
             POSGlobal.IsManualOTCPriceUpdate = "0";
             GlobalVariables.IsManagePOSInventory = false;
-            DB.GetData("insert into Pos_OtherSetting (UseFillwareDB) select 0 where not exists (select 1 from Pos_OtherSetting)");
         }
 
         static void Close(RxPOSForm form)
@@ -204,8 +203,7 @@ namespace DrateFen.Tests
             string dept = AddDepartment("TENDER " + random.Next(100000, 999999));
             RxPOSForm form = SaleScreen();
             AddLine(form, dept, "10");
-            // The payment screen opens only for a user with a valid PC-Charge setting.
-            GlobalVariables.UserRID = CardProcessTests.CardUser();
+            // The payment screen opens only for a user with a valid PC-Charge setting: the cashier's seeded one.
             Assert.Empty(WithDialog<POS_Payment>(() => Click(form, "btn__Payment"), pay =>
             {
                 Assert.Equal(10.80m, pay.obj_Parent.AmountToCollect);

@@ -206,7 +206,6 @@ namespace DrateFen.Tests
         public void RxScannedIsFoundInTheSecondDatabaseAndAddedAsALine()
         {
             OpenBatch();
-            DB.GetData("insert into Pos_OtherSetting (UseFillwareDB) select 1 where not exists (select 1 from Pos_OtherSetting)");
             DB.GetData("update Pos_OtherSetting set UseFillwareDB = 1");
             try
             {

@@ -40,8 +40,6 @@ namespace DrateFen.Tests
             GlobalVariables.DisplayChargeAccBalanceOnBill = showBalance;
             GlobalVariables.IsManagePOSInventory = manageInventory;
             ClsGeneral.AutoLockTimeGapInSec = autoLock;
-            if (otherSetting.Rows.Count == 0)
-                DB.GetData("delete from Pos_OtherSetting");
             foreach (DataRow row in otherSetting.Rows)
             {
                 List<DataColumn> columns = otherSetting.Columns.Cast<DataColumn>().Where(c => c.ColumnName.ToLower() != "recordid").ToList();
@@ -118,7 +116,7 @@ namespace DrateFen.Tests
                 Assert.Equal("unset", GlobalVariables.MaxDisAllowed);
 
                 List<string> saved = SaveSettings(form, "admin123");
-                Assert.Equal(new[] { before == 0 ? "SAVED SUCCESSFULLY..." : "UPDATED SUCCESSFULLY..." }, saved);
+                Assert.Equal(new[] { "UPDATED SUCCESSFULLY..." }, saved);
                 Assert.Equal("15", GlobalVariables.MaxDisAllowed);
                 Assert.Equal("1", GlobalVariables.IsConsiderDisc);
                 Assert.True(GlobalVariables.IsManagePOSInventory);
@@ -130,7 +128,7 @@ namespace DrateFen.Tests
                 Find<GARLADORCustomControl.NumCtrl>(form, "txtDiscAllowed").textBox1.Text = "20";
                 Assert.Equal(new[] { "UPDATED SUCCESSFULLY..." }, SaveSettings(form, "admin123"));
             }
-            Assert.Equal(Math.Max(before, 1), DB.GetData("select RecordID from Pos_OtherSetting").Rows.Count);
+            Assert.Equal(before, DB.GetData("select RecordID from Pos_OtherSetting").Rows.Count);
             using (Settings form = new Settings())
             {
                 form.Show();
