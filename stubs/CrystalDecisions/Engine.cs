@@ -289,7 +289,10 @@ namespace CrystalDecisions.CrystalReports.Engine
         public void PrintPage(object sender, PrintPageEventArgs e)
         {
             Graphics g = e.Graphics;
-            RectangleF area = e.MarginBounds;
+            // Mono's printing places text in points whatever the page unit, so the page is laid out in points
+            // (MarginBounds is in hundredths of an inch).
+            g.PageUnit = GraphicsUnit.Point;
+            RectangleF area = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
             float line = font.GetHeight(g) + 3;
             float headHeight = titleFont.GetHeight(g) + 4 + heading.Count * line + line + line;
             if (pageStarts == null)

@@ -262,6 +262,26 @@ namespace DrateFen.Tests
             return message.ToLower().Contains("printer") || message.ToLower().Contains("object reference");
         }
 
+        /// <summary>The text of the page the PDF printer (the CUPS queue "PDF", writing to ~/PDF) printed with the given line,
+        /// read with pdftotext; waits for the queue to write it.</summary>
+        static string PrintedPage(string line)
+        {
+            string folder = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            for (int wait = 0; wait < 100; wait++)
+            {
+                foreach (System.IO.FileInfo file in new System.IO.DirectoryInfo(folder).GetFiles("*.pdf").Where(f => f.LastWriteTime > DateTime.Now.AddMinutes(-2)))
+                {
+                    System.Diagnostics.Process pdftotext = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + file.FullName + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+                    string text = pdftotext.StandardOutput.ReadToEnd();
+                    pdftotext.WaitForExit();
+                    if (text.Contains(line))
+                        return text;
+                }
+                System.Threading.Thread.Sleep(100);
+            }
+            return "";
+        }
+
         static long Payment(long bill, string type, decimal amount, DateTime at, string card = null)
         {
             return Insert("insert into pos_payment (POSID, PaymentType, Amount, CreatedBy, CreatedDate, Card, CardHolderName, TroutD) values (@Bill, @Type, @Amount, 1, @At, @Card, @Holder, @TroutD)",
@@ -304,6 +324,9 @@ namespace DrateFen.Tests
                     Click(form, "btnPrint");
                 }));
                 Assert.Equal(new[] { "[Print]" }, shown.Where(m => !PrinterError(m) && m != "DATA NOT FOUND"));
+                string page = PrintedPage("Report Date : " + day.ToString("MM/dd/yyyy"));
+                Assert.Contains("Sale Bill No", page);
+                Assert.Contains("95.00", page);
 
                 Assert.Equal(new[] { "Opening Bal Set", "Sale Bill No " + bill }, Column(Find<DataGridView>(form, "dgvBatchCash"), "Description"));
                 Assert.Equal(new[] { 145m, 20m, 30m, 5m }, new[] { "lblCash", "lblCC", "lblCheck", "lblChange" }.Select(l => Convert.ToDecimal(Find<Label>(form, l).Text)));
