@@ -318,6 +318,14 @@ static class Rewrite
                 else o.Add(w + "()");
                 i = c; continue;
             }
+            // (SELECT expr FROM ... FOR XML PATH('')) joins the rows' values into one string.
+            if (k.IsOp("(") && i + 1 < e && t[i + 1].Is("select") && Math.Min(Close(t, i), e) is int cx && cx - i > 8 && t[cx - 6].Is("for") && t[cx - 5].Is("xml")
+                && t[cx - 4].Is("path") && t[cx - 2].Kind == K.Str && t[cx - 2].Text == "")
+            {
+                int f = i + 2, d = 0;
+                for (; f < cx - 6 && !(d == 0 && t[f].Is("from")); f++) { if (t[f].IsOp("(")) d++; else if (t[f].IsOp(")")) d--; }
+                o.Add("(select string_agg((" + Rw(t, i + 2, f, vis) + ")::text, '') " + Rw(t, f, cx - 6, vis) + ")"); i = cx; continue;
+            }
             if (k.IsOp("("))
             {
                 int c = Math.Min(Close(t, i), e); o.Add("("); o.Add(Rw(t, i + 1, c, i + 1 < e && t[i + 1].Is("select") ? null : vis)); o.Add(")"); i = c; continue;

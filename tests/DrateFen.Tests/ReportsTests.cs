@@ -391,6 +391,39 @@ namespace DrateFen.Tests
         }
 
         [Fact]
+        public void ReturnReceiptReprintPrintsTheReturnedLine()
+        {
+            DateTime today = ClsDate.ServerDateTime();
+            string item = "Lip Balm " + random.Next(100000, 999999);
+            long bill = Sale(today, item, 6m);
+            new BLL.POS.POSParent().updatePOSData(DB.GetDataField("select RecordID from pos_posdetail where PosID = " + bill, "RecordID", 0), bill.ToString(), 1, 6m, "CASH", "0", "B" + bill, "");
+            Action restore = OtherSetting("IsPatChargeAccAmtOnBill", 1);
+            string printer = GlobalVariables.POSPrinter;
+            GlobalVariables.POSPrinter = "PDF";
+            try
+            {
+                using (ReprintReceipt form = new ReprintReceipt())
+                {
+                    List<string> shown = Drive(() =>
+                    {
+                        form.Show();
+                        Find<DateTimePicker>(form, "dtpFrom").Value = today;
+                        Find<DateTimePicker>(form, "dtpTo").Value = today;
+                        Find<TextBox>(form, "txtBillNo").Text = bill.ToString();
+                        Click(form, "btnGenerate");
+                        DataGridView grid = Find<DataGridView>(form, "dgvSearch");
+                        Assert.Equal("Returned Bill No " + bill, Convert.ToString(grid.Rows[0].Cells["Description"].Value));
+                        grid.Rows[0].Cells["Select"].Value = true;
+                        Click(form, "btnPrint");
+                    }, DialogResult.Yes);
+                    Assert.Equal(new[] { "DO YOU WANT PRINT BILL" }, shown.SkipWhile(m => m == "DATA NOT FOUND"));
+                }
+            }
+            finally { restore(); GlobalVariables.POSPrinter = printer; }
+            Assert.Contains("RETURN", PrintedPage(item));
+        }
+
+        [Fact]
         public void CardReceiptReprintAndOrderSummaryShowTheirRows()
         {
             DateTime day = OwnDay().AddHours(11);
