@@ -58,12 +58,21 @@ namespace DrateFen.Tests
             Assert.False(login.Visible);
 
             RxPOSOpeningBalence opening = Application.OpenForms.OfType<RxPOSOpeningBalence>().Single(f => f.Visible);
+            System.Threading.Thread.Sleep(1000); // the cashier counts the till: the opening balance comes a second after the login
             opening.txtAmount.textBox1.Text = "150";
             Assert.Empty(MessageBoxes.Capture(() => Click(Find<Button>(opening, "btnOk"))));
             Assert.Equal(150m, Convert.ToDecimal(ClsGeneral.GetDataField(new Admins().CheckOpeningBalence(), "Credit", 0)));
             MDIPOS mdi = Application.OpenForms.OfType<MDIPOS>().Single();
             Assert.Contains(Find<Panel>(mdi, "panel1").Controls.Cast<Control>(), c => c is RxPOSForm && c.Visible);
             Assert.Equal("cashier", GlobalVariables.UserId);
+
+            // End of Day in the same session closes the day the opening balance opened.
+            Find<MenuStrip>(mdi, "menuStrip1").Items.Find("EODClosed", true).Single().PerformClick();
+            POS.EODClosed eod = Find<Panel>(mdi, "panel1").Controls.OfType<POS.EODClosed>().Single();
+            messages = MessageBoxes.Capture(() => Click(Find<Button>(eod, "btnGenerate")), DialogResult.Yes);
+            Application.DoEvents(); // takes the quit message the close's Application.Exit posts
+            Assert.Contains(messages, m => m.Contains("DAILY TRANSACTION BATCH CLOSED"));
+            Assert.Equal("1", ClsGeneral.GetDataField(new Admins().CheckOpeningBalence(), "IsDailyBatchClosed", 0));
         }
 
         [Fact]

@@ -173,7 +173,7 @@ namespace DrateFen.BLL.POS
             try
             {
                 DB.GetData("insert into POS_CashLedger ([Description], Debit, Credit, PaymentModeDesc, Remark, RphID, CreatedBy, CreatedDate, DailyBatchOpenDate) "
-                    + "values (@Description, @Debit, @Credit, 'CASH', @Remark, @RphID, @CreatedBy, getdate(), case when @Description = 3 then getdate() end)",
+                    + "values (@Description, @Debit, @Credit, 'CASH', @Remark, @RphID, @CreatedBy, getdate(), @OpenDate)",
                     new[]
                     {
                         new SqlParameter("@Description", description),
@@ -181,7 +181,9 @@ namespace DrateFen.BLL.POS
                         new SqlParameter("@Credit", credit),
                         new SqlParameter("@Remark", obj.Remark ?? ""),
                         new SqlParameter("@RphID", string.IsNullOrEmpty(rphRecordId) ? (object)DBNull.Value : Convert.ToInt64(rphRecordId)),
-                        new SqlParameter("@CreatedBy", string.IsNullOrEmpty(obj.CreatedBy) ? (object)DBNull.Value : Convert.ToInt64(obj.CreatedBy))
+                        new SqlParameter("@CreatedBy", string.IsNullOrEmpty(obj.CreatedBy) ? (object)DBNull.Value : Convert.ToInt64(obj.CreatedBy)),
+                        // A batch opens at the session's date (Login's), which End of Day compares its open date with.
+                        new SqlParameter("@OpenDate", description == 3 ? (object)ClsGeneral.CurrentDateTime : DBNull.Value)
                     });
                 return true;
             }
