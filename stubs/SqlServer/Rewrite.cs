@@ -324,7 +324,7 @@ static class Rewrite
             {
                 int f = i + 2, d = 0;
                 for (; f < cx - 6 && !(d == 0 && t[f].Is("from")); f++) { if (t[f].IsOp("(")) d++; else if (t[f].IsOp(")")) d--; }
-                o.Add("(select string_agg((" + Rw(t, i + 2, f, vis) + ")::text, '') " + Rw(t, f, cx - 6, vis) + ")"); i = cx; continue;
+                o.Add("(select string_agg((" + Rw(t, i + 2, f) + ")::text, '') " + Rw(t, f, cx - 6) + ")"); i = cx; continue;
             }
             if (k.IsOp("("))
             {
