@@ -58,7 +58,7 @@ CREATE TABLE rx_pharmacy (
     SS_ActiveEndTime datetime NULL,
     SS_ServiceLevel nvarchar(50) NULL,
     Last_Price_Update datetime NULL,
-    IsLockAdvrx bit NULL DEFAULT 0,
+    IsLockAdvrx int NULL DEFAULT 0,
     LicenceKey nvarchar(200) NULL,
     licencecreateddate datetime NULL,
     licenceexpirydate datetime NULL,
@@ -121,8 +121,8 @@ CREATE TABLE RX_PhrmRxProsessing (
 GO
 CREATE TABLE RX_Miscellaneous (
     RecordID int IDENTITY(1,1) PRIMARY KEY,
-    PatRemarkRx bit NULL DEFAULT 0,
-    PatRemarkPOS bit NULL DEFAULT 0,
+    PatRemarkRx int NULL DEFAULT 0,
+    PatRemarkPOS int NULL DEFAULT 0,
     EmailFrom nvarchar(200) NULL,
     EmailPassword nvarchar(200) NULL,
     SMTPServer nvarchar(200) NULL,
@@ -133,7 +133,7 @@ CREATE TABLE RX_Miscellaneous (
     IsSigPadDisplay int NULL DEFAULT 0,
     IsCCSigPadDisplay int NULL DEFAULT 0,
     IsDebitSigPadDisplay int NULL DEFAULT 0,
-    Apply_Verification_Queue bit NULL DEFAULT 0,
+    Apply_Verification_Queue int NULL DEFAULT 0,
     IsSmsFacility bit NULL DEFAULT 0,
     SMSUserID nvarchar(100) NULL,
     Password nvarchar(100) NULL,
@@ -212,7 +212,7 @@ CREATE TABLE POS_CashLedger (
     RphID bigint NULL,
     DailyBatchOpenDate datetime NULL,
     DailyBatchClosedDate datetime NULL,
-    IsDailyBatchClosed bit NULL DEFAULT 0,
+    IsDailyBatchClosed int NULL DEFAULT 0,
     CreatedBy bigint NULL,
     CreatedDate datetime NULL DEFAULT getdate(),
     ModifiedDate datetime NULL

@@ -350,7 +350,9 @@ sealed class Engine : IDisposable
 create extension if not exists citext;
 create table if not exists _colnames(lname text primary key, name text not null);
 create table if not exists _procs(name citext primary key, params text not null default '', body text not null);
--- CONVERT(bit, x) gives a boolean, as SQL Server's bit reads in .NET; columns declared bit stay smallint.
+-- A bit (a column declared bit, CONVERT(bit, x)) is a boolean, as SQL Server's bit reads in .NET; an integer is
+-- stored into a bit column (0 false, else true) and a bit into an integer column, as SQL Server converts them.
+update pg_cast set castcontext = 'a' where castcontext = 'e' and (castsource, casttarget) in (('int'::regtype, 'boolean'::regtype), ('boolean'::regtype, 'int'::regtype));
 create or replace function tsql_bit(boolean) returns boolean language sql immutable as $$ select $1 $$;
 create or replace function tsql_bit(numeric) returns boolean language sql immutable as $$ select $1 <> 0 $$;
 create or replace function tsql_bit(bigint) returns boolean language sql immutable as $$ select $1 <> 0 $$;

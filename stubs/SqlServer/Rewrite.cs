@@ -118,7 +118,8 @@ static class Rewrite
         {
             case "int": case "integer": return "int";
             case "bigint": return "bigint";
-            case "smallint": case "tinyint": case "bit": return "smallint";
+            case "smallint": case "tinyint": return "smallint";
+            case "bit": return "boolean";
             case "money": case "smallmoney": return "numeric(19,4)";
             case "decimal": case "numeric": case "dec": return "numeric" + args;
             case "float": return "double precision";

@@ -183,17 +183,18 @@ namespace DrateFen.Tests
             Assert.False(Convert.ToBoolean(DB.GetData("select IsDailyBatchClosed from POS_CashLedger where RecordID = " + batch).Rows[0][0]));
 
             // Closing texts the day's summary to the gateway stand-in (the seeded SMS settings; the number is the one
-            // Misc Settings keeps), prints the close-out receipt (to a printer that is not installed here, so its error
-            // shows and the close goes on) and copies the database backup into the seeded backup folder.
+            // Misc Settings keeps), prints the close-out receipt on the PDF printer, down to the cash in hand, and copies
+            // the database backup into the seeded backup folder.
             string sendTo = "555" + random.Next(1000000, 9999999);
             string backup = "/var/tmp/dratefen-backup/EOD/" + DB.GetDataField("select db_name() + '_' + convert(varchar(8), getdate(), 112) + '.bak' as f", "f", 0);
             System.IO.File.Delete(backup); // the copy is refused when the day's file is there already
             CardProcessTests.Start("stubs/SmsGateway/start.sh", 31480);
             Action restore = OtherSetting("EODMessageNo", sendTo);
+            DateTime printed = DateTime.Now.AddSeconds(-1);
             try
             {
                 using (POS.EODClosed form = new POS.EODClosed())
-                    messages = WithPharmacy(() => MessageBoxes.Capture(() => { form.Show(); form.thermalprinter = "EOD-RECEIPT"; Click(form, "btnGenerate"); }, DialogResult.Yes));
+                    messages = WithPharmacy(() => MessageBoxes.Capture(() => { form.Show(); form.thermalprinter = "PDF"; Click(form, "btnGenerate"); }, DialogResult.Yes));
             }
             finally
             {
@@ -203,7 +204,7 @@ namespace DrateFen.Tests
             Assert.Contains("TEXT MESSAGE SENT SUCCESSFULLY..!!", messages);
             string sms = System.IO.File.ReadAllLines("/tmp/sms-standin/received.jsonl").Last(l => l.Contains("\"to\":\"" + sendTo + "\""));
             Assert.Contains("CA:", sms);
-            Assert.Contains(messages, m => PrinterError(m));
+            Assert.Contains("Total Cash In Hand", PrintedPdf(printed, "Close Out for Register"));
             Assert.Contains("DATABASE BACKUP TAKEN SUCCESSFULLY", messages);
             Assert.True(System.IO.File.Exists(backup));
             System.IO.File.Delete(backup);
@@ -255,6 +256,20 @@ namespace DrateFen.Tests
         static bool PrinterError(string message)
         {
             return message.ToLower().Contains("printer") || message.ToLower().Contains("object reference");
+        }
+
+        /// <summary>The text of the PDF printer's first printout since the given time that holds mark (waits for it a while).</summary>
+        static string PrintedPdf(DateTime since, string mark)
+        {
+            string folder = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+            for (int i = 0; i < 100; i++, System.Threading.Thread.Sleep(200))
+                foreach (string pdf in System.IO.Directory.GetFiles(folder, "*.pdf").Where(f => System.IO.File.GetLastWriteTime(f) >= since))
+                {
+                    System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+                    string text = p.StandardOutput.ReadToEnd(); p.WaitForExit();
+                    if (text.Contains(mark)) return text;
+                }
+            return "";
         }
 
         static long Payment(long bill, string type, decimal amount, DateTime at, string card = null)
