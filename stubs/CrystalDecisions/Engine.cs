@@ -256,8 +256,8 @@ namespace CrystalDecisions.CrystalReports.Engine
         readonly ReportDocument report;
         readonly List<DataColumn> columns = new List<DataColumn>();
         readonly List<string> heading = new List<string>();
-        readonly Font font = new Font("Arial", 8f);
-        readonly Font bold = new Font("Arial", 8f, FontStyle.Bold);
+        Font font = new Font("Arial", 8f);
+        Font bold = new Font("Arial", 8f, FontStyle.Bold);
         readonly Font titleFont = new Font("Arial", 12f, FontStyle.Bold);
         List<int> pageStarts;
         float[] widths;
@@ -293,11 +293,12 @@ namespace CrystalDecisions.CrystalReports.Engine
             // (MarginBounds is in hundredths of an inch).
             g.PageUnit = GraphicsUnit.Point;
             RectangleF area = new RectangleF(e.MarginBounds.X * 0.72f, e.MarginBounds.Y * 0.72f, e.MarginBounds.Width * 0.72f, e.MarginBounds.Height * 0.72f);
+            if (widths == null)
+                Layout(g, area.Width);
             float line = font.GetHeight(g) + 3;
             float headHeight = titleFont.GetHeight(g) + 4 + heading.Count * line + line + line;
             if (pageStarts == null)
             {
-                Layout(g, area.Width);
                 pageStarts = new List<int>();
                 int perFirst = Math.Max(1, (int)((area.Height - headHeight) / line));
                 int perPage = Math.Max(1, (int)((area.Height - line) / line));
@@ -366,9 +367,14 @@ namespace CrystalDecisions.CrystalReports.Engine
                 widths[c] = Math.Min(w + 6, width * 0.4f);
                 total += widths[c];
             }
+            // Columns wider than the page are printed in a smaller type, so that each cell keeps its whole text.
             if (total > width)
+            {
+                font = new Font(font.FontFamily, font.Size * width / total);
+                bold = new Font(bold.FontFamily, bold.Size * width / total, FontStyle.Bold);
                 for (int c = 0; c < widths.Length; c++)
                     widths[c] = widths[c] * width / total;
+            }
         }
 
         static void DrawCell(Graphics g, string text, Font f, float x, float y, float width)
