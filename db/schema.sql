@@ -367,9 +367,9 @@ GO
 INSERT INTO Pos_OtherSetting (UseFillwareDB, DifferentPatient, IsPatChargeAccAmtOnBill, DiscountAllowed, IsConsiderDisc, IsOtcPriceUpdate, IsManageInv, EODMessageNo, LockAfterMin)
 VALUES (0, 0, 0, '0', 0, 0, 0, '', '0')
 GO
--- The payment server's connection (PC Charge Settings): the stand-in on this machine; the seeded users use it.
-INSERT INTO PCChargeUser (UserName, CashierName, CashierPassword, IP, IPAddress, Port, EnableSSL, IsFileTransfer, TimeOutAuth, TimeOutSettlement, Status)
-VALUES ('PCCHARGE', 'CASHIER', '', 1, '127.0.0.1', '31419', 0, 0, '30', '60', 1)
+-- The payment server's connection (PC Charge Settings): the stand-in on this machine, with merchant numbers so card tenders reach it; the seeded users use it.
+INSERT INTO PCChargeUser (UserName, CashierName, CashierPassword, CreditCardProcessorID, CCMerchantAccountNo, DebitCardProcessorID, DCMerchantAccountNo, IP, IPAddress, Port, EnableSSL, IsFileTransfer, TimeOutAuth, TimeOutSettlement, Status)
+VALUES ('PCCHARGE', 'CASHIER', '', 'VISA', '4455667788', 'VISA', '4455667799', 1, '127.0.0.1', '31419', 0, 0, '30', '60', 1)
 GO
 -- Pass is DrateFen.Utils.Encrypt.encryptPassword of the upper-cased password (the Login screen upper-cases what is typed):
 -- ADMIN/admin123, cashier/cashier123. AdminPass is kept as typed, as ChangePassword stores it.
