@@ -21,7 +21,9 @@ namespace DrateFen
         DataSet ds;
         string UseAnotherDb = "0";
         string CurrentPatient = "0", CurrentBillingID = "0";
-        string BillNumber = "0", PaymentMaidMode = "", PaidAmount = "", thermalprinter = "";
+        string BillNumber = "0", PaymentMaidMode = "", PaidAmount = "";
+        // The receipt printer as Login read it, or as Printer Settings last saved it while this screen is open.
+        string thermalprinter { get { return GlobalData.GlobalVariables.POSPrinter; } }
         string LastBillNumber = "";
         string dept, Category, DisType, Description, deptName;
         bool IsVerificationApply, PatActiveStatus, deletealrec;
@@ -50,9 +52,6 @@ namespace DrateFen
                 this.Tag = true;
                 InitializeComponent();
                 Controlsetting();
-                DataTable dtPrinter = DB.GetData("SELECT * from rx_printing");
-                if (dtPrinter.Rows.Count > 0)
-                    thermalprinter = dtPrinter.Rows[0]["POSPrinter"].ToString();
             }
             catch (Exception ex)
             {
