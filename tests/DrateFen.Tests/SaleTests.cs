@@ -129,6 +129,7 @@ namespace DrateFen.Tests
         public void OpeningBalanceOpensTheDaysBatch()
         {
             string remark = "OPEN " + random.Next(100000, 999999);
+            ClsGeneral.CurrentDateTime = DateTime.Now; // the session's date, as Login sets it before the opening balance
             using (RxPOSOpeningBalence form = new RxPOSOpeningBalence { openMode = "OpeningBalance" })
             {
                 MessageBoxes.Capture(() =>
