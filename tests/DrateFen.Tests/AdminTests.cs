@@ -161,6 +161,18 @@ namespace DrateFen.Tests
         }
 
         [Fact]
+        public void UserSettingsShowsItsSaveButtonsWithinTheForm()
+        {
+            using (AddNewUser form = Open(() => new AddNewUser()))
+                foreach (string name in new[] { "btnUSave", "btnUSaveExit", "btnUDelete", "btnUCancel" })
+                {
+                    Button button = Find<Button>(form, name);
+                    System.Drawing.Rectangle bounds = form.RectangleToClient(button.RectangleToScreen(button.ClientRectangle));
+                    Assert.True(form.ClientRectangle.Contains(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2), name + " " + bounds + " outside " + form.ClientSize);
+                }
+        }
+
+        [Fact]
         public void DeleteUserMarksItStatusTwoAndDropsItFromTheList()
         {
             using (AddNewUser form = Open(() => new AddNewUser()))
