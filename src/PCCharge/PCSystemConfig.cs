@@ -824,6 +824,7 @@ namespace DrateFen.PCCharge
 					objPCCharge.AddUser (objPCCharge);
 					Validation.v.MsgBox ("Saved Successfuly..!!");
 					VisibleControl();
+					Getdata ();
 				} else {
 					objPCCharge.UpdateUser (objPCCharge , objPCCharge.PCID);
 					Validation.v.MsgBox ("Updated Successfuly..!!");

@@ -212,6 +212,7 @@ namespace DrateFen.Tests
         {
             GlobalVariables.UserId = "ADMIN";
             string userName = "";
+            List<string> listed = null;
             List<string> shown = MessageBoxes.Capture(() =>
             {
                 using (PCSystemConfig form = new PCSystemConfig())
@@ -229,9 +230,11 @@ namespace DrateFen.Tests
                     Find<TextBox>(form, "txtTimeoutAuth").Text = "30";
                     Find<TextBox>(form, "txtTimeoutSettlement").Text = "60";
                     Find<Button>(form, "btnSave").PerformClick();
+                    listed = Find<DataGridView>(form, "dgvList").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["User"].Value.ToString()).ToList();
                 }
             });
             Assert.Equal(new[] { "SAVED SUCCESSFULY..!!" }, shown);
+            Assert.Contains(userName, listed); // the list shown after the save holds the new user
             DataRow saved = PcChargeUser(userName);
             Assert.Equal(ClsGeneral.EncodePassword("Secret9"), saved["CashierPassword"].ToString());
             Assert.Equal("127.0.0.1", saved["IPAddress"].ToString());
