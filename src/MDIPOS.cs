@@ -341,6 +341,8 @@ namespace DrateFen
         {
             try
             {
+                // Maximized leaves the window at its design size where no window manager runs (Mono under Xvfb).
+                Bounds = Screen.PrimaryScreen.WorkingArea;
                 globalEventProvider1 = new Gma.UserActivityMonitor.GlobalEventProvider();
 
                 globalEventProvider1.MouseMove += new MouseEventHandler(this.HookManager_MouseMove);

@@ -40,6 +40,7 @@ namespace DrateFen.Tests
             GlobalVariables.PollMessage = GlobalVariables.LineDisplayPort = "";
             ClsGeneral.Theme = new CuurentTheme();
             ClsGeneral.AutoLockTimeGapInSec = 0;
+            ClsGeneral.CurrentDateTime = DateTime.Now; // the session's date, as Login sets it
         }
 
         static T Find<T>(Control form, string name) where T : Control
@@ -140,6 +141,7 @@ namespace DrateFen.Tests
             Assert.Equal("0", ClsGeneral.GetDataField(new Admins().CheckOpeningBalence(), "IsDailyBatchClosed", 0));
             MDIPOS mdi = Application.OpenForms.OfType<MDIPOS>().Single();
             Assert.Contains(Find<Panel>(mdi, "panel1").Controls.Cast<Control>(), c => c is RxPOSForm && c.Visible);
+            Assert.Equal(Screen.PrimaryScreen.WorkingArea, mdi.Bounds); // the whole screen, with no window manager too
         }
 
         [Fact]
