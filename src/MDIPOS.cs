@@ -343,6 +343,8 @@ namespace DrateFen
             {
                 // Maximized leaves the window at its design size where no window manager runs (Mono under Xvfb).
                 Bounds = Screen.PrimaryScreen.WorkingArea;
+                // Mono fills each menu title with the strip's BackColor (white, as the titles are); .NET shows the menu image there.
+                menuStrip1.BackColor = Color.Transparent;
                 globalEventProvider1 = new Gma.UserActivityMonitor.GlobalEventProvider();
 
                 globalEventProvider1.MouseMove += new MouseEventHandler(this.HookManager_MouseMove);
