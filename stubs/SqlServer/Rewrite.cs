@@ -335,6 +335,11 @@ static class Rewrite
             if (k.Kind == K.Str && k.L is "true" or "false" && ((prev != null && prev.Kind == K.Op && prev.Text is "=" or "<>" or "!=")
                 || (i + 1 < e && t[i + 1].Kind == K.Op && t[i + 1].Text is "=" or "<>" or "!=")))
             { o.Add(k.L == "true" ? "1" : "0"); continue; }
+            // An empty string compared with a number or a date is converted by SQL Server (to 0, 1900-01-01) where PostgreSQL
+            // fails to read it: typed as text it takes the comparison operators Engine.cs adds, where it is no value (no match).
+            if (k.Kind == K.Str && k.Text == "" && ((prev != null && prev.Kind == K.Op && prev.Text is "=" or "<>" or "!=")
+                || (i + 1 < e && t[i + 1].Kind == K.Op && t[i + 1].Text is "=" or "<>" or "!=")))
+            { o.Add("''::text"); continue; }
             if (k.Kind == K.Sys) { o.Add(k.L is "@@identity" ? "tsql_identity()" : k.L is "@@error" or "@@trancount" ? "0" : k.Text); continue; }
             // A bare column in the select list is named as the query writes it, as SQL Server names it.
             if (sel && k.Kind is K.Word or K.QId && !call && !(w != null && Kw.Contains(w)) && AliasNext(t, i + 1, e)

@@ -128,6 +128,30 @@ namespace DrateFen.Tests
         }
 
         [Fact]
+        public void OtcItemSearchSellsThePickedItemAndOffersToCreateOneNotPicked()
+        {
+            string name = "OTC PICK " + random.Next(10000000, 99999999);
+            DB.GetData("insert into POS_OneClickItem (ItemName, Price, Tax, Is_Active, BarCode) values (@N, 2.50, 0, 1, @N)", new[] { new SqlParameter("@N", name) });
+            string id = DB.GetDataField("select RecordID from POS_OneClickItem where ItemName = '" + name + "'", "RecordID", 0);
+            RxPOSForm form = SaleScreen();
+            Find<CheckBox>(form, "chkBarcode").Checked = true;
+            DrateFen.Controls.SearchCombo box = Find<DrateFen.Controls.SearchCombo>(form, "txtItem");
+            box.TextBox1.Text = name;
+            box.Tag = id;
+            Assert.Empty(MessageBoxes.Capture(() => Click(form, "btn__Search")));
+            Assert.Equal(name + " | $ 2.50", Cells(Find<DataGridView>(form, "dgvRecords"), 0, "Description", "Total"));
+
+            // Text typed but no item picked from the list: the item is not known, so the screen offers to create it.
+            box.TextBox1.Text = "OTC NOT PICKED";
+            box.Tag = "";
+            List<string> asked = MessageBoxes.Capture(() => Click(form, "btn__Search"), DialogResult.No);
+            Assert.Contains("DO YOU WANT TO ADD NOW ?", Assert.Single(asked).ToUpper());
+            Assert.Equal(1, Find<DataGridView>(form, "dgvRecords").Rows.Count);
+            MessageBoxes.Capture(() => Click(form, "button23"));
+            Close(form);
+        }
+
+        [Fact]
         public void UnknownBarcodeOffersToCreateTheItem()
         {
             Ready();
