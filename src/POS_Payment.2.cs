@@ -21,7 +21,7 @@ namespace DrateFen
 				txtCashAmount.Width = txtCashAmount.Width;
 				txtCashAmount.Height = txtCashAmount.Height;
 				txtCashAmount.Visible = true;
-				SetNearByAmount(obj_Parent.AmountToCollect.ToString(), btn11, btn22, btn33);
+				SetNearByAmount(obj_Parent.AmountToCollect.ToString(), btn11, btn22, btn33, toolTip1);
 				txtCashAmount.KeyPress += new KeyPressEventHandler(txt_KeyPress);
 			}
 			catch (Exception ex)
@@ -44,7 +44,7 @@ namespace DrateFen
 				txtterminalcash.Width = txtterminalcash.Width;
 				txtterminalcash.Height = txtterminalcash.Height;
 				txtterminalcash.Visible = true;
-				SetNearByAmount(obj_Parent.AmountToCollect.ToString(), btn11, btn22, btn33);
+				SetNearByAmount(obj_Parent.AmountToCollect.ToString(), btn11, btn22, btn33, toolTip1);
 				txtterminalcash.KeyPress += new KeyPressEventHandler(txt_KeyPress);
 				cmbCardtype.Enabled = false;
 			}
@@ -68,7 +68,7 @@ namespace DrateFen
 				num.Visible = true;
 				if (!IsChargeAccPayment)
 				{
-					SetNearByAmount(obj_Parent.AmountToCollect.ToString(), btn11, btn22, btn33);
+					SetNearByAmount(obj_Parent.AmountToCollect.ToString(), btn11, btn22, btn33, toolTip1);
 				}
 			}
 			catch (Exception ex)
@@ -97,7 +97,7 @@ namespace DrateFen
 			}
 		}
 
-		private void SetNearByAmount(string Amount, Button btn1, Button btn2, Button btn3)
+		internal static void SetNearByAmount(string Amount, Button btn1, Button btn2, Button btn3, ToolTip toolTip1)
 		{
 			if (Amount.Contains("."))
 			{

@@ -97,7 +97,7 @@ namespace DrateFen
                 // quick-tender buttons are then rebuilt from that number with the "$" removed.
                 lblPayAmount.Text = "$ " + txtAmountToCollect.Text;
                 lblRemaining.Text = lblPayAmount.Text;
-                SetNearByAmount(lblRemaining.Text.Replace("$", "").Trim(), btn11, btn22, btn33);
+                POS_Payment.SetNearByAmount(lblRemaining.Text.Replace("$", "").Trim(), btn11, btn22, btn33, toolTip1);
 
 
             }

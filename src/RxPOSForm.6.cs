@@ -198,43 +198,6 @@ namespace DrateFen
             }
         }
 
-        /// <summary>The three suggested cash tenders above the amount due (the same rule as the payment screen's).</summary>
-        private void SetNearByAmount(string Amount, Button btn1, Button btn2, Button btn3)
-        {
-            if (Amount.Contains("."))
-            {
-                Amount = Amount.Remove(Amount.IndexOf(".")).Replace(".", "");
-            }
-            long wholeAmount = Convert.ToInt64(Amount);
-            if (wholeAmount.ToString().Length < 2)
-            {
-                Amount = ClsGeneral.AddStringToLeft(wholeAmount.ToString(), 2, "0");
-            }
-            long lastDigit = wholeAmount % 10;
-            if (lastDigit == 0)
-            {
-                btn1.Text = Amount.Replace(Amount.Substring(Amount.Length - 2, 2), (Convert.ToInt32(Amount.Substring(Amount.Length - 2, 2)) + 10).ToString());
-                btn2.Text = btn1.Text.Replace(btn1.Text.Substring(btn1.Text.Length - 2, 2), "50");
-                if (Convert.ToInt32(btn1.Text.Substring(btn1.Text.Length - 2, 2)) >= 50)
-                    btn2.Text = (Convert.ToInt64(btn2.Text) + 50).ToString();
-                btn3.Text = (Convert.ToInt64(btn2.Text) + 50).ToString();
-            }
-            else
-            {
-                btn1.Text = lastDigit >= 5 ? (Convert.ToInt64(Amount) + 10 - lastDigit).ToString() : Amount.Replace(Amount.Substring(Amount.Length - 1, 1), "5");
-                btn2.Text = (Convert.ToInt64(btn1.Text) + (lastDigit >= 5 ? 10 : 5)).ToString();
-                btn3.Text = btn2.Text.Replace(btn2.Text.Substring(btn2.Text.Length - 2, 2), "50");
-                if (Convert.ToInt32(btn2.Text.Substring(btn2.Text.Length - 2, 2)) >= 50)
-                    btn3.Text = (Convert.ToInt64(btn3.Text) + 50).ToString();
-            }
-            btn1.Text = "$ " + btn1.Text;
-            btn2.Text = "$ " + btn2.Text;
-            btn3.Text = "$ " + btn3.Text;
-            toolTip1.SetToolTip(btn1, btn1.Text);
-            toolTip1.SetToolTip(btn2, btn2.Text);
-            toolTip1.SetToolTip(btn3, btn3.Text);
-        }
-
         /// <summary>After a paid (or on-delivery) bill: the next sale starts blank; the bill stays for Reprint.</summary>
         private void AfterPaymentSettings(string PaymentMode, string BillNo)
         {
