@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
@@ -19,7 +18,7 @@ namespace DrateFen.Tests
 {
     /// <summary>
     /// Card processing through FactoryProcessCard against the PC-Charge stand-in (stubs/PcCharge on
-    /// 127.0.0.1:31419, started here when it isn't running) and the database stand-in.
+    /// 127.0.0.1:31419, which tests/run starts) and the database stand-in.
     /// </summary>
     public class CardProcessTests : IDisposable
     {
@@ -33,10 +32,9 @@ namespace DrateFen.Tests
             GlobalVariables.UserRID = userRid;
         }
 
-        /// <summary>Starts the stand-in, adds a PC-Charge user pointing at it and a (deleted) program user that uses it; returns the program user's RecordID.</summary>
+        /// <summary>Adds a PC-Charge user pointing at the stand-in and a (deleted) program user that uses it; returns the program user's RecordID.</summary>
         internal static string CardUser()
         {
-            StartPcCharge();
             string name = "T" + Guid.NewGuid().ToString("N").Substring(0, 10);
             DrateFen.BLL.POS.PCCharge pcCharge = new DrateFen.BLL.POS.PCCharge
             {
@@ -74,39 +72,6 @@ namespace DrateFen.Tests
                 Assert.StartsWith("result=OK", new StreamReader(stream).ReadLine());
             }
         }
-
-        static void StartPcCharge()
-        {
-            Start("stubs/PcCharge/start.sh", Port);
-        }
-
-        /// <summary>Runs a stand-in's start script of the checkout the tests run from, unless the stand-in already listens on port.</summary>
-        internal static void Start(string script, int port)
-        {
-            try
-            {
-                using (new TcpClient("127.0.0.1", port))
-                    return;
-            }
-            catch (SocketException) { }
-            string root = new[] { AppDomain.CurrentDomain.BaseDirectory, Environment.CurrentDirectory, Environment.GetEnvironmentVariable("PWD") }
-                .Where(d => !string.IsNullOrEmpty(d)).Select(RepositoryRoot).FirstOrDefault(r => r != null);
-            Assert.NotNull(root);
-            using (Process start = Process.Start(new ProcessStartInfo("bash", script) { WorkingDirectory = root, UseShellExecute = false }))
-            {
-                start.WaitForExit();
-                Assert.Equal(0, start.ExitCode);
-            }
-        }
-
-        static string RepositoryRoot(string from)
-        {
-            for (DirectoryInfo dir = new DirectoryInfo(from); dir != null; dir = dir.Parent)
-                if (File.Exists(Path.Combine(dir.FullName, "stubs", "PcCharge", "start.sh")))
-                    return dir.FullName;
-            return null;
-        }
-
 
         [Fact]
         public void CreditChargeIsDeclinedUnlessTheTestApprovesIt()

@@ -38,10 +38,9 @@ namespace DrateFen.Tests
             return preview.GetPreviewPageInfo();
         }
 
-        /// <summary>Starts the mail server stand-in, runs the action and returns the text of the one mail it sent.</summary>
+        /// <summary>Runs the action and returns the text of the one mail it sent.</summary>
         static string MailOf(Action action)
         {
-            CardProcessTests.Start("stubs/Mail/start.sh", 2525);
             int before = Directory.Exists(Mailbox) ? Directory.GetFiles(Mailbox).Length : 0;
             action();
             string mail = File.ReadAllText(Directory.GetFiles(Mailbox).OrderBy(File.GetLastWriteTime).Skip(before).Single());

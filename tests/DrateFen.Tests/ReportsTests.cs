@@ -188,7 +188,6 @@ namespace DrateFen.Tests
             string sendTo = "555" + random.Next(1000000, 9999999);
             string backup = "/var/tmp/dratefen-backup/EOD/" + DB.GetDataField("select db_name() + '_' + convert(varchar(8), getdate(), 112) + '.bak' as f", "f", 0);
             System.IO.File.Delete(backup); // the copy is refused when the day's file is there already
-            CardProcessTests.Start("stubs/SmsGateway/start.sh", 31480);
             Action restore = OtherSetting("EODMessageNo", sendTo);
             DateTime printed = DateTime.Now.AddSeconds(-1);
             try
@@ -260,7 +259,7 @@ namespace DrateFen.Tests
 
         /// <summary>The text of the page the PDF printer (the CUPS queue "PDF", writing to ~/PDF) printed with the given line
         /// (since the given time, else in the last two minutes), read with pdftotext; waits for the queue to write it.</summary>
-        static string PrintedPage(string line, DateTime? since = null)
+        internal static string PrintedPage(string line, DateTime? since = null)
         {
             string folder = System.IO.Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
             for (int wait = 0; wait < 100; wait++)

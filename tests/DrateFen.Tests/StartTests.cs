@@ -106,7 +106,6 @@ namespace DrateFen.Tests
         [Fact]
         public void ForgotPasswordMailsANewPasswordThatThenLogsIn()
         {
-            CardProcessTests.Start("stubs/Mail/start.sh", 2525);
             string mailbox = "/tmp/mail-standin/Maildir/new";
             int before = System.IO.Directory.Exists(mailbox) ? System.IO.Directory.GetFiles(mailbox).Length : 0;
             DB.GetData("update rx_user set EmailID = 'cashier@localhost' where UserID = 'cashier'");
