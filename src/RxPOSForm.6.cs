@@ -256,6 +256,8 @@ namespace DrateFen
                 AddPayment("CASH", CashPaid);
                 PaymentMaidMode = " CASH: " + CashPaid;
                 objPay = new POS_Payment();
+                objPay.CashPaid = CashPaid;
+                objPay.Balance = Balance;
                 int copies = GlobalData.GlobalVariables.RegularRecPrintNo == "" ? 1 : Convert.ToInt32(GlobalData.GlobalVariables.RegularRecPrintNo);
                 for (int i = 0; i < copies; i++)
                     objPay.GetBill(BillNumber, "SALES", thermalprinter, false);

@@ -71,6 +71,19 @@ namespace DrateFen.Tests
             return string.Join(";", paid.Rows.Cast<DataRow>().Select(r => r["PaymentType"] + " " + Convert.ToDecimal(r["Amount"]).ToString("0.00")));
         }
 
+        /// <summary>Runs the action with receipts offered (answered Yes) and printed once on the PDF printer; returns the printed page holding line.</summary>
+        static string Receipt(string line, Action action)
+        {
+            string printer = GlobalVariables.POSPrinter;
+            GlobalVariables.POSPrinter = "PDF";
+            GlobalVariables.RegularRecPrintNo = "1";
+            DB.GetData("update Pos_OtherSetting set IsPatChargeAccAmtOnBill = 1");
+            DateTime since = DateTime.Now; // an earlier receipt of the same item has landed before this
+            try { action(); }
+            finally { GlobalVariables.POSPrinter = printer; GlobalVariables.RegularRecPrintNo = "0"; DB.GetData("update Pos_OtherSetting set IsPatChargeAccAmtOnBill = 0"); }
+            return ReportsTests.PrintedPage(line, since);
+        }
+
         [Fact]
         public void ScannedItemIsALineWithPriceAndTaxAndItsTaxIsChangedFromTheGrid()
         {
@@ -275,7 +288,7 @@ namespace DrateFen.Tests
         [Fact]
         public void OnDeliverySaleIsSavedUnpaidAndPaidLaterInDeliveryPayment()
         {
-            string dept = AddDepartment("DELIVERY " + random.Next(100000, 999999));
+            string name = "DELIVERY " + random.Next(100000, 999999), dept = AddDepartment(name);
             RxPOSForm form = SaleScreen();
             AddLine(form, dept, "10");
             Assert.Empty(MessageBoxes.Capture(() => Click(form, "btnOnDelivery")));
@@ -283,7 +296,9 @@ namespace DrateFen.Tests
             string billNo = Find<Button>(form, "button16").Text.Split(' ')[3];
             Assert.Equal("10.80 1", Convert.ToDecimal(Bill(billNo).Rows[0]["AmountToCollect"]).ToString("0.00") + " " + Bill(billNo).Rows[0]["ondelivery"]);
             Assert.Equal("", Payments(billNo));
-            Close(form);
+            string unpaid = Receipt(name, () => MessageBoxes.Capture(() => Click(form, "button10"), DialogResult.Yes));
+            Assert.Matches(@"Delivery Amount :\s+10\.80", unpaid);
+            Assert.DoesNotContain("Cash :", unpaid);
 
             using (OnDeliveryPayment delivery = new OnDeliveryPayment())
             {
@@ -302,12 +317,16 @@ namespace DrateFen.Tests
                 });
             }
             Assert.Equal("2", Bill(billNo).Rows[0]["ondelivery"].ToString());
+            string paid = Receipt(name, () => MessageBoxes.Capture(() => Click(form, "button10"), DialogResult.Yes));
+            Assert.Matches(@"Delivery Amount :\s+10\.80", paid);
+            Assert.Matches(@"Cash :\s+10\.80", paid);
+            Close(form);
         }
 
         [Fact]
         public void QuickTenderButtonsTakeCashUntilPaidAndGiveChange()
         {
-            string dept = AddDepartment("QUICK " + random.Next(100000, 999999));
+            string name = "QUICK " + random.Next(100000, 999999), dept = AddDepartment(name);
             RxPOSForm form = SaleScreen();
             AddLine(form, dept, "10");
             Assert.Equal("$ 20", Find<Button>(form, "btn11").Text);
@@ -315,8 +334,10 @@ namespace DrateFen.Tests
             Assert.Equal("$ 0.80", Find<Button>(form, "lblRemaining").Text);
             Assert.Equal(1, Find<DataGridView>(form, "dgvRecords").Rows.Count);
             List<string> change = new List<string>();
-            WithDialog<ChangePopUp>(() => Click(form, "btn11"), popup => { change.Add(popup.label1.Text); popup.Close(); });
+            string receipt = Receipt(name, () => WithDialog<ChangePopUp>(() => Click(form, "btn11"), popup => { change.Add(popup.label1.Text); popup.Close(); }, DialogResult.Yes));
             Assert.Equal(new[] { "Change Due = 19.20" }, change);
+            Assert.Matches(@"Cash :\s+30\.00", receipt);
+            Assert.Matches(@"Change :\s+19\.20", receipt);
             string billNo = Find<Button>(form, "button16").Text.Split(' ')[3];
             Assert.Equal("CASH 30.00;CHANGE -19.20", Payments(billNo));
             Assert.Equal(0, Find<DataGridView>(form, "dgvRecords").Rows.Count);

@@ -42,7 +42,7 @@ namespace DrateFen.BLL.POS
             return long.TryParse((text ?? "").Trim(), out n) ? "1" : "0";
         }
 
-        /// <summary>Saves the bill and its lines; fills billNo with pos_pos.RecordID. onDelivery 1 marks an on-delivery sale.</summary>
+        /// <summary>Saves the bill and its lines; fills billNo with pos_pos.RecordID. onDelivery 1 marks an on-delivery sale (its ledger row under "OnDelivery", as the reprint reads it).</summary>
         public bool InsertPos(POSParent obj, ref string billNo, string paymentMode, int onDelivery)
         {
             try
@@ -82,7 +82,7 @@ namespace DrateFen.BLL.POS
                     {
                         new SqlParameter("@Description", onDelivery == 1 ? 7 : 1), new SqlParameter("@BillNo", Convert.ToInt64(posId)),
                         new SqlParameter("@ItemNo", items.Length > 500 ? items.Substring(0, 500) : items), new SqlParameter("@Credit", obj.AmountToCollect),
-                        new SqlParameter("@Discount", obj.Discount), new SqlParameter("@PaymentModeDesc", paymentMode.Length > 50 ? paymentMode.Substring(0, 50) : paymentMode),
+                        new SqlParameter("@Discount", obj.Discount), new SqlParameter("@PaymentModeDesc", onDelivery == 1 ? "OnDelivery" : paymentMode.Length > 50 ? paymentMode.Substring(0, 50) : paymentMode),
                         new SqlParameter("@CreatedBy", obj.CreatedBy)
                     });
                 billNo = posId;
