@@ -184,7 +184,7 @@ namespace DrateFen.POS
                         dgvBrandGenDrugColor();
                         dgvBrandGenDrug.Columns["GenDrugID"].Visible = false;
                         dgvBrandGenDrug.Columns["IsManual"].Visible = false;
-                        dgvBrandGenDrug.Columns["ndc"].HeaderText = "DIN";
+                        dgvBrandGenDrug.Columns["NDC"].HeaderText = "DIN";
 
                         dgvBrandGenDrug.Columns["GenericDrugRecordId"].Visible = false;
                         label25.Visible = true;

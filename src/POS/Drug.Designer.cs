@@ -1134,6 +1134,10 @@ namespace DrateFen.POS {
             this.txtGenericBrand.Location = new System.Drawing.Point(130, 10);
             this.txtGenericBrand.Size = new System.Drawing.Size(350, 21);
             this.tabPage3.Controls.Add(this.txtGenericBrand);
+            this.txtGenericBrand.SetCtr = this.DGVsearchDrug;
+            this.txtGenericBrand.SearchingMember = "DrugName,NDC_ProductID";
+            this.txtGenericBrand.ValueMember = "RecordId";
+            this.txtGenericBrand.DisplayMember = "ItemName";
             this.btnSaveBrandDrug.Location = new System.Drawing.Point(490, 8);
             this.btnSaveBrandDrug.Size = new System.Drawing.Size(80, 25);
             this.btnSaveBrandDrug.Text = "Add";
@@ -1160,6 +1164,7 @@ namespace DrateFen.POS {
             this.DGVsearchDrug.Size = new System.Drawing.Size(500, 200);
             this.tabPage3.Controls.Add(this.DGVsearchDrug);
             this.DGVsearchDrug.Visible = false;
+            this.DGVsearchDrug.BringToFront();
             this.DgvSearchbyNDC.Location = new System.Drawing.Point(130, 31);
             this.DgvSearchbyNDC.Size = new System.Drawing.Size(500, 200);
             this.tabPage3.Controls.Add(this.DgvSearchbyNDC);

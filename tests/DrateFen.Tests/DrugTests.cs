@@ -174,6 +174,40 @@ namespace DrateFen.Tests
         }
 
         [Fact]
+        public void GenericBrandBoxListsItemsAsTypedAndAddLinksTheRxDrugOfThePickedId()
+        {
+            string tag = Tag();
+            long item = Convert.ToInt64(DB.GetData("insert into POS_OneClickItem (ItemName, Price, Tax, Is_Active) values (@N, 1, 0, 1); select scope_identity() as id",
+                new[] { new SqlParameter("@N", "D2 CO " + tag) }).Rows[0]["id"]);
+            // Add reads the rx_drug row of the picked id.
+            if (DB.GetData("select RecordID from rx_drug where RecordID = " + item).Rows.Count == 0)
+                DB.GetData("set identity_insert rx_drug on; insert into rx_drug (RecordID, Drug_Name, NDC_ProductID, Active_Drug, Status) values (" + item + ", @N, @Ndc, 1, 1); set identity_insert rx_drug off",
+                    new[] { new SqlParameter("@N", "GENERIC " + tag), new SqlParameter("@Ndc", "888" + tag) });
+            string generic = DB.GetDataField("select Drug_Name from rx_drug where RecordID = " + item, "Drug_Name", 0);
+            long brand = AddDrug("BRAND " + tag, "444" + tag);
+            using (Drug form = new Drug())
+            {
+                List<string> messages = MessageBoxes.Capture(() =>
+                {
+                    form.Show();
+                    form.iDrugId = brand.ToString();
+                    form.getData();
+                    using (Login login = new Login())
+                        typeof(Login).GetMethod("LoadDrug", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, null);
+                    SearchCombo box = Find<SearchCombo>(form, "txtGenericBrand");
+                    box.TextBox1.Text = "D2 CO " + tag;
+                    DataGridView found = Find<DataGridView>(form, "DGVsearchDrug");
+                    Assert.Equal(new[] { "D2 CO " + tag }, found.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ItemName"].Value.ToString()));
+                    Raise(found, "OnCellClick", new DataGridViewCellEventArgs(0, 0));
+                    Assert.Equal(item.ToString(), box.GetID);
+                    Click(form, "btnSaveBrandDrug");
+                });
+                Assert.Empty(messages);
+                Assert.Equal(new[] { generic }, Find<DataGridView>(form, "dgvBrandGenDrug").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["DrugName"].Value.ToString()));
+            }
+        }
+
+        [Fact]
         public void DisplayAllListsActiveAndInactiveDrugsButNotDeletedOnes()
         {
             string tag = Tag();
