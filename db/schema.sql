@@ -697,6 +697,9 @@ CREATE TABLE RX_Insurance (
     Status int NULL DEFAULT 1
 )
 GO
+-- Sample rows of the pharmacy system's data (no screen of this program writes insurance plans): two active plans.
+INSERT INTO RX_Insurance (PlanName, Status) VALUES ('BLUE CROSS RX', 1), ('MEDICARE PART D', 1)
+GO
 CREATE TABLE Rx_DrugPlanRef (
     RecordID int IDENTITY(1,1) PRIMARY KEY,
     DrugPackRefID int NULL,
@@ -915,6 +918,15 @@ CREATE TABLE rx_billing (
 )
 GO
 ALTER TABLE rx_patient ADD EmailID varchar(100) NULL, SendBillingInfoAsMail bit NULL
+GO
+-- Sample rows of the pharmacy system's data (no screen of this program writes patients or their accounts): one
+-- patient with a charge account and its active billing row, one without a charge account.
+INSERT INTO rx_patient (PName, FName, LName, DOB, Phone, Address, City, State, Zip, ChargeAccount, Status) VALUES
+('DOE, JANE', 'JANE', 'DOE', '1970-04-12', '555-0101', '12 ELM ST', 'SPRINGFIELD', (SELECT RecordID FROM Rx_Master WHERE Type = 'USState' AND Code = 'IL'), '62701', 1, 1),
+('ROE, RICHARD', 'RICHARD', 'ROE', '1985-09-30', '555-0102', '34 OAK AVE', 'SPRINGFIELD', (SELECT RecordID FROM Rx_Master WHERE Type = 'USState' AND Code = 'IL'), '62702', 0, 1)
+GO
+INSERT INTO rx_billing (PatientID, PName, Name, Address, City, State, Zip, Phone, GroupID, Status)
+SELECT RecordID, PName, PName, Address, City, State, Zip, Phone, 0, 1 FROM rx_patient WHERE PName = 'DOE, JANE'
 GO
 -- A charge account's statement lines: transtype 1 a sale put on account (AmtDebited), 2 a card refund,
 -- 3 a payment received (AmtCredited). Rx lines carry RxID, OTC items OCTID (their text id).

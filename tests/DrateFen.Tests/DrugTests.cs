@@ -231,12 +231,13 @@ namespace DrateFen.Tests
         }
 
         [Fact]
-        public void AddAPackageWithItsPlanReferences()
+        public void AddAPackageWithAPriceForEachSeededPlanThatEditPackShows()
         {
             string tag = Tag();
             long drug = AddDrug("LISINOPRIL " + tag, "666" + tag);
-            long plan = Convert.ToInt64(DB.GetData("insert into RX_Insurance (PlanName, Status) values (@P, 1); select scope_identity() as id",
-                new[] { new SqlParameter("@P", "PLAN " + tag) }).Rows[0]["id"]);
+            // The two sample plans db/schema.sql seeds.
+            string[] plans = { "BLUE CROSS RX", "MEDICARE PART D" };
+            List<string> shown = new List<string>();
             using (Drug form = new Drug())
             {
                 Drive(() =>
@@ -252,24 +253,36 @@ namespace DrateFen.Tests
                     Click(pack, "btnAddNewPack");
                     Click(pack, "btnOk");
                 }),
-                Step<DrugPlanRef>(plans =>
+                Step<DrugPlanRef>(dialog =>
                 {
-                    Find<ComboBox>(plans, "cmbPlan").SelectedValue = Convert.ToInt32(plan);
-                    Find<TextBox>(plans, "txtPseudoDin").Text = "PD" + tag;
-                    Find<TextBox>(plans, "txtpackSize").Text = "30";
-                    Find<TextBox>(plans, "txtCost").Text = "7.50";
-                    Find<TextBox>(plans, "txtRxPrice").Text = "9.99";
-                    Click(plans, "btnAddPlan");
-                    Click(plans, "btnExit");
+                    ComboBox plan = Find<ComboBox>(dialog, "cmbPlan");
+                    for (int i = 0; i < plans.Length; i++)
+                    {
+                        plan.SelectedIndex = plan.FindStringExact(plans[i]);
+                        Find<TextBox>(dialog, "txtPseudoDin").Text = "PD" + i + tag;
+                        Find<TextBox>(dialog, "txtpackSize").Text = "30";
+                        Find<TextBox>(dialog, "txtCost").Text = "7.50";
+                        Find<TextBox>(dialog, "txtRxPrice").Text = "9.9" + i;
+                        Click(dialog, "btnAddPlan");
+                    }
+                    Click(dialog, "btnExit");
                 }));
                 Assert.Equal(1, Find<DataGridView>(form, "dgvpackage").Rows.Count);
+
+                Drive(() =>
+                {
+                    Call(form, "dgvpackage_CellClick", Find<DataGridView>(form, "dgvpackage"), new DataGridViewCellEventArgs(0, 0));
+                    Click(form, "btnEditPack");
+                },
+                Step<AddDrugPack>(pack =>
+                {
+                    shown.AddRange(Find<DataGridView>(pack, "dgvPlan").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["PlanName"].Value + " " + r.Cells["RxPrice"].Value));
+                    Click(pack, "btnCancel");
+                }));
             }
-            DataTable dt = DB.GetData("select p.Package, p.UnitCost, r.PlanID, r.PseudoDin, r.Cost, r.RxPrice from Rx_DrugPackage p join Rx_DrugPlanRef r on r.DrugPackRefID = p.RecordID where p.DrugID = " + drug);
-            Assert.Equal(1, dt.Rows.Count);
-            Assert.Equal("30", dt.Rows[0]["Package"].ToString());
-            Assert.Equal(plan.ToString(), dt.Rows[0]["PlanID"].ToString());
-            Assert.Equal("PD" + tag, dt.Rows[0]["PseudoDin"].ToString());
-            Assert.Equal("9.99", dt.Rows[0]["RxPrice"].ToString());
+            Assert.Equal(new[] { "BLUE CROSS RX 9.90", "MEDICARE PART D 9.91" }, shown.OrderBy(p => p));
+            DataTable dt = DB.GetData("select p.Package, r.PseudoDin from Rx_DrugPackage p join Rx_DrugPlanRef r on r.DrugPackRefID = p.RecordID where p.DrugID = " + drug + " order by r.PseudoDin");
+            Assert.Equal(new[] { "30 PD0" + tag, "30 PD1" + tag }, dt.Rows.Cast<DataRow>().Select(r => r["Package"] + " " + r["PseudoDin"]));
         }
 
         [Fact]

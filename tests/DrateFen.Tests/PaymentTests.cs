@@ -190,6 +190,27 @@ namespace DrateFen.Tests
         }
 
         [Fact]
+        public void ChargeAccountTenderFindsTheSeededAccountHolderByName()
+        {
+            // The account search lists through the query Login sets; the seeded sample patients: DOE, JANE has a charge account, ROE, RICHARD none.
+            using (Login login = new Login())
+                typeof(Login).GetMethod("LoadChargeAccPatient", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, null);
+            POS_Payment pay = Open(Bill(12.50m, 7.25m));
+            Tender(pay, "ChargeAccount");
+            Controls.SearchCombo patient = Find<Controls.SearchCombo>(pay, "txtPatient");
+            DataGridView found = Find<DataGridView>(pay, "DGVPatient");
+            patient.TextBox1.Text = "ROE";
+            Assert.Empty(found.Rows);
+            patient.TextBox1.Text = "DOE, JA";
+            Assert.Equal(new[] { "DOE, JANE" }, found.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["PName"].Value.ToString()));
+            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(found, new object[] { new DataGridViewCellEventArgs(0, 0) });
+            Assert.Empty(Dialogs(() => Click(pay, "btnchargeAccOK")));
+            Assert.Equal(1, pay.IspaymentMaid);
+            Assert.Equal("ChargeAcc=19.75", Rows(Payments(pay.BillNumber)));
+            Assert.Equal(patient.GetID, DB.GetDataField("select b.RecordID from rx_billing b join rx_patient p on p.RecordID = b.PatientID where p.PName = 'DOE, JANE'", "RecordID", 0));
+        }
+
+        [Fact]
         public void ChargeAccountIsRefusedAfterCashAndClosingUndoesThePartPaidBill()
         {
             POS_Payment pay = Open(Bill(20m));
