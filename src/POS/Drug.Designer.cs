@@ -1135,7 +1135,6 @@ namespace DrateFen.POS {
             this.txtGenericBrand.Size = new System.Drawing.Size(350, 21);
             this.tabPage3.Controls.Add(this.txtGenericBrand);
             this.txtGenericBrand.SetCtr = this.DGVsearchDrug;
-            this.txtGenericBrand.SearchingMember = "DrugName,NDC_ProductID";
             this.txtGenericBrand.ValueMember = "RecordId";
             this.txtGenericBrand.DisplayMember = "ItemName";
             this.btnSaveBrandDrug.Location = new System.Drawing.Point(490, 8);

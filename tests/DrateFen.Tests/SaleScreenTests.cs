@@ -71,7 +71,8 @@ namespace DrateFen.Tests
             return string.Join(";", paid.Rows.Cast<DataRow>().Select(r => r["PaymentType"] + " " + Convert.ToDecimal(r["Amount"]).ToString("0.00")));
         }
 
-        /// <summary>Runs the action with receipts offered (answered Yes) and printed once on the PDF printer; returns the printed page holding line.</summary>
+        /// <summary>Runs the action with receipts offered (answered Yes) and printed once on the PDF printer, chosen as in Printer Settings
+        /// after the sale screen opened (a fresh database has none); returns the printed page holding line.</summary>
         static string Receipt(string line, Action action)
         {
             string printer = GlobalVariables.POSPrinter;
@@ -237,47 +238,27 @@ namespace DrateFen.Tests
         [Fact]
         public void TenderHandsTheBillToPaymentWhichSavesItPaidInCash()
         {
-            string dept = AddDepartment("TENDER " + random.Next(100000, 999999));
+            string name = "TENDER " + random.Next(100000, 999999), dept = AddDepartment(name);
             RxPOSForm form = SaleScreen();
             AddLine(form, dept, "10");
-            // The receipt printer is chosen in Printer Settings after the sale screen opened (a fresh database has none).
-            string printer = GlobalVariables.POSPrinter;
-            GlobalVariables.POSPrinter = "printpreview";
-            GlobalVariables.RegularRecPrintNo = "1";
-            DB.GetData("update Pos_OtherSetting set IsPatChargeAccAmtOnBill = 1");
-            int receipts = 0;
-            Timer previews = new Timer { Interval = 100 };
-            previews.Tick += delegate
+            List<string> shown = null;
+            // The payment screen opens only for a user with a valid PC-Charge setting: the cashier's seeded one.
+            string receipt = Receipt(name, () => shown = WithDialog<POS_Payment>(() => Click(form, "btn__Payment"), pay =>
             {
-                foreach (PrintPreviewDialog preview in Application.OpenForms.OfType<PrintPreviewDialog>().Where(f => f.Visible).ToList())
-                {
-                    receipts++;
-                    preview.Close();
-                }
-            };
-            previews.Start();
-            List<string> shown;
-            try
-            {
-                // The payment screen opens only for a user with a valid PC-Charge setting: the cashier's seeded one.
-                shown = WithDialog<POS_Payment>(() => Click(form, "btn__Payment"), pay =>
-                {
-                    Assert.Equal(10.80m, pay.obj_Parent.AmountToCollect);
-                    Assert.StartsWith("TENDER ", pay.obj_Parent.PosChilds.Single().Description);
-                    DataGridView tenders = Find<DataGridView>(pay, "dgvDisplayPrint1");
-                    // The seeded PC-Charge user takes the card to the payment server, which declines it.
-                    CellClick(tenders, "Type", tenders.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Type"].Value.ToString() == "Credit Card").Index);
-                    Find<TextBox>(pay, "txtCard").Text = "4111111111111111";
-                    Find<TextBox>(pay, "txtExpDate").Text = "1240";
-                    Click(pay, "btnCCOk");
-                    CellClick(tenders, "Type", tenders.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Type"].Value.ToString() == "Cash").Index);
-                    Find<TextBox>(pay, "txtCashAmount").Text = "10.80";
-                    Click(pay, "button16");
-                }, DialogResult.Yes);
-            }
-            finally { previews.Stop(); previews.Dispose(); GlobalVariables.POSPrinter = printer; GlobalVariables.RegularRecPrintNo = "0"; DB.GetData("update Pos_OtherSetting set IsPatChargeAccAmtOnBill = 0"); }
+                Assert.Equal(10.80m, pay.obj_Parent.AmountToCollect);
+                Assert.StartsWith("TENDER ", pay.obj_Parent.PosChilds.Single().Description);
+                DataGridView tenders = Find<DataGridView>(pay, "dgvDisplayPrint1");
+                // The seeded PC-Charge user takes the card to the payment server, which declines it.
+                CellClick(tenders, "Type", tenders.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Type"].Value.ToString() == "Credit Card").Index);
+                Find<TextBox>(pay, "txtCard").Text = "4111111111111111";
+                Find<TextBox>(pay, "txtExpDate").Text = "1240";
+                Click(pay, "btnCCOk");
+                CellClick(tenders, "Type", tenders.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Type"].Value.ToString() == "Cash").Index);
+                Find<TextBox>(pay, "txtCashAmount").Text = "10.80";
+                Click(pay, "button16");
+            }, DialogResult.Yes));
             Assert.Equal(new[] { "DECLINED", "DO YOU WANT PRINT BILL" }, shown);
-            Assert.Equal(1, receipts);
+            Assert.Matches(@"Cash :\s+10\.80", receipt);
             Assert.Equal(0, Find<DataGridView>(form, "dgvRecords").Rows.Count);
             string billNo = Find<Button>(form, "button16").Text.Split(' ')[3];
             Assert.Equal(10.80m, Convert.ToDecimal(Bill(billNo).Rows[0]["AmountToCollect"]));
