@@ -519,13 +519,13 @@ namespace DrateFen.POS
                     }
                     catch { }
                     // The extra columns are hidden only when the result has more than three
-                    // columns; Gendrugid and Active must exist in that case.
+                    // columns; GenDrugID and Active must exist in that case.
                     if (Dtgeneric.Columns.Count > 3)
                     {
                         if (dgvBrandGenDrug.Columns["RecordId"] != null)
                             dgvBrandGenDrug.Columns["RecordId"].Visible = false;
 
-                        dgvBrandGenDrug.Columns["Gendrugid"].Visible = false;
+                        dgvBrandGenDrug.Columns["GenDrugID"].Visible = false;
                         dgvBrandGenDrug.Columns["Active"].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
                     }
                 }

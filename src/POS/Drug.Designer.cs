@@ -1183,6 +1183,8 @@ namespace DrateFen.POS {
             this.txtCDDNamePId1.Location = new System.Drawing.Point(110, 10);
             this.txtCDDNamePId1.Size = new System.Drawing.Size(240, 21);
             this.tabPage5.Controls.Add(this.txtCDDNamePId1);
+            this.txtCDDNamePId1.ValueMember = "RecordId";
+            this.txtCDDNamePId1.DisplayMember = "ItemName";
             Caption(this.tabPage5, "DIN", 255, 13, 100);
             this.txtDinNo.Location = new System.Drawing.Point(355, 10);
             this.txtDinNo.Size = new System.Drawing.Size(135, 21);

@@ -769,6 +769,7 @@ namespace DrateFen.POS
 
         private void btnAddPlan_Click(object sender, EventArgs e)
         {
+            if (!Validate()) return;
             // An unsaved package always passes "", so every click appends a new row to dtData,
             // even after a grid row was picked for editing.
             if (DrugPackRefID != "" && DrugPackRefID != "0")
@@ -800,7 +801,7 @@ namespace DrateFen.POS
                     // no stored record.
                     EditRecID = dgvPlans.Rows[e.RowIndex].Cells["RecordID"].Value.ToString();
                     // PlanID is matched against the combo's RecordID values.
-                    cmbPlan.SelectedValue = dgvPlans.Rows[e.RowIndex].Cells["PlanID"].Value.ToString();
+                    cmbPlan.SelectedValue = Convert.ToInt32(dgvPlans.Rows[e.RowIndex].Cells["PlanID"].Value);
                     txtpackSize.Text = dgvPlans.Rows[e.RowIndex].Cells["PackSize"].Value.ToString();
                     txtPseudoDin.Text = dgvPlans.Rows[e.RowIndex].Cells["DIN"].Value.ToString();
                     txtCost.Text = dgvPlans.Rows[e.RowIndex].Cells["Cost"].Value.ToString();

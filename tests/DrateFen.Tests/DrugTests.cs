@@ -173,16 +173,28 @@ namespace DrateFen.Tests
             Assert.Equal(0, DB.GetData("select RecordID from rx_drugpricehistory where DrugID = " + other).Rows.Count);
         }
 
+        /// <summary>A one-click item whose id has an rx_drug row: the drug form's search boxes list the items, and Add reads the rx_drug row of the picked id.</summary>
+        static long ItemWithRxDrug(string name, string tag)
+        {
+            long item = Convert.ToInt64(DB.GetData("insert into POS_OneClickItem (ItemName, Price, Tax, Is_Active) values (@N, 1, 0, 1); select scope_identity() as id",
+                new[] { new SqlParameter("@N", name) }).Rows[0]["id"]);
+            if (DB.GetData("select RecordID from rx_drug where RecordID = " + item).Rows.Count == 0)
+                DB.GetData("set identity_insert rx_drug on; insert into rx_drug (RecordID, Drug_Name, NDC_ProductID, Active_Drug, Status) values (" + item + ", @N, @Ndc, 1, 1); set identity_insert rx_drug off",
+                    new[] { new SqlParameter("@N", "GENERIC " + tag), new SqlParameter("@Ndc", "888" + tag) });
+            return item;
+        }
+
+        static void LoadDrugQuery()
+        {
+            using (Login login = new Login())
+                typeof(Login).GetMethod("LoadDrug", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, null);
+        }
+
         [Fact]
         public void GenericBrandBoxListsItemsAsTypedAndAddLinksTheRxDrugOfThePickedId()
         {
             string tag = Tag();
-            long item = Convert.ToInt64(DB.GetData("insert into POS_OneClickItem (ItemName, Price, Tax, Is_Active) values (@N, 1, 0, 1); select scope_identity() as id",
-                new[] { new SqlParameter("@N", "D2 CO " + tag) }).Rows[0]["id"]);
-            // Add reads the rx_drug row of the picked id.
-            if (DB.GetData("select RecordID from rx_drug where RecordID = " + item).Rows.Count == 0)
-                DB.GetData("set identity_insert rx_drug on; insert into rx_drug (RecordID, Drug_Name, NDC_ProductID, Active_Drug, Status) values (" + item + ", @N, @Ndc, 1, 1); set identity_insert rx_drug off",
-                    new[] { new SqlParameter("@N", "GENERIC " + tag), new SqlParameter("@Ndc", "888" + tag) });
+            long item = ItemWithRxDrug("D2 CO " + tag, tag);
             string generic = DB.GetDataField("select Drug_Name from rx_drug where RecordID = " + item, "Drug_Name", 0);
             long brand = AddDrug("BRAND " + tag, "444" + tag);
             using (Drug form = new Drug())
@@ -192,8 +204,7 @@ namespace DrateFen.Tests
                     form.Show();
                     form.iDrugId = brand.ToString();
                     form.getData();
-                    using (Login login = new Login())
-                        typeof(Login).GetMethod("LoadDrug", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, null);
+                    LoadDrugQuery();
                     SearchCombo box = Find<SearchCombo>(form, "txtGenericBrand");
                     box.TextBox1.Text = "D2 CO " + tag;
                     DataGridView found = Find<DataGridView>(form, "DGVsearchDrug");
@@ -201,10 +212,89 @@ namespace DrateFen.Tests
                     Raise(found, "OnCellClick", new DataGridViewCellEventArgs(0, 0));
                     Assert.Equal(item.ToString(), box.GetID);
                     Click(form, "btnSaveBrandDrug");
+                    Assert.Equal(new[] { generic }, Find<DataGridView>(form, "dgvBrandGenDrug").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["DrugName"].Value.ToString()));
+                    Click(form, "btnDISave");
+                });
+                Assert.Equal(new[] { "DRUG SAVED SUCCESSFULLY..!!" }, messages);
+            }
+            // The drug with its link opens with no message, its list hiding the linked id.
+            using (Drug form = new Drug())
+            {
+                List<string> messages = MessageBoxes.Capture(() =>
+                {
+                    form.Show();
+                    form.iDrugId = brand.ToString();
+                    form.getData();
                 });
                 Assert.Empty(messages);
-                Assert.Equal(new[] { generic }, Find<DataGridView>(form, "dgvBrandGenDrug").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["DrugName"].Value.ToString()));
+                DataGridView links = Find<DataGridView>(form, "dgvBrandGenDrug");
+                Assert.Equal(new[] { generic }, links.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["DrugName"].Value.ToString()));
+                Assert.False(links.Columns["GenDrugID"].Visible);
             }
+        }
+
+        [Fact]
+        public void CompoundIngredientPickedFromTheListIsAddedAndSavedUnderTheDrug()
+        {
+            string tag = Tag();
+            long item = ItemWithRxDrug("D3 CO " + tag, tag);
+            long drug = AddDrug("COMPOUND " + tag, "555" + tag);
+            using (Drug form = new Drug())
+            {
+                List<string> messages = MessageBoxes.Capture(() =>
+                {
+                    form.Show();
+                    form.iDrugId = drug.ToString();
+                    form.getData();
+                    LoadDrugQuery();
+                    SearchCombo box = Find<SearchCombo>(form, "txtCDDNamePId1");
+                    Raise(box, "OnEnter", EventArgs.Empty);
+                    box.TextBox1.Text = "D3 CO " + tag;
+                    Raise(Find<DataGridView>(form, "DGVsearchDrug1"), "OnCellClick", new DataGridViewCellEventArgs(0, 0));
+                    Assert.Equal(item.ToString(), box.Tag);
+                    Assert.Equal("D3 CO " + tag, box.TextBox1.Text);
+                    Find<TextBox>(form, "txtQuantity1").Text = "2";
+                    Click(form, "btnCmdAdd");
+                    Click(form, "btnDISave");
+                });
+                Assert.Equal(new[] { "DRUG SAVED SUCCESSFULLY..!!" }, messages);
+            }
+            Assert.Equal(item.ToString(), DB.GetDataField("select CompDrugID from rx_drugcompdetail where DrugID = " + drug, "CompDrugID", 0));
+        }
+
+        [Fact]
+        public void PlanDialogRefusesAnUnpickedPlanAndUpdatesTheClickedRowsPrice()
+        {
+            long drug = AddDrug("ATORVASTATIN " + Tag(), "999" + Tag());
+            long pack = Convert.ToInt64(DB.GetData("insert into Rx_DrugPackage (DrugID, Package, Status) values (@Drug, '30', 0); select scope_identity() as id",
+                new[] { new SqlParameter("@Drug", drug) }).Rows[0]["id"]);
+            string plan = DB.GetDataField("select RecordID from RX_Insurance where PlanName = 'MEDICARE PART D'", "RecordID", 0);
+            string row = DB.GetData("insert into Rx_DrugPlanRef (DrugPackRefID, PlanID, PseudoDin, PackSize, Cost, RxPrice) values (@Pack, @Plan, 'PD1', '30', '7.50', '9.90'); select scope_identity() as id",
+                new[] { new SqlParameter("@Pack", pack), new SqlParameter("@Plan", plan) }).Rows[0]["id"].ToString();
+            Func<string> stored = () => DB.GetData("select PlanID, RxPrice from Rx_DrugPlanRef where RecordID = " + row).Rows.Cast<DataRow>().Select(r => r["PlanID"] + " " + r["RxPrice"]).Single();
+            using (DrugPlanRef dialog = new DrugPlanRef { DrugPackRefID = pack.ToString() })
+            {
+                DataGridView plans = Find<DataGridView>(dialog, "dgvPlans");
+                List<string> refused = MessageBoxes.Capture(() =>
+                {
+                    dialog.Show();
+                    Call(dialog, "dgvPlans_CellClick", plans, new DataGridViewCellEventArgs(0, 0));
+                    Click(dialog, "btnClear");
+                    Click(dialog, "btnAddPlan");
+                });
+                Assert.Equal(new[] { "INVALID PLAN SELECTED..!!" }, refused);
+                Assert.Equal(plan + " 9.90", stored());
+
+                List<string> updated = MessageBoxes.Capture(() =>
+                {
+                    Call(dialog, "dgvPlans_CellClick", plans, new DataGridViewCellEventArgs(0, 0));
+                    Assert.Equal("MEDICARE PART D", Find<ComboBox>(dialog, "cmbPlan").Text);
+                    Find<TextBox>(dialog, "txtRxPrice").Text = "12.00";
+                    Click(dialog, "btnAddPlan");
+                });
+                Assert.Equal(new[] { "UPDATED SUCCESSFULLY..!!" }, updated);
+            }
+            Assert.Equal(plan + " 12.00", stored());
         }
 
         [Fact]
