@@ -143,10 +143,12 @@ namespace DrateFen.BLL
             return DB.GetData("select CompoundType from rx_drugcompdetail where DrugID = @RecordID", new[] { new SqlParameter("@RecordID", recordId) });
         }
 
+        /// <summary>A compound's ingredients, every column text as the Compound tab's own layout has them, so an added row merges.</summary>
         public DataTable SearchDrugCompDetailCost(long recordId)
         {
-            return DB.GetData("select row_number() over(order by C.RecordID) as SNo, D.NDC_ProductID as DIN, C.CompDrugID as DrugID, D.Drug_Name as DrugName, D.Pkg_Size as Pack, C.Qty, "
-                + "D.DrugDosageForm, D.DrugStrength, C.UnitCost, C.SubTotal, case when isnull(D.Active_Drug,0) = 1 then 'Y' else 'N' end as Active, C.Unit as Base "
+            return DB.GetData("select cast(row_number() over(order by C.RecordID) as varchar(10)) as SNo, D.NDC_ProductID as DIN, cast(C.CompDrugID as varchar(20)) as DrugID, D.Drug_Name as DrugName, "
+                + "cast(D.Pkg_Size as varchar(30)) as Pack, cast(C.Qty as varchar(30)) as Qty, D.DrugDosageForm, D.DrugStrength, cast(C.UnitCost as varchar(30)) as UnitCost, "
+                + "cast(C.SubTotal as varchar(30)) as SubTotal, case when isnull(D.Active_Drug,0) = 1 then 'Y' else 'N' end as Active, C.Unit as Base "
                 + "from rx_drugcompdetail C join rx_drug D on D.RecordID = C.CompDrugID where C.DrugID = @RecordID", new[] { new SqlParameter("@RecordID", recordId) });
         }
 

@@ -640,7 +640,7 @@ namespace DrateFen.POS
                 ClsGeneral.DgvSetting(dgvPlans, true, "Cost,PackSize,RxPrice", "SNo,Select");
                 this.dgvPlans.DefaultCellStyle.Font = new Font(dgvPlans.DefaultCellStyle.Font.FontFamily, 6.75f, FontStyle.Regular);
                 dgvPlans.Visible = true;
-                dgvPlans.Columns["RecordId"].Visible = false;
+                dgvPlans.Columns["RecordID"].Visible = false;
                 dgvPlans.Columns["DrugPackRefID"].Visible = false;
                 dgvPlans.Columns["PlanID"].Visible = false;
                 dgvPlans.Columns["SNo"].Width = 30;
@@ -782,6 +782,7 @@ namespace DrateFen.POS
                 AddDrugPlanRef("");
             }
             btnAddPlan.Text = "Add";
+            EditRecID = "";
         }
 
         private void dgvPlans_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -813,8 +814,8 @@ namespace DrateFen.POS
         }
 
         /// <summary>
-        /// Wired to the Clear button. It resets the inputs and the button caption; EditRecID keeps
-        /// its value.
+        /// Wired to the Clear button. It resets the inputs and the button caption and forgets the
+        /// picked row (EditRecID), so the next Add inserts.
         /// </summary>
         private void btnEditPlan_Click(object sender, EventArgs e)
         {
@@ -824,6 +825,7 @@ namespace DrateFen.POS
             txtPseudoDin.Text = "";
             txtRxPrice.Text = "";
             btnAddPlan.Text = "Add";
+            EditRecID = "";
         }
 
         private void btnExit_Click(object sender, EventArgs e)

@@ -233,37 +233,56 @@ namespace DrateFen.Tests
             }
         }
 
-        [Fact]
-        public void CompoundIngredientPickedFromTheListIsAddedAndSavedUnderTheDrug()
+        /// <summary>Picks the item from the Compound tab's ingredient list and adds it, Qty 2.</summary>
+        static void AddIngredient(Drug form, string name)
         {
-            string tag = Tag();
-            long item = ItemWithRxDrug("D3 CO " + tag, tag);
-            long drug = AddDrug("COMPOUND " + tag, "555" + tag);
-            using (Drug form = new Drug())
-            {
-                List<string> messages = MessageBoxes.Capture(() =>
-                {
-                    form.Show();
-                    form.iDrugId = drug.ToString();
-                    form.getData();
-                    LoadDrugQuery();
-                    SearchCombo box = Find<SearchCombo>(form, "txtCDDNamePId1");
-                    Raise(box, "OnEnter", EventArgs.Empty);
-                    box.TextBox1.Text = "D3 CO " + tag;
-                    Raise(Find<DataGridView>(form, "DGVsearchDrug1"), "OnCellClick", new DataGridViewCellEventArgs(0, 0));
-                    Assert.Equal(item.ToString(), box.Tag);
-                    Assert.Equal("D3 CO " + tag, box.TextBox1.Text);
-                    Find<TextBox>(form, "txtQuantity1").Text = "2";
-                    Click(form, "btnCmdAdd");
-                    Click(form, "btnDISave");
-                });
-                Assert.Equal(new[] { "DRUG SAVED SUCCESSFULLY..!!" }, messages);
-            }
-            Assert.Equal(item.ToString(), DB.GetDataField("select CompDrugID from rx_drugcompdetail where DrugID = " + drug, "CompDrugID", 0));
+            SearchCombo box = Find<SearchCombo>(form, "txtCDDNamePId1");
+            Raise(box, "OnEnter", EventArgs.Empty);
+            box.TextBox1.Text = name;
+            Raise(Find<DataGridView>(form, "DGVsearchDrug1"), "OnCellClick", new DataGridViewCellEventArgs(0, 0));
+            Assert.Equal(name, box.TextBox1.Text);
+            Find<TextBox>(form, "txtQuantity1").Text = "2";
+            Click(form, "btnCmdAdd");
         }
 
         [Fact]
-        public void PlanDialogRefusesAnUnpickedPlanAndUpdatesTheClickedRowsPrice()
+        public void CompoundIngredientsPickedFromTheListAreSavedAndAReopenedCompoundTakesAThird()
+        {
+            string tag = Tag();
+            long[] items = new[] { "D3 CO ", "D4 CO ", "D5 CO " }.Select(n => ItemWithRxDrug(n + tag, tag)).ToArray();
+            long drug = AddDrug("COMPOUND " + tag, "555" + tag);
+            Func<Drug> open = () =>
+            {
+                Drug form = new Drug();
+                form.Show();
+                form.iDrugId = drug.ToString();
+                form.getData();
+                LoadDrugQuery();
+                return form;
+            };
+            List<string> messages = MessageBoxes.Capture(() =>
+            {
+                using (Drug form = open())
+                {
+                    AddIngredient(form, "D3 CO " + tag);
+                    AddIngredient(form, "D4 CO " + tag);
+                    Click(form, "btnDISave");
+                }
+                using (Drug form = open())
+                {
+                    AddIngredient(form, "D5 CO " + tag);
+                    Assert.Equal(3, Find<DataGridView>(form, "dgvCompound").Rows.Count);
+                    Click(form, "btnDISave");
+                }
+                using (Drug form = open())
+                    Assert.Equal(new[] { "1", "2", "3" }, Find<DataGridView>(form, "dgvCompound").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["SNo"].Value.ToString()));
+            });
+            Assert.Equal(new[] { "DRUG SAVED SUCCESSFULLY..!!", "DRUG SAVED SUCCESSFULLY..!!" }, messages);
+            Assert.Equal(items.Select(i => i.ToString()), DB.GetData("select CompDrugID from rx_drugcompdetail where DrugID = " + drug + " order by RecordID").Rows.Cast<DataRow>().Select(r => r["CompDrugID"].ToString()));
+        }
+
+        [Fact]
+        public void PlanDialogRefusesAnUnpickedPlanUpdatesTheClickedRowAndAddsAfterClearOrUpdate()
         {
             long drug = AddDrug("ATORVASTATIN " + Tag(), "999" + Tag());
             long pack = Convert.ToInt64(DB.GetData("insert into Rx_DrugPackage (DrugID, Package, Status) values (@Drug, '30', 0); select scope_identity() as id",
@@ -272,6 +291,7 @@ namespace DrateFen.Tests
             string row = DB.GetData("insert into Rx_DrugPlanRef (DrugPackRefID, PlanID, PseudoDin, PackSize, Cost, RxPrice) values (@Pack, @Plan, 'PD1', '30', '7.50', '9.90'); select scope_identity() as id",
                 new[] { new SqlParameter("@Pack", pack), new SqlParameter("@Plan", plan) }).Rows[0]["id"].ToString();
             Func<string> stored = () => DB.GetData("select PlanID, RxPrice from Rx_DrugPlanRef where RecordID = " + row).Rows.Cast<DataRow>().Select(r => r["PlanID"] + " " + r["RxPrice"]).Single();
+            Func<int> count = () => DB.GetData("select RecordID from Rx_DrugPlanRef where DrugPackRefID = " + pack).Rows.Count;
             using (DrugPlanRef dialog = new DrugPlanRef { DrugPackRefID = pack.ToString() })
             {
                 DataGridView plans = Find<DataGridView>(dialog, "dgvPlans");
@@ -284,17 +304,34 @@ namespace DrateFen.Tests
                 });
                 Assert.Equal(new[] { "INVALID PLAN SELECTED..!!" }, refused);
                 Assert.Equal(plan + " 9.90", stored());
+                Assert.False(plans.Columns["RecordID"].Visible);
+
+                // After Clear, Add inserts: the newest row lists first, the clicked one second.
+                List<string> added = MessageBoxes.Capture(() =>
+                {
+                    Find<ComboBox>(dialog, "cmbPlan").SelectedValue = Convert.ToInt32(plan);
+                    Find<TextBox>(dialog, "txtpackSize").Text = "60";
+                    Find<TextBox>(dialog, "txtPseudoDin").Text = "PD2";
+                    Find<TextBox>(dialog, "txtCost").Text = "14.00";
+                    Find<TextBox>(dialog, "txtRxPrice").Text = "18.00";
+                    Click(dialog, "btnAddPlan");
+                });
+                Assert.Equal(new[] { "ADDED SUCCESSFULLY..!!" }, added);
+                Assert.Equal(plan + " 9.90", stored());
+                Assert.Equal(2, count());
 
                 List<string> updated = MessageBoxes.Capture(() =>
                 {
-                    Call(dialog, "dgvPlans_CellClick", plans, new DataGridViewCellEventArgs(0, 0));
+                    Call(dialog, "dgvPlans_CellClick", plans, new DataGridViewCellEventArgs(0, 1));
                     Assert.Equal("MEDICARE PART D", Find<ComboBox>(dialog, "cmbPlan").Text);
                     Find<TextBox>(dialog, "txtRxPrice").Text = "12.00";
                     Click(dialog, "btnAddPlan");
+                    Click(dialog, "btnAddPlan");
                 });
-                Assert.Equal(new[] { "UPDATED SUCCESSFULLY..!!" }, updated);
+                Assert.Equal(new[] { "UPDATED SUCCESSFULLY..!!", "ADDED SUCCESSFULLY..!!" }, updated);
             }
             Assert.Equal(plan + " 12.00", stored());
+            Assert.Equal(3, count());
         }
 
         [Fact]
