@@ -184,10 +184,16 @@ namespace DrateFen.Tests
             return item;
         }
 
-        static void LoadDrugQuery()
+        /// <summary>Shows the drug in the form, with the search boxes' item query loaded as Login loads it.</summary>
+        static Drug OpenDrug(long id)
         {
+            Drug form = new Drug();
+            form.Show();
+            form.iDrugId = id.ToString();
+            form.getData();
             using (Login login = new Login())
                 typeof(Login).GetMethod("LoadDrug", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(login, null);
+            return form;
         }
 
         [Fact]
@@ -197,14 +203,10 @@ namespace DrateFen.Tests
             long item = ItemWithRxDrug("D2 CO " + tag, tag);
             string generic = DB.GetDataField("select Drug_Name from rx_drug where RecordID = " + item, "Drug_Name", 0);
             long brand = AddDrug("BRAND " + tag, "444" + tag);
-            using (Drug form = new Drug())
+            List<string> messages = MessageBoxes.Capture(() =>
             {
-                List<string> messages = MessageBoxes.Capture(() =>
+                using (Drug form = OpenDrug(brand))
                 {
-                    form.Show();
-                    form.iDrugId = brand.ToString();
-                    form.getData();
-                    LoadDrugQuery();
                     SearchCombo box = Find<SearchCombo>(form, "txtGenericBrand");
                     box.TextBox1.Text = "D2 CO " + tag;
                     DataGridView found = Find<DataGridView>(form, "DGVsearchDrug");
@@ -214,20 +216,15 @@ namespace DrateFen.Tests
                     Click(form, "btnSaveBrandDrug");
                     Assert.Equal(new[] { generic }, Find<DataGridView>(form, "dgvBrandGenDrug").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["DrugName"].Value.ToString()));
                     Click(form, "btnDISave");
-                });
-                Assert.Equal(new[] { "DRUG SAVED SUCCESSFULLY..!!" }, messages);
-            }
+                }
+            });
+            Assert.Equal(new[] { "DRUG SAVED SUCCESSFULLY..!!" }, messages);
             // The drug with its link opens with no message, its list hiding the linked id.
-            using (Drug form = new Drug())
+            Drug reopened = null;
+            Assert.Empty(MessageBoxes.Capture(() => reopened = OpenDrug(brand)));
+            using (reopened)
             {
-                List<string> messages = MessageBoxes.Capture(() =>
-                {
-                    form.Show();
-                    form.iDrugId = brand.ToString();
-                    form.getData();
-                });
-                Assert.Empty(messages);
-                DataGridView links = Find<DataGridView>(form, "dgvBrandGenDrug");
+                DataGridView links = Find<DataGridView>(reopened, "dgvBrandGenDrug");
                 Assert.Equal(new[] { generic }, links.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["DrugName"].Value.ToString()));
                 Assert.False(links.Columns["GenDrugID"].Visible);
             }
@@ -251,30 +248,21 @@ namespace DrateFen.Tests
             string tag = Tag();
             long[] items = new[] { "D3 CO ", "D4 CO ", "D5 CO " }.Select(n => ItemWithRxDrug(n + tag, tag)).ToArray();
             long drug = AddDrug("COMPOUND " + tag, "555" + tag);
-            Func<Drug> open = () =>
-            {
-                Drug form = new Drug();
-                form.Show();
-                form.iDrugId = drug.ToString();
-                form.getData();
-                LoadDrugQuery();
-                return form;
-            };
             List<string> messages = MessageBoxes.Capture(() =>
             {
-                using (Drug form = open())
+                using (Drug form = OpenDrug(drug))
                 {
                     AddIngredient(form, "D3 CO " + tag);
                     AddIngredient(form, "D4 CO " + tag);
                     Click(form, "btnDISave");
                 }
-                using (Drug form = open())
+                using (Drug form = OpenDrug(drug))
                 {
                     AddIngredient(form, "D5 CO " + tag);
                     Assert.Equal(3, Find<DataGridView>(form, "dgvCompound").Rows.Count);
                     Click(form, "btnDISave");
                 }
-                using (Drug form = open())
+                using (Drug form = OpenDrug(drug))
                     Assert.Equal(new[] { "1", "2", "3" }, Find<DataGridView>(form, "dgvCompound").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["SNo"].Value.ToString()));
             });
             Assert.Equal(new[] { "DRUG SAVED SUCCESSFULLY..!!", "DRUG SAVED SUCCESSFULLY..!!" }, messages);
