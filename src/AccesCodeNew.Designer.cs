@@ -400,7 +400,7 @@ namespace DrateFen
             this.txtAccessCode.MaxLength = 6;
             this.txtAccessCode.Font = new System.Drawing.Font("Microsoft Sans Serif", 30F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.txtAccessCode.PasswordChar = '*';
-            this.txtAccessCode.Multiline = true;
+            this.txtAccessCode.Multiline = false;
             this.txtAccessCode.Size = new System.Drawing.Size(128, 50);
             this.txtAccessCode.TabIndex = 62;
             // 
