@@ -204,6 +204,12 @@ namespace DrateFen.Administration
                     txtConfirmPwd.Focus();
                     return false;
                 }
+                else if (txtConfirmPwd.Text.Trim() != txtNewPwd.Text.Trim())
+                {
+                    objValidation.MsgBox("Password Mismatch");
+                    txtConfirmPwd.Focus();
+                    return false;
+                }
                 return true;
             }
             catch (Exception ex)
