@@ -328,9 +328,8 @@ namespace DrateFen.Administration
 
 
         /// <summary>
-        /// Rights are applied by position: the i-th matching rights row checks the i-th item in the
-        /// list. The rows from the join must therefore come back in the same order and count as the
-        /// items bound by GetData for the same module, or the wrong boxes get checked.
+        /// Rights are applied by RecordId: each matching rights row checks the list item bound by
+        /// GetData with the same RecordId. Rows with no matching item are skipped.
         /// </summary>
         private void GetData1(string AppName, string ModuleName, CheckedListBox objCheckedListBox, CheckedListBox objReadOnly)
             {
@@ -346,7 +345,7 @@ namespace DrateFen.Administration
                 Clear(objCheckedListBox, objReadOnly);
                 if (DtUserRights == null)
                     {
-                    DtUserRights = DB.GetData("SELECT RX_ApplicationModule.ModuleName, RX_ApplicationModule.GroupModule, RX_ApplicationModule.ApplicationId, UserRights.UserId, UserRights.FullAccess, UserRights.ReadOnly FROM RX_ApplicationModule INNER JOIN UserRights ON RX_ApplicationModule.RecordId = UserRights.AppId where UserRights.userid = '" + CmbUserName.SelectedValue.ToString() + "' ");
+                    DtUserRights = DB.GetData("SELECT RX_ApplicationModule.RecordId, RX_ApplicationModule.ModuleName, RX_ApplicationModule.GroupModule, RX_ApplicationModule.ApplicationId, UserRights.UserId, UserRights.FullAccess, UserRights.ReadOnly FROM RX_ApplicationModule INNER JOIN UserRights ON RX_ApplicationModule.RecordId = UserRights.AppId where UserRights.userid = '" + CmbUserName.SelectedValue.ToString() + "' ");
                     }
                 DataRow[] dr1 = DtUserRights.Select("ApplicationId = '" + AppName + "' and ModuleName = '" + ModuleName + "'");
 
@@ -360,15 +359,17 @@ namespace DrateFen.Administration
                                 {
                                 // FullAccess is compared as the text "1". Full access wins over
                                 // read-only when both flags are set.
+                                int idx = FindItemIndex(objCheckedListBox, dr1[i]["RecordId"].ToString());
+                                if (idx < 0) { continue; }
                                 if (dr1[i]["FullAccess"].ToString() == "1")
                                     {
-                                    objCheckedListBox.SetItemCheckState(i, CheckState.Checked);
-                                    if (objReadOnly != null) { objReadOnly.SetItemCheckState(i, CheckState.Unchecked); }
+                                    objCheckedListBox.SetItemCheckState(idx, CheckState.Checked);
+                                    if (objReadOnly != null) { objReadOnly.SetItemCheckState(idx, CheckState.Unchecked); }
                                     }
                                 else if (dr1[i]["ReadOnly"].ToString() == "1")
                                     {
-                                    objReadOnly.SetItemCheckState(i, CheckState.Checked);
-                                    objCheckedListBox.SetItemCheckState(i, CheckState.Unchecked);
+                                    objReadOnly.SetItemCheckState(idx, CheckState.Checked);
+                                    objCheckedListBox.SetItemCheckState(idx, CheckState.Unchecked);
                                     }
                                 }
                             catch { }
@@ -383,6 +384,16 @@ namespace DrateFen.Administration
                 }
             }
 
+
+        private int FindItemIndex(CheckedListBox objCheckedListBox, string recordId)
+            {
+            for (int j = 0; j < objCheckedListBox.Items.Count; j++)
+                {
+                if (((DataRowView)objCheckedListBox.Items[j])["RecordId"].ToString() == recordId)
+                    { return j; }
+                }
+            return -1;
+            }
 
         private void BtnClose_Click(object sender, EventArgs e)
             {
