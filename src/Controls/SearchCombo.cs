@@ -485,6 +485,10 @@ namespace DrateFen.Controls
                     sdr = cmd.ExecuteReader();
                     ctrl.DataSource = null;
                     ctrl.Rows.Clear();
+                    DataTable dtLoad = new DataTable();
+                    dtLoad.Load(sdr);
+                    ctrl.DataSource = dtLoad;
+                    gridsetting();
                 }
                 catch (Exception ex)
                 {
@@ -492,13 +496,13 @@ namespace DrateFen.Controls
                 }
                 finally
                 {
-                    // If Open or ExecuteReader fails, sdr is still null and Close throws here; the
-                    // outer empty catch swallows it.
-                    sdr.Close();
+                    // If Open or ExecuteReader fails, sdr is still null and is not closed.
+                    if (sdr != null) sdr.Close();
                     conn.Close();
-                    // The connection is disposed after each load but the field is not cleared, so
-                    // a later call reuses the disposed object.
+                    // The connection is disposed after each load and the field cleared, so a
+                    // later call creates a new one.
                     conn.Dispose();
+                    conn = null;
                 }
 
             }
@@ -532,12 +536,15 @@ namespace DrateFen.Controls
                     {
                         string[] Array1 = ttt.Split(',');
                         string c;
+                        string part = "";
+                        Opr = "";
                         for (int j = 0; j <= Array1.Length - 1; j++)
                         {
                             c = Array1[j];
-                            this.sss = sss + "(" + b + " like '" + Opr + c.Trim().ToUpper() + "%') and ";
+                            part = part + "(" + b + " like '" + Opr + c.Trim().ToUpper() + "%') and ";
                             Opr = "%";
                         }
+                        this.sss = sss + "(" + part.Substring(0, part.Length - 5) + ") or";
                     }
                     else
                     {
@@ -550,9 +557,8 @@ namespace DrateFen.Controls
             {
                 // Each clause ends with " or" (3 chars) or " and " (5 chars); the trailing joiner
                 // is cut off by length. Example: "(a like 'X%') or(b like 'X%') or" loses its last
-                // 3 characters. If any clause used " and ", all trailing text is assumed to end
-                // with " and ".
-                if (sss.Contains(" and "))
+                // 3 characters. A text ending with " and " loses its last 5 characters instead.
+                if (sss.EndsWith(" and "))
                     sql = sss.Substring(0, sss.Length - 5);
                 else
                     sql = sss.Substring(0, sss.Length - 3);
@@ -565,10 +571,10 @@ namespace DrateFen.Controls
             IcountString = 0;
             IcountNumeric = 0;
             IsSerialSearch = false;
+            lastserial = "";
             string[] Array = ttt.Split(Convert.ToChar(","));
             foreach (string item in Array)
             {
-                lastserial = "";
                 if (string.IsNullOrEmpty(item))
                 {
 
@@ -792,10 +798,10 @@ namespace DrateFen.Controls
             IcountString = 0;
             IcountNumeric = 0;
             IsSerialSearch = false;
+            lastserial = "";
             string[] Array = ttt.Split(Convert.ToChar(","));
             foreach (string item in Array)
             {
-                lastserial = "";
                 if (string.IsNullOrEmpty(item))
                 {
 
@@ -867,11 +873,11 @@ namespace DrateFen.Controls
             IcountString = 0;
             IcountNumeric = 0;
             IsSerialSearch = false;
+            lastserial = "";
 
             string[] Array = ttt.Split(Convert.ToChar(","));
             foreach (string item in Array)
             {
-                lastserial = "";
                 if (string.IsNullOrEmpty(item))
                 {
 
@@ -968,11 +974,11 @@ namespace DrateFen.Controls
             IcountString = 0;
             IcountNumeric = 0;
             IsSerialSearch = false;
+            lastserial = "";
 
             string[] Array = ttt.Split(Convert.ToChar(","));
             foreach (string item in Array)
             {
-                lastserial = "";
                 if (string.IsNullOrEmpty(item))
                 {
 
@@ -1376,6 +1382,13 @@ namespace DrateFen.Controls
                         // No matching rows clears the remembered ID, so GetID never returns the ID
                         // of a record that the current text no longer finds.
                         if (dt.Rows.Count <= 0) this.Tag = "";                        
+                        bool tagFound = false;
+                        foreach (DataRow r in dt.Rows)
+                        {
+                            if (dt.Columns.Contains(ValueMember) && r[ValueMember].ToString().Trim() == Convert.ToString(this.Tag)) tagFound = true;
+                        }
+                        // Rows that do not include the remembered ID clear it as well.
+                        if (!tagFound) this.Tag = "";
                         // The grid is unbound and its rows cleared before the new table is bound,
                         // so columns from a previous result are not kept beside the new ones.
                         ctrl.DataSource = null;
@@ -1549,6 +1562,10 @@ namespace DrateFen.Controls
                     ctrl.Rows[0].Selected = true;
                 }
                 
+            }
+            else
+            {
+                this.Tag = "";
             }
             indication = 1;
                 // The grid height is rows times first-row height plus header plus 2. Over 10 rows
