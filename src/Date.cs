@@ -27,6 +27,9 @@ namespace DrateFen
             this.Font = new Font(this.Font.FontFamily, 7,FontStyle.Bold);
             this.Format = DateTimePickerFormat.Custom;
             this.CustomFormat = "MM/dd/yyyy";
+            this.Enter += dateTimePicker1_Enter;
+            this.Leave += dateTimePicker1_Leave;
+            this.ValueChanged += dateTimePicker1_ValueChanged;
         }
 
         private void Date_Enter(object sender, EventArgs e)
