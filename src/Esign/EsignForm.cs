@@ -288,9 +288,13 @@ namespace Esign
             FileStream fstream = File.Create(savepath + "\\" + FileName + ".jpg");
             fstream.Write(bytes, 0, bytes.Length);
             fstream.Close();
-            picSigBox.ImageLocation = savepath + "\\" + FileName + ".jpg";
-            picSigBox.Refresh();
-            button2.Enabled = true;
+            string imagePath = savepath + "\\" + FileName + ".jpg";
+            this.Invoke((MethodInvoker)delegate
+            {
+                picSigBox.ImageLocation = imagePath;
+                picSigBox.Refresh();
+                button2.Enabled = true;
+            });
         }
 
         private void loadAfterSignature()
@@ -382,6 +386,7 @@ namespace Esign
                         if (_qretval == 28)
                         {
                             _qcGetMyresponse = _qcGetMyresponse + "<FS>";
+                            continue;
                         }
                         if (_qretval == 10 || _qretval == 29 || _qretval == 30)
                         {
@@ -472,7 +477,7 @@ namespace Esign
                                 if (UPED != null)
                                     UPED.ClearProps();
                             }
-                            this.Close();
+                            this.BeginInvoke((MethodInvoker)delegate { this.Close(); });
                         }
                     }
                 }
