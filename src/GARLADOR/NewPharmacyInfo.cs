@@ -2490,6 +2490,17 @@ namespace GARLADOR
                     txtNyMagSerial.Visible = false;
                     lblNyMagSerial.Visible = false;
                 }
+                else
+                {
+                    txtNyMagSupplier.Visible = true;
+                    lblNyMagSupplier.Visible = true;
+
+                    txtNextMadicaidInvoice.Visible = true;
+                    lblNextMadicaidInv.Visible = true;
+
+                    txtNyMagSerial.Visible = true;
+                    lblNyMagSerial.Visible = true;
+                }
             }
             catch (Exception ex)
             {
