@@ -1187,7 +1187,17 @@ namespace DrateFen
                     if (Validation.v.MsgBoxWarningYesNo("Are you sure you want to reset your password") == DialogResult.No)
                         return;
                     this.Cursor = Cursors.WaitCursor;
-                    if (SendMail())
+                    bool mailSent = false;
+                    try
+                    {
+                        mailSent = SendMail();
+                    }
+                    catch (Exception ex)
+                    {
+                        Errorlog.WriteError("Login", "SendMail", ex.Message, ex);
+                        Validation.v.MsgBox(ex.Message);
+                    }
+                    if (mailSent)
                     { 
                         Validation.v.MsgBox("Password has been reset and the same has been sent to your email - " + UserEmail);
                         this.txtUsername.TextBox1.Focus();
@@ -1242,7 +1252,6 @@ namespace DrateFen
                 }
                 string key = ClsGeneral.GetUniqueKey().Substring(0,5).ToUpper();
                 Password = DrateFen.Utils.Encrypt.encryptPassword(key.ToUpper().Trim());
-                DB.GetData("update Rx_user set Pass = '" + Password.ToString().Replace("'", "''") + "' where recordid= '" + userRecordId + "'");
                 string body = "ResetPassword.htm";
                 #region send mail functionality
                 if (System.IO.File.Exists(body))
@@ -1253,7 +1262,12 @@ namespace DrateFen
                     Parser objParser = new Parser(body, hashtableMain);
                     string Mail = "";
                     Mail = objParser.Parse();
-                    if (!ClsGeneral.SendMyMail(UserEmail, ClsGeneral.GetDataField(dt1, "EmailFrom", 0), "Advanced Rx Password reset for " + txtUsername.TextBox1.Text.Trim(), "", "", Mail, true, ClsGeneral.DecodePassword(ClsGeneral.GetDataField(dt1, "EmailPassword", 0)), ClsGeneral.GetDataField(dt1, "SMTPServer", 0), ClsGeneral.GetDataField(dt1, "SMTPPort", 0), ClsGeneral.GetDataField(dt1, "EnableSSL", 0),new string[]{""}))
+                    bool mailSent = ClsGeneral.SendMyMail(UserEmail, ClsGeneral.GetDataField(dt1, "EmailFrom", 0), "Advanced Rx Password reset for " + txtUsername.TextBox1.Text.Trim(), "", "", Mail, true, ClsGeneral.DecodePassword(ClsGeneral.GetDataField(dt1, "EmailPassword", 0)), ClsGeneral.GetDataField(dt1, "SMTPServer", 0), ClsGeneral.GetDataField(dt1, "SMTPPort", 0), ClsGeneral.GetDataField(dt1, "EnableSSL", 0),new string[]{""});
+                    if (mailSent)
+                        DB.GetData("update Rx_user set Pass = '" + Password.ToString().Replace("'", "''") + "' where recordid= '" + userRecordId + "'");
+                    else
+                        Validation.v.MsgBox("Unable to send email. Password has not been reset.");
+                    if (!mailSent)
                     {
 
                     }
@@ -1263,6 +1277,10 @@ namespace DrateFen
                         
                     }
 
+                }
+                else
+                {
+                    Validation.v.MsgBox("Mail template not found. Password has not been reset.");
                 }
                 #endregion
             }
