@@ -841,6 +841,7 @@ namespace DrateFen.PCCharge
 		{
 			try {
 				VisibleControl();
+				RecordId = "";
 			} catch (Exception ex) {
 				Validation.v.MsgBox (ex.Message);
 				Errorlog.WriteError ("PCSystemConfig", "btnCancel_Click", ex.Message, ex);
