@@ -422,6 +422,7 @@ namespace DrateFen.PCCharge
                     thermalprinter = dtPrinter.Rows[0]["POSPrinter"].ToString();
                 }
             }
+            if (!dgvResponse.Columns.Contains("Card")) return;
             foreach (DataGridViewRow dr in dgvResponse.Rows)
             {
                 if (Convert.ToBoolean(dgvResponse.Rows[dr.Index].Cells["Select"].FormattedValue) == true)
