@@ -571,9 +571,9 @@ namespace DrateFen.POS
                 ImageName = DateTime.Now.Ticks.ToString() + ".jpg";
                 sourcePath = ImgPath.Trim().ToString();
                 targetPath = GlobalData.GlobalVariables.DrugImagePath + "\\Images\\" + ImageName;
-                if (!Directory.Exists(GlobalData.GlobalVariables.DrugImagePath))
+                if (!Directory.Exists(GlobalData.GlobalVariables.DrugImagePath + "\\Images"))
                 {
-                    Directory.CreateDirectory(GlobalData.GlobalVariables.DrugImagePath);
+                    Directory.CreateDirectory(GlobalData.GlobalVariables.DrugImagePath + "\\Images");
                 }
 
                 if (File.Exists(sourcePath) == true)
