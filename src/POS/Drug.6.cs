@@ -91,8 +91,11 @@ namespace DrateFen.POS
                 Dtgeneric.Columns.Add("SNo", typeof(Int32));
                 Dtgeneric.Columns.Add("DrugName", typeof(string));
                 Dtgeneric.Columns.Add("DIN", typeof(string));
-                Dtgeneric.Columns.Add("Gendrugid", typeof(string));
+                Dtgeneric.Columns.Add("GenDrugID", typeof(string));
                 Dtgeneric.Columns.Add("Active", typeof(string));
+                Dtgeneric.Columns.Add("IsManual", typeof(string));
+                Dtgeneric.Columns.Add("GenericDrugRecordId", typeof(string));
+                Dtgeneric.Columns.Add("NDC", typeof(string));
             }
             catch (Exception ex)
             {
