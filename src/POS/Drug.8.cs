@@ -115,12 +115,12 @@ namespace DrateFen.POS
                             dtr["SNo"] = total.ToString();
                             total = total + 1;
                         }
-                        // Rebinding and then recalculating keeps the subtotal and the grid layout
-                        // in step with the edited table.
-                        dgvCompound.DataSource = dt;
-                        CalculateSubTotal();
-                        DGvCompoundSetting();
                     }
+                    // Rebinding and then recalculating keeps the subtotal and the grid layout
+                    // in step with the edited table.
+                    dgvCompound.DataSource = dt;
+                    CalculateSubTotal();
+                    DGvCompoundSetting();
                 }
                 // This runs even when the grid was empty, so the edit fields always end up
                 // cleared.
