@@ -510,7 +510,7 @@ namespace DrateFen.POS
                     {
                         if (dgvList.FirstDisplayedScrollingRowIndex <= 0)
                         {
-                            dgvList.FirstDisplayedScrollingRowIndex = dgvList.FirstDisplayedScrollingRowIndex + 1;
+                            dgvList.FirstDisplayedScrollingRowIndex = Math.Min(dgvList.FirstDisplayedScrollingRowIndex + 1, dgvList.Rows.Count - 1);
                         }
                         else
                             if (dgvList.FirstDisplayedScrollingRowIndex >= dgvList.Rows.Count - 1)
@@ -668,6 +668,8 @@ namespace DrateFen.POS
                                     ClsGeneral.setctrlfocus(this.Controls.Find(str, true)[0], Allctrls[0]);
                                     return;
                                 }
+                                CurrentCtrl = Allctrls[0].Name;
+                                break;
                             }
                             else
                             {
