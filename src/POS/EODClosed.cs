@@ -429,7 +429,7 @@ namespace DrateFen.POS
                         // PageDown scrolls down one row and is clamped at the last row index.
                         if (dataGridView1.FirstDisplayedScrollingRowIndex <= 0)
                         {
-                            dataGridView1.FirstDisplayedScrollingRowIndex = dataGridView1.FirstDisplayedScrollingRowIndex + 1;
+                            dataGridView1.FirstDisplayedScrollingRowIndex = Math.Min(dataGridView1.FirstDisplayedScrollingRowIndex + 1, dataGridView1.Rows.Count - 1);
                         }
                         else if (dataGridView1.FirstDisplayedScrollingRowIndex >= dataGridView1.Rows.Count - 1)
                         {
@@ -630,6 +630,11 @@ namespace DrateFen.POS
         {
             try
             {
+                if (Flag != "FullAccess")
+                {
+                    Validation.v.MsgBox("You are not Authorized. \n\r Please contact your Administrator");
+                    return;
+                }
                 string BatchDate;
                 DataTable dt;
                 // Only the date part of the server time is shown in the confirmation prompt.
@@ -1356,9 +1361,10 @@ namespace DrateFen.POS
             }
             else if (input.Length > length)
             {
-                while (input.Length != length)
+                retValue = input;
+                while (retValue.Length != length)
                 {
-                    retValue = input.Insert(input.Length - 20, " ");
+                    retValue = retValue.Remove(retValue.Length - 1);
                 }
             }
             else
@@ -1366,7 +1372,7 @@ namespace DrateFen.POS
                 retValue = input;
                 while (retValue.Length != length)
                 {
-                    retValue = retValue.Insert(input.Length - 10, " ");
+                    retValue = retValue.Insert(Math.Max(input.Length - 10, 0), " ");
                 }
             }
             return retValue;
