@@ -517,7 +517,7 @@ namespace DrateFen.POS
 
                     // Any cell click selects the row, but only the Preview column opens the
                     // receipt.
-                    if (dgvSearch.Columns[e.ColumnIndex].Name == "Preview")
+                    if (e.ColumnIndex > -1 && dgvSearch.Columns[e.ColumnIndex].Name == "Preview")
                     {
                         PrintReceipt(dgvSearch.Rows[e.RowIndex].Cells["BillNo"].Value.ToString().Trim());
                     }
