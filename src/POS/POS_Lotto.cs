@@ -566,14 +566,18 @@ namespace DrateFen.POS
                     RxPOSOpeningBalenceBAL.Remark = txtRemark.Text;
                     bool result = RxPOSOpeningBalenceBAL.ProcessLottoBalance(RxPOSOpeningBalenceBAL,GlobalVariables.RPH_RecordID);
 
+                    // The fields are cleared only when ProcessLottoBalance returned true. A
+                    // message is shown when it returns false.
                     if (result)
                     {
                         Validation.v.MsgBox("Transaction Saved Successfully");
+                        txtAmount.Text = "";
+                        txtRemark.Text = "";
                     }
-                    // The fields are cleared whether or not ProcessLottoBalance returned true. No
-                    // message is shown when it returns false.
-                    txtAmount.Text = "";
-                    txtRemark.Text = "";
+                    else
+                    {
+                        Validation.v.MsgBox("Transaction Not Saved..!!");
+                    }
                     txtAmount.Focus();
                     txtAmount.Select();
                 }
