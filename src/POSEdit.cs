@@ -334,7 +334,7 @@ namespace DrateFen
                     {
                         if (dgvDisplayPrint.FirstDisplayedScrollingRowIndex <= 0)
                         {
-                            dgvDisplayPrint.FirstDisplayedScrollingRowIndex = dgvDisplayPrint.FirstDisplayedScrollingRowIndex + 1;
+                            dgvDisplayPrint.FirstDisplayedScrollingRowIndex = Math.Min(dgvDisplayPrint.FirstDisplayedScrollingRowIndex + 1, dgvDisplayPrint.Rows.Count - 1);
                         }
                         else if (dgvDisplayPrint.FirstDisplayedScrollingRowIndex >= dgvDisplayPrint.Rows.Count - 1)
                         {
