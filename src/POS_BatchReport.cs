@@ -365,7 +365,7 @@ namespace DrateFen
                     {
                         if (dgvBatchCash.FirstDisplayedScrollingRowIndex <= 0)
                         {
-                            dgvBatchCash.FirstDisplayedScrollingRowIndex = dgvBatchCash.FirstDisplayedScrollingRowIndex + 1;
+                            dgvBatchCash.FirstDisplayedScrollingRowIndex = Math.Min(dgvBatchCash.FirstDisplayedScrollingRowIndex + 1, dgvBatchCash.Rows.Count - 1);
                         }
                         else if (dgvBatchCash.FirstDisplayedScrollingRowIndex >= dgvBatchCash.Rows.Count - 1)
                         {
