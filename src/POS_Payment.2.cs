@@ -111,14 +111,14 @@ namespace DrateFen
 			long lastDigit = wholeAmount % 10;
 			if (lastDigit == 0)
 			{
-				btn1.Text = Amount.Replace(Amount.Substring(Amount.Length - 2, 2), (Convert.ToInt32(Amount.Substring(Amount.Length - 2, 2)) + 10).ToString());
+				btn1.Text = Amount.Substring(0, Amount.Length - 2) + (Convert.ToInt32(Amount.Substring(Amount.Length - 2, 2)) + 10).ToString();
 				if (Convert.ToInt32(btn1.Text.Substring(btn1.Text.Length - 2, 2)) < 50)
 				{
-					btn2.Text = btn1.Text.Replace(btn1.Text.Substring(btn1.Text.Length - 2, 2), "50");
+					btn2.Text = btn1.Text.Substring(0, btn1.Text.Length - 2) + "50";
 				}
 				else
 				{
-					btn2.Text = btn1.Text.Replace(btn1.Text.Substring(btn1.Text.Length - 2, 2), "50");
+					btn2.Text = btn1.Text.Substring(0, btn1.Text.Length - 2) + "50";
 					btn2.Text = (Convert.ToInt64(btn2.Text) + 50).ToString();
 				}
 				btn3.Text = (Convert.ToInt64(btn2.Text) + 50).ToString();
@@ -129,25 +129,25 @@ namespace DrateFen
 				btn2.Text = (Convert.ToInt64(btn1.Text) + 10).ToString();
 				if (Convert.ToInt32(btn2.Text.Substring(btn2.Text.Length - 2, 2)) < 50)
 				{
-					btn3.Text = btn2.Text.Replace(btn2.Text.Substring(btn2.Text.Length - 2, 2), "50");
+					btn3.Text = btn2.Text.Substring(0, btn2.Text.Length - 2) + "50";
 				}
 				else
 				{
-					btn3.Text = btn2.Text.Replace(btn2.Text.Substring(btn2.Text.Length - 2, 2), "50");
+					btn3.Text = btn2.Text.Substring(0, btn2.Text.Length - 2) + "50";
 					btn3.Text = (Convert.ToInt64(btn3.Text) + 50).ToString();
 				}
 			}
 			else if (lastDigit < 5 && lastDigit > 0)
 			{
-				btn1.Text = Amount.Replace(Amount.Substring(Amount.Length - 1, 1), "5");
+				btn1.Text = Amount.Substring(0, Amount.Length - 1) + "5";
 				btn2.Text = (Convert.ToInt64(btn1.Text) + 5).ToString();
 				if (Convert.ToInt32(btn2.Text.Substring(btn2.Text.Length - 2, 2)) < 50)
 				{
-					btn3.Text = btn2.Text.Replace(btn2.Text.Substring(btn2.Text.Length - 2, 2), "50");
+					btn3.Text = btn2.Text.Substring(0, btn2.Text.Length - 2) + "50";
 				}
 				else
 				{
-					btn3.Text = btn2.Text.Replace(btn2.Text.Substring(btn2.Text.Length - 2, 2), "50");
+					btn3.Text = btn2.Text.Substring(0, btn2.Text.Length - 2) + "50";
 					btn3.Text = (Convert.ToInt64(btn3.Text) + 50).ToString();
 				}
 			}
