@@ -28,9 +28,9 @@ namespace DrateFen
             decimal fsaamount = 0;
             decimal Terminal2Amount = 0;
 			   
-            // A later row of the same type overwrites the earlier amount rather than adding to it.
-            // "Credit Card" and "T2 Credit Card" share one total, as do "debitcard" and "T2 Debit
-            // Card".
+            // A later row of the same type overwrites the earlier amount rather than adding to it,
+            // except that "Credit Card" and "T2 Credit Card" rows are added into one total, as are
+            // "debitcard" and "T2 Debit Card" rows.
             foreach (DataGridViewRow r in dgvDisplayPrint1.Rows)
             {
                 if (r.Cells["Type"].Value.ToString().Trim().ToLower() == "Cash".ToLower())
@@ -46,7 +46,7 @@ namespace DrateFen
                 }
                 else if (r.Cells["Type"].Value.ToString().Trim().ToLower().Replace(" ", "") == "CreditCard".ToLower())
                 {
-                    CreditCardAmount = Convert.ToDecimal(r.Cells["Amount Paid"].Value.ToString().Replace("$", "").Trim());
+                    CreditCardAmount += Convert.ToDecimal(r.Cells["Amount Paid"].Value.ToString().Replace("$", "").Trim());
                 }
                 else if (r.Cells["Type"].Value.ToString().Trim().ToLower() == "Cheque".ToLower())
                 {
@@ -58,7 +58,7 @@ namespace DrateFen
                 }
                 else if (r.Cells["Type"].Value.ToString().Trim().ToLower().Replace(" ", "") == "debitcard".ToLower())
                 {
-                    debitcardamount = Convert.ToDecimal(r.Cells["Amount Paid"].Value.ToString().Replace("$", "").Trim());
+                    debitcardamount += Convert.ToDecimal(r.Cells["Amount Paid"].Value.ToString().Replace("$", "").Trim());
                 }               
                 else if (r.Cells["Type"].Value.ToString().Trim().ToLower() == "Terminal2".ToLower())
                 {
@@ -66,11 +66,11 @@ namespace DrateFen
                 }
                 else if (r.Cells["Type"].Value.ToString().Trim().ToLower().Replace(" ", "") == "T2CreditCard".ToLower())
                 {
-                    CreditCardAmount = Convert.ToDecimal(r.Cells["Amount Paid"].Value.ToString().Replace("$", "").Trim());
+                    CreditCardAmount += Convert.ToDecimal(r.Cells["Amount Paid"].Value.ToString().Replace("$", "").Trim());
                 }
                 else if (r.Cells["Type"].Value.ToString().Trim().ToLower().Replace(" ", "") == "T2DebitCard".ToLower())
                 {
-                    debitcardamount = Convert.ToDecimal(r.Cells["Amount Paid"].Value.ToString().Replace("$", "").Trim());
+                    debitcardamount += Convert.ToDecimal(r.Cells["Amount Paid"].Value.ToString().Replace("$", "").Trim());
                 }
             }
 
@@ -678,9 +678,9 @@ namespace DrateFen
         }
         else if (input.Length > length)
         {
-            while (input.Length != length)
+            while (output.Length != length)
             {
-                output = input.Insert(input.Length - 20," ");
+                output = input.Substring(0, length);
             }
         }
         else
@@ -689,7 +689,7 @@ namespace DrateFen
             output = input;
             while (output.Length != length)
             {
-                output = output.Insert(input.Length - 10, " ");
+                output = output.Insert(Math.Max(input.Length - 10, 0), " ");
             }
         }
         return output;
