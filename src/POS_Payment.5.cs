@@ -336,6 +336,18 @@ namespace DrateFen
                         "<td><b>Terminal2 :</b></td><td>" + String.Format("{0:0.00}", decimal.Parse(dr["amount"].ToString().Trim())) + "</td>" +
                         "</tr>";
                 }
+                else if (dr["paymenttype"].ToString().ToLower().Trim() == ("T2 Credit Card").ToLower())
+                {
+                    MailText += "<tr>" +
+                        "<td><b>T2 Credit Card :</b></td><td>" + String.Format("{0:0.00}", decimal.Parse(dr["amount"].ToString().Trim())) + "</td>" +
+                        "</tr>";
+                }
+                else if (dr["paymenttype"].ToString().ToLower().Trim() == ("T2 Debit Card").ToLower())
+                {
+                    MailText += "<tr>" +
+                        "<td><b>T2 Debit Card :</b></td><td>" + String.Format("{0:0.00}", decimal.Parse(dr["amount"].ToString().Trim())) + "</td>" +
+                        "</tr>";
+                }
                 else if (dr["paymenttype"].ToString().ToLower().Trim() == ("FoodStamp").ToLower())
                 {
                     MailText += "<tr>" +
@@ -499,7 +511,7 @@ namespace DrateFen
                         {
                             if (PayType == "ChargeAccount")
                             {
-                                Validation.v.MsgBox("Rx# " + q.Rows[0]["rxprintid"].ToString() + " is invalid, for '" + PayType + "' Return. \r\n\r\n" +
+                                Validation.v.MsgBox("Rx# " + dr["rxid"].ToString() + " is invalid, for '" + PayType + "' Return. \r\n\r\n" +
                                                " Since it was paid under 'Non-Charge Account' !! \r\n\r\n" +
                                                " Please use any 'Non-Charge Account' payment mode");
                                 txtChargeAccAmt.Focus(); txtChargeAccAmt.SelectAll();
