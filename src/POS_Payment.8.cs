@@ -359,6 +359,7 @@ namespace DrateFen
                             {
                                 DataTable dt = DB.GetData("select * from  pos_payment where posid=" + BillNumber );
                                 string strMessage;
+                                bool undoFailed = false;
                                 foreach (DataRow drw in dt.Rows)
                                 {
                                     try
@@ -381,6 +382,7 @@ namespace DrateFen
                                             if (strMessage != "VOIDED")
                                             {
                                                 Validation.v.MsgBox(strMessage.Replace("Error :", ""));
+                                                undoFailed = true;
                                             }
                                         }
                                         else if (drw["PaymentType"].ToString().ToUpper() == "FSA/HRA")
@@ -389,6 +391,7 @@ namespace DrateFen
                                             if (strMessage != "VOIDED")
                                             {
                                                 Validation.v.MsgBox(strMessage.Replace("Error :", ""));
+                                                undoFailed = true;
                                             }
                                         }
                                         else if (drw["PaymentType"].ToString().ToUpper() == "DebitCard".ToUpper())
@@ -397,13 +400,21 @@ namespace DrateFen
                                             if (strMessage != "VOIDED")
                                             {
                                                 Validation.v.MsgBox(strMessage.Replace("Error :", ""));
+                                                undoFailed = true;
                                             }
                                         }
                                     }
-                                    catch { }
+                                    catch (Exception exUndo)
+                                    {
+                                        undoFailed = true;
+                                        Errorlog.WriteError("POS_Payment", "POS_payment_formclosing", exUndo.Message, exUndo);
+                                    }
 
                                 }
-                                DB.GetData("delete from  POS_CashLedger where billno=" + BillNumber + ";delete from  pos_pos where recordid=" + BillNumber + ";delete from  pos_posdetail where posid=" + BillNumber);
+                                if (!undoFailed)
+                                    DB.GetData("delete from  POS_CashLedger where billno=" + BillNumber + ";delete from  pos_pos where recordid=" + BillNumber + ";delete from  pos_posdetail where posid=" + BillNumber);
+                                else
+                                    Validation.v.MsgBox("Partial transaction could not be undone completely, bill has been kept..!!");
                                 if (IsPinPadInit && UPED_Payment != null)
                                 {
                                     UPED_Payment.ClearProps();
@@ -519,7 +530,7 @@ namespace DrateFen
                     string safeUser = (ProcessResult.User ?? "").Replace("'", "''");
                     if (BillNum != "0")
                     {
-                        DrateFen.BLL.DB.GetData("update pos_payment set Isvoid=1 where posid=" + BillNum  + " and paymenttype='CC' and TroutD = '" + safeTroutID + "' ;Insert into pos_payment ([POSID],[PaymentType],[RequestXML],[ResponseXML],[TroutD],PCUser,CreatedBy ) values(" + BillNum + ",'CC-Void','" + RequestXML.Replace("'", "''") + "','" + ResponseXML.Replace("'", "''") + "','" + safeTroutID + "','" + safeUser + "','" + GlobalData.GlobalVariables.UserRID.ToString() + "')");
+                        DrateFen.BLL.DB.GetData("update pos_payment set Isvoid=1 where posid=" + BillNum  + " and paymenttype in ('CC','FSA/HRA') and TroutD = '" + safeTroutID + "' ;Insert into pos_payment ([POSID],[PaymentType],[RequestXML],[ResponseXML],[TroutD],PCUser,CreatedBy ) values(" + BillNum + ",'CC-Void','" + RequestXML.Replace("'", "''") + "','" + ResponseXML.Replace("'", "''") + "','" + safeTroutID + "','" + safeUser + "','" + GlobalData.GlobalVariables.UserRID.ToString() + "')");
                     }
                     else
                     {
