@@ -203,8 +203,8 @@ namespace DrateFen
                     UPED_Payment.SwipeTimeout = 60;
                     if (UPED_Payment.RequestManualCardEntry())
                     {
-                        txtCard.Text = UPED_Payment.GetCard;
-                        txtExpDate.Text = UPED_Payment.GetExpDate;
+                        string card = UPED_Payment.GetCard, expDate = UPED_Payment.GetExpDate;
+                        this.Invoke((MethodInvoker)delegate { txtCard.Text = card; txtExpDate.Text = expDate; });
                     }
                     else
                     {
@@ -300,7 +300,8 @@ namespace DrateFen
 
         private void txtRxAmt_TextChanged(object sender, EventArgs e)
         {
-            setFSAAmount();
+            if (ClsGeneral.IsNumeric(txtRxAmt.Text))
+                setFSAAmount();
         }
 
         private void txtRxAmt_Leave(object sender, EventArgs e)
@@ -325,7 +326,8 @@ namespace DrateFen
 
         private void txtHealthCareAmt_TextChanged(object sender, EventArgs e)
         {
-            setFSAAmount();
+            if (ClsGeneral.IsNumeric(txtHealthCareAmt.Text))
+                setFSAAmount();
         }
 
 #region Terminal payment
