@@ -787,9 +787,8 @@ namespace DrateFen
                             lblPayAmount.Focus();
                             txtissuer.Text = issuer;
                             TrackData = remDate;
-                            // The swipe counters are cleared only on this path. After a swipe that
-                            // returns early or throws, Tracks and QuestCount keep their values
-                            // into the next keystrokes.
+                            // The swipe counters are cleared here and again in the finally block,
+                            // so a swipe that returns early or throws does not carry them over.
                             Tracks = 0;
                             I_Position = "";
                             remDate = "";
@@ -798,6 +797,8 @@ namespace DrateFen
                     }
                     finally
                     {
+                        Tracks = 0;
+                        QuestCount = 0;
 
                         ProcessCard(false);
                     }
