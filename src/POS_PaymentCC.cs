@@ -390,7 +390,7 @@
                     DataSet ds = obj_Bill.GetBillData(BillNo);
                     // Reads the pos_payment rows for the bill, but only the first row is used on
                     // the receipt; a bill with no payment row makes Rows[0] throw.
-                    dtpateint = DrateFen.BLL.DB.GetData("SELECT convert(varchar(50),createdDate,101) AS 'Date',convert(varchar(50),createdDate,108) AS 'Time', isnull('MID     : '+RefNumber,'') as 'MID',isnull('TID  : '+troutD,'') as 'TID',POSID as 'Invoice',Card,CardHolderName as 'Customer', case PaymentType WHEN 'CC' THEN 'SALE'  when 'CCReturned' then 'RETURN' end as 'Type' FROM  pos_payment where pos_payment.PosID = '" + SqlEscape(BillNo) + "'");
+                    dtpateint = DrateFen.BLL.DB.GetData("SELECT convert(varchar(50),createdDate,101) AS 'Date',convert(varchar(50),createdDate,108) AS 'Time', isnull('MID     : '+RefNumber,'') as 'MID',isnull('TID  : '+troutD,'') as 'TID',POSID as 'Invoice',Card,CardHolderName as 'Customer', case PaymentType WHEN 'CC' THEN 'SALE'  when 'CCReturned' then 'RETURN' end as 'Type' FROM  pos_payment where pos_payment.PosID = '" + SqlEscape(BillNo) + "' order by createdDate desc");
 
                     //to show in 'XXXXXXXX124421'  format
                     string CCPartial = CardNo;
@@ -532,8 +532,15 @@
                     return;
                 }
 
-                // A refund must equal the full payable amount, and txtCCAmt is converted here
-                // before it has been checked as numeric, so non-numeric text throws at this point.
+                if (!ClsGeneral.IsNumeric(txtCCAmt.Text))
+                {
+                    Validation.v.MsgBox("Invalid Amount..!!");
+                    txtCard.Text = "";
+                    txtCCAmt.Focus(); txtCCAmt.Select();
+                    return;
+                }
+
+                // A refund must equal the full payable amount.
                 if (System.Convert.ToDecimal(lblPayAmount.Text.Replace("$", "").Trim()) - (Convert.ToDecimal(txtCCAmt.Text)) != 0)
                 {
                     Validation.v.MsgBox("Invalid Amount..!!\r\n\r\n Partial Payment is not allowed in case of 'Return' item ");
