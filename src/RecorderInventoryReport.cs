@@ -674,7 +674,7 @@ namespace DrateFen
             {
                 if (DrugIdNDC != "")
                 {
-                    DataTable res = DB.GetData("select distinct Recordid,drug_name from rx_drug where recordid in (" + DrugIdNDC + ")");
+                    DataTable res = DB.GetData("select distinct recordid as 'Recordid',isnull(ItemName,'') as 'drug_name' from pos_oneclickitem where recordid in (" + DrugIdNDC + ")");
                     lstDrug.DataSource = res;
                     lstDrug.DisplayMember = "drug_name";
                     lstDrug.ValueMember = "Recordid";
