@@ -504,7 +504,8 @@ namespace DrateFen
         }
         /// <summary>
         /// ResetBill must approve before anything is removed. Select All sets deletealrec, which
-        /// clears the whole sale; otherwise only the ticked rows are removed.
+        /// clears the whole sale while every row is still ticked; otherwise only the ticked rows
+        /// are removed.
         /// </summary>
         private void btnDelete_Click(object sender, EventArgs e)
         {
@@ -516,7 +517,7 @@ namespace DrateFen
                 if (dgvRecords.Rows.Count > 0)
                 {
 
-                    if (deletealrec)
+                    if (deletealrec && dgvRecords.Rows.Cast<DataGridViewRow>().All(r => (Boolean)r.Cells["Select"].FormattedValue))
                     {
                         BlankControl();
                         deletealrec = false;
