@@ -34,8 +34,9 @@ namespace DrateFen
                     string trnxType = "0";
                     string RxRecordID = (dgvRecords.Rows[i].Cells["RxRecordID"].Value).ToString();
                     string Desc = (dgvRecords.Rows[i].Cells["Description"].Value).ToString();
-                    // Only rows whose department is "rx" keep this cell's value, stripped of "$",
-                    // as the tax figure. Other departments replace it with a rate looked up below.
+                    // Only rows whose department is "rx" use this cell's value, stripped of "$",
+                    // with the row total to work out the tax rate. Other departments replace it
+                    // with a rate looked up below.
                     trnxType = (dgvRecords.Rows[i].Cells["Tax"].Value).ToString().Replace("$", "").Trim();
                     decimal Totall = Convert.ToDecimal(dgvRecords.Rows[i].Cells["Total"].Value.ToString().Replace("$", "").Trim());
                     this.dept = (dgvRecords.Rows[i].Cells["Department"].Value).ToString();
@@ -78,6 +79,11 @@ namespace DrateFen
                         {
                             trnxType = Convert.ToString(GetTaxInDept(dept));
                         }
+                    }
+                    else
+                    {
+                        decimal prevTax = ClsGeneral.IsNumeric(trnxType) ? Convert.ToDecimal(trnxType) : 0;
+                        trnxType = (Totall - prevTax) != 0 ? Convert.ToString((prevTax * 100) / (Totall - prevTax)) : "0";
                     }
 
                     // A non-numeric rate becomes zero tax rather than throwing in
