@@ -14,13 +14,18 @@ namespace DrateFen
     public partial class RxPOSForm : Form
     {
         /// <summary>
-        /// Runs on its own thread, started from RxPOSForm_Load. Reads the Esign, CardSwipe and
+        /// Started on its own thread from RxPOSForm_Load, then runs on the UI thread. Reads the Esign, CardSwipe and
         /// PinPad rows from pos_devicesetting and passes each accepted row to SetDevice.
         /// </summary>
         public void LoadDevice()
         {
             try
             {
+                if (this.InvokeRequired)
+                {
+                    this.BeginInvoke(new MethodInvoker(LoadDevice));
+                    return;
+                }
                 // IsLoad is never reset between the three sections. Once one section sets it,
                 // every later section that finds a row also calls SetDevice, whatever its
                 // DeviceID.
