@@ -71,7 +71,7 @@ namespace DrateFen
             if (ctxt.Text.Trim() != "")
             {
 
-                string strMatchPattern = @"^([0-9a-zA-Z]([-.\w]*[0-9a-zA-Z])*@([0-9a-zA-Z][-\w]*[0-9a-zA-Z]\.)+[a-zA-Z]{2,3})$";
+                string strMatchPattern = @"^([0-9a-zA-Z]([-.\w]*[0-9a-zA-Z])*@([0-9a-zA-Z][-\w]*[0-9a-zA-Z]\.)+[a-zA-Z]{2,})$";
                 Match emailMatch = Regex.Match(ctxt.Text.Trim(' '), strMatchPattern, RegexOptions.IgnoreCase);
                 if (emailMatch.Success == false)
                 {
