@@ -168,6 +168,14 @@ namespace DrateFen
             try
             {
                 DataTable dt = new DataTable();
+                if (recordid != "")
+                {
+                    dt = objVendor.GetID(recordid);
+                }
+                else
+                {
+                    dt = objVendor.GetID(dgvDisplayVendor.CurrentRow.Cells["RecordID"].Value.ToString());
+                }
                 grpAddVendor__.Visible = true;
                 grpDisplayVendor__.Visible = false;
                 dgvDisplayVendor.Visible = false;
@@ -181,14 +189,6 @@ namespace DrateFen
                 ClsGeneral.EnabledButton(arrbtn, true);
                 this.txtVendorName.Focus();
                 this.txtVendorName.Select();
-                if (recordid != "")
-                {
-                    dt = objVendor.GetID(recordid);
-                }
-                else
-                {
-                    dt = objVendor.GetID(dgvDisplayVendor.CurrentRow.Cells["RecordID"].Value.ToString());
-                }
                 // With no rows the fields keep their previous text, but the buttons have already
                 // switched to edit mode above.
                 if (dt.Rows.Count > 0)
@@ -529,10 +529,13 @@ namespace DrateFen
                     {
                         Validation.v.MsgBox("Vendor details saved sucessfully.");
                         this.dgvDisplayVendor.Visible = false;
+                        // Blank runs only on Success, so the entries are kept when the save fails.
+                        Blank();
                     }
-                    // Blank runs whatever AddVendor returns, so the entries are cleared even when
-                    // the result is not Success.
-                    Blank();
+                    else
+                    {
+                        Validation.v.MsgBox("Vendor details not saved.");
+                    }
                 }
                 else if (this.btnEdit.BackColor == Color.LightBlue)
                 {
