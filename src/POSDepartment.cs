@@ -343,7 +343,7 @@ namespace DrateFen
                     {
                         if (dgvDept.FirstDisplayedScrollingRowIndex <= 0)
                         {
-                            dgvDept.FirstDisplayedScrollingRowIndex = dgvDept.FirstDisplayedScrollingRowIndex + 1;
+                            dgvDept.FirstDisplayedScrollingRowIndex = Math.Min(dgvDept.FirstDisplayedScrollingRowIndex + 1, dgvDept.Rows.Count - 1);
 
                         }
                         else if (dgvDept.FirstDisplayedScrollingRowIndex >= dgvDept.Rows.Count - 1)

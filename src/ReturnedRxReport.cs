@@ -550,7 +550,7 @@ namespace DrateFen
                     if (dgvReturnedRx.Rows.Count > 0)
                     {
                         if (dgvReturnedRx.FirstDisplayedScrollingRowIndex <= 0)
-                            dgvReturnedRx.FirstDisplayedScrollingRowIndex = dgvReturnedRx.FirstDisplayedScrollingRowIndex + 1;
+                            dgvReturnedRx.FirstDisplayedScrollingRowIndex = Math.Min(dgvReturnedRx.FirstDisplayedScrollingRowIndex + 1, dgvReturnedRx.Rows.Count - 1);
                         else if (dgvReturnedRx.FirstDisplayedScrollingRowIndex >= dgvReturnedRx.Rows.Count - 1)
                             dgvReturnedRx.FirstDisplayedScrollingRowIndex = dgvReturnedRx.Rows.Count - 1;
                         else

@@ -1174,7 +1174,7 @@ namespace DrateFen.PCCharge
 					{
 						if ((dgvList.FirstDisplayedScrollingRowIndex <= 0))
 						{
-							dgvList.FirstDisplayedScrollingRowIndex = dgvList.FirstDisplayedScrollingRowIndex + 1;
+							dgvList.FirstDisplayedScrollingRowIndex = Math.Min(dgvList.FirstDisplayedScrollingRowIndex + 1, dgvList.Rows.Count - 1);
 						}
 						else if ((dgvList.FirstDisplayedScrollingRowIndex >= dgvList.Rows.Count - 1))
 						{

@@ -343,7 +343,7 @@ namespace DrateFen.POS.POSReports
                     {
                         if (dgvSearch.FirstDisplayedScrollingRowIndex <= 0)
                         {
-                            dgvSearch.FirstDisplayedScrollingRowIndex = dgvSearch.FirstDisplayedScrollingRowIndex + 1;
+                            dgvSearch.FirstDisplayedScrollingRowIndex = Math.Min(dgvSearch.FirstDisplayedScrollingRowIndex + 1, dgvSearch.Rows.Count - 1);
                         }
                         else if (dgvSearch.FirstDisplayedScrollingRowIndex >= dgvSearch.Rows.Count - 1)
                             dgvSearch.FirstDisplayedScrollingRowIndex = dgvSearch.Rows.Count - 1;

@@ -673,7 +673,7 @@ namespace DrateFen.POS.POSReports
                         {
                             if (dgvPickedup.FirstDisplayedScrollingRowIndex <= 0)
                             {
-                                dgvPickedup.FirstDisplayedScrollingRowIndex = dgvPickedup.FirstDisplayedScrollingRowIndex + 1;
+                                dgvPickedup.FirstDisplayedScrollingRowIndex = Math.Min(dgvPickedup.FirstDisplayedScrollingRowIndex + 1, dgvPickedup.Rows.Count - 1);
                             }
                             else if (dgvPickedup.FirstDisplayedScrollingRowIndex >= (dgvPickedup.Rows.Count - 1))
                             {
