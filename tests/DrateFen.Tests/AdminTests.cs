@@ -241,6 +241,15 @@ namespace DrateFen.Tests
                 }
             }
             finally { DB.GetData("update UserRights set FullAccess = 1 where UserId = " + cashier + " and AppId = 274"); }
+            // A user whose only rights row is for a list's second item has that item ticked, not the first.
+            string user = AddUser(Tag());
+            using (UserRights form = Open(() => new UserRights()))
+            {
+                string second = Find<CheckedListBox>(form, "ChkListPOS2").Items.Cast<DataRowView>().ElementAt(1)["RecordId"].ToString();
+                DB.GetData("delete from UserRights where UserId = " + user + "; insert into UserRights (UserId, AppId, FullAccess, ReadOnly) values (" + user + ", " + second + ", 1, 0)");
+                Find<ComboBox>(form, "CmbUserName").SelectedValue = Convert.ToInt32(user);
+                Assert.Equal(new[] { second }, Ticked(form));
+            }
         }
 
         [Fact]
@@ -255,7 +264,9 @@ namespace DrateFen.Tests
                 Assert.Equal(GlobalVariables.UserId, Find<TextBox>(form, "txtUserId").Text);
                 Set(form, "txtUOldPwd", "Wrong1", "txtNewPwd", "Better2", "txtConfirmPwd", "Better2");
                 Assert.Equal(new[] { "OLD PASSWORD IS NOT CORRECT." }, Click(form, "btnChangePwd"));
-                Set(form, "txtUOldPwd", "Secret1");
+                Set(form, "txtUOldPwd", "Secret1", "txtConfirmPwd", "Better3");
+                Assert.Equal(new[] { "PASSWORD MISMATCH" }, Click(form, "btnChangePwd"));
+                Set(form, "txtConfirmPwd", "Better2");
                 Assert.Equal(new[] { "YOUR PASSWORD CHANGED SUCCESSFULLY" }, Click(form, "btnChangePwd"));
             }
             Assert.Equal("Login", new Admins().Auth(GlobalVariables.UserId, "Better2"));

@@ -178,23 +178,36 @@ namespace DrateFen.Tests
             GlobalVariables.UserId = "ADMIN";
             string userName = "";
             List<string> listed = null;
+            // Add New, then a new user's settings, then Save.
+            Func<PCSystemConfig, string, string> addNew = (form, cashier) =>
+            {
+                Find<Button>(form, "button1").PerformClick();
+                Type(Find<TextBox>(form, "txtIPAddress"), "127.0.0.1");
+                Find<TextBox>(form, "txtPort").Text = "31419";
+                Find<TextBox>(form, "txtCashier").Text = cashier;
+                Find<TextBox>(form, "txtPassword").Text = "Secret9";
+                Find<TextBox>(form, "txtCreditPro").Text = "VISA";
+                Find<TextBox>(form, "txtCreditMerchant").Text = "4455667788";
+                Find<TextBox>(form, "txtLastValidDate").Text = "1299";
+                Find<TextBox>(form, "txtTimeoutAuth").Text = "30";
+                Find<TextBox>(form, "txtTimeoutSettlement").Text = "60";
+                string added = Find<TextBox>(form, "txtUser").Text;
+                Find<Button>(form, "btnSave").PerformClick();
+                return added;
+            };
+            Action<PCSystemConfig, string> open = (form, pcid) =>
+            {
+                DataGridView list = Find<DataGridView>(form, "dgvList");
+                int row = list.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["ID"].Value.ToString() == pcid).Index;
+                typeof(PCSystemConfig).GetMethod("dgvList_CellDoubleClick_1", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(form, new object[] { list, new DataGridViewCellEventArgs(1, row) });
+            };
             List<string> shown = MessageBoxes.Capture(() =>
             {
                 using (PCSystemConfig form = new PCSystemConfig())
                 {
                     form.Show();
-                    Find<Button>(form, "button1").PerformClick();
-                    userName = Find<TextBox>(form, "txtUser").Text;
-                    Type(Find<TextBox>(form, "txtIPAddress"), "127.0.0.1");
-                    Find<TextBox>(form, "txtPort").Text = "31419";
-                    Find<TextBox>(form, "txtCashier").Text = "Cashier1";
-                    Find<TextBox>(form, "txtPassword").Text = "Secret9";
-                    Find<TextBox>(form, "txtCreditPro").Text = "VISA";
-                    Find<TextBox>(form, "txtCreditMerchant").Text = "4455667788";
-                    Find<TextBox>(form, "txtLastValidDate").Text = "1299";
-                    Find<TextBox>(form, "txtTimeoutAuth").Text = "30";
-                    Find<TextBox>(form, "txtTimeoutSettlement").Text = "60";
-                    Find<Button>(form, "btnSave").PerformClick();
+                    userName = addNew(form, "Cashier1");
                     listed = Find<DataGridView>(form, "dgvList").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["User"].Value.ToString()).ToList();
                 }
             });
@@ -210,10 +223,7 @@ namespace DrateFen.Tests
                 using (PCSystemConfig form = new PCSystemConfig())
                 {
                     form.Show();
-                    DataGridView list = Find<DataGridView>(form, "dgvList");
-                    int row = list.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["ID"].Value.ToString() == saved["PCID"].ToString()).Index;
-                    typeof(PCSystemConfig).GetMethod("dgvList_CellDoubleClick_1", BindingFlags.NonPublic | BindingFlags.Instance)
-                        .Invoke(form, new object[] { list, new DataGridViewCellEventArgs(1, row) });
+                    open(form, saved["PCID"].ToString());
                     shownPassword = Find<TextBox>(form, "txtPassword").Text;
                     Find<TextBox>(form, "txtCashier").Text = "Cashier2";
                     Find<TextBox>(form, "txtPassword").Text = "Newer7";
@@ -225,6 +235,22 @@ namespace DrateFen.Tests
             DataRow edited = PcChargeUser(userName);
             Assert.Equal("Cashier2", edited["CashierName"].ToString());
             Assert.Equal(ClsGeneral.EncodePassword("Newer7"), edited["CashierPassword"].ToString());
+
+            // A user opened and cancelled stays as it was when Add New saves after it.
+            string other = "";
+            shown = MessageBoxes.Capture(() =>
+            {
+                using (PCSystemConfig form = new PCSystemConfig())
+                {
+                    form.Show();
+                    open(form, saved["PCID"].ToString());
+                    Find<Button>(form, "btnCancel").PerformClick();
+                    other = addNew(form, "Cashier3");
+                }
+            });
+            Assert.Equal(new[] { "SAVED SUCCESSFULY..!!" }, shown);
+            Assert.Equal("Cashier2", PcChargeUser(userName)["CashierName"].ToString());
+            Assert.Equal("Cashier3", PcChargeUser(other)["CashierName"].ToString());
         }
         [Fact]
         public void DeviceSettingsAreSavedAndReadBack()

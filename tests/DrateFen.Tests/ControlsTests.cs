@@ -74,6 +74,17 @@ namespace DrateFen.Tests
                 grid.ClickRow(rows.FindIndex(r => r.Cells["RPH"].Value.ToString() == "cashier"));
                 Assert.Equal(cashierId, combo.GetID);
                 Assert.Equal("cashier", combo.TextBox1.Text);
+
+                // Text that no longer finds the picked user, or no text, hands back no id.
+                combo.TextBox1.Text = "ADMI";
+                Assert.Equal("", combo.GetID);
+                grid.ClickRow(0);
+                combo.TextBox1.Text = "";
+                Assert.Equal("", combo.GetID);
+
+                // Comma-separated words are matched within each field, any field finding the row.
+                combo.TextBox1.Text = "CASH,IER";
+                Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => r.Cells["RPH"].Value.ToString() == "cashier");
             }
         }
 

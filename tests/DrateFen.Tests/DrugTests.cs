@@ -203,19 +203,29 @@ namespace DrateFen.Tests
             long item = ItemWithRxDrug("D2 CO " + tag, tag);
             string generic = DB.GetDataField("select Drug_Name from rx_drug where RecordID = " + item, "Drug_Name", 0);
             long brand = AddDrug("BRAND " + tag, "444" + tag);
+            Action<Drug> link = form =>
+            {
+                SearchCombo box = Find<SearchCombo>(form, "txtGenericBrand");
+                box.TextBox1.Text = "D2 CO " + tag;
+                DataGridView found = Find<DataGridView>(form, "DGVsearchDrug");
+                Assert.Equal(new[] { "D2 CO " + tag }, found.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ItemName"].Value.ToString()));
+                Raise(found, "OnCellClick", new DataGridViewCellEventArgs(0, 0));
+                Assert.Equal(item.ToString(), box.GetID);
+                Click(form, "btnSaveBrandDrug");
+                Assert.Equal(new[] { generic }, Find<DataGridView>(form, "dgvBrandGenDrug").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["DrugName"].Value.ToString()));
+            };
             List<string> messages = MessageBoxes.Capture(() =>
             {
                 using (Drug form = OpenDrug(brand))
                 {
-                    SearchCombo box = Find<SearchCombo>(form, "txtGenericBrand");
-                    box.TextBox1.Text = "D2 CO " + tag;
-                    DataGridView found = Find<DataGridView>(form, "DGVsearchDrug");
-                    Assert.Equal(new[] { "D2 CO " + tag }, found.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ItemName"].Value.ToString()));
-                    Raise(found, "OnCellClick", new DataGridViewCellEventArgs(0, 0));
-                    Assert.Equal(item.ToString(), box.GetID);
-                    Click(form, "btnSaveBrandDrug");
-                    Assert.Equal(new[] { generic }, Find<DataGridView>(form, "dgvBrandGenDrug").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["DrugName"].Value.ToString()));
+                    link(form);
                     Click(form, "btnDISave");
+                }
+                // A new drug, its link table still the blank one, takes the link as well.
+                using (Drug form = new Drug())
+                {
+                    form.Show();
+                    link(form);
                 }
             });
             Assert.Equal(new[] { "DRUG SAVED SUCCESSFULLY..!!" }, messages);
@@ -247,7 +257,7 @@ namespace DrateFen.Tests
         {
             string tag = Tag();
             long[] items = new[] { "D3 CO ", "D4 CO ", "D5 CO " }.Select(n => ItemWithRxDrug(n + tag, tag)).ToArray();
-            long drug = AddDrug("COMPOUND " + tag, "555" + tag);
+            long drug = AddDrug("COMPOUND " + tag, "555" + tag), single = AddDrug("COMPOUND " + tag + "B", "556" + tag);
             List<string> messages = MessageBoxes.Capture(() =>
             {
                 using (Drug form = OpenDrug(drug))
@@ -264,6 +274,15 @@ namespace DrateFen.Tests
                 }
                 using (Drug form = OpenDrug(drug))
                     Assert.Equal(new[] { "1", "2", "3" }, Find<DataGridView>(form, "dgvCompound").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["SNo"].Value.ToString()));
+                // Deleting a compound's only ingredient takes its cost off the subtotal.
+                using (Drug form = OpenDrug(single))
+                {
+                    AddIngredient(form, "D3 CO " + tag);
+                    Assert.NotEqual("0.00", Find<TextBox>(form, "txtSubTotal").Text);
+                    Raise(Find<DataGridView>(form, "dgvCompound"), "OnCellClick", new DataGridViewCellEventArgs(0, 0));
+                    Click(form, "btnCmdDelete");
+                    Assert.Equal("0.00", Find<TextBox>(form, "txtSubTotal").Text);
+                }
             });
             Assert.Equal(new[] { "DRUG SAVED SUCCESSFULLY..!!", "DRUG SAVED SUCCESSFULLY..!!" }, messages);
             Assert.Equal(items.Select(i => i.ToString()), DB.GetData("select CompDrugID from rx_drugcompdetail where DrugID = " + drug + " order by RecordID").Rows.Cast<DataRow>().Select(r => r["CompDrugID"].ToString()));

@@ -31,6 +31,7 @@ namespace DrateFen.Tests
             bool ok = true;
             Assert.Empty(MessageBoxes.Capture(() =>
                 ok = v.EmailValidation(new TextBox { Text = "rph@pharmacy.com" })
+                  && v.EmailValidation(new TextBox { Text = "rph@pharmacy.info" })
                   && v.ZipValidation(new TextBox { Text = "10001" })
                   && v.PhoneValidation(new MaskedTextBox { Text = "212-555-0100" })));
             Assert.True(ok);

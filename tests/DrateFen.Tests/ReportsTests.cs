@@ -182,6 +182,29 @@ namespace DrateFen.Tests
             Assert.Contains(messages, m => m.Contains("CLOSE, DAILY TRANSACTION"));
             Assert.False(Convert.ToBoolean(DB.GetData("select IsDailyBatchClosed from POS_CashLedger where RecordID = " + batch).Rows[0][0]));
 
+            // A user with read-only rights opens the screen, but Generate closes nothing.
+            string cashier = DB.GetDataField("select RecordID from rx_user where UserID = 'cashier'", "RecordID", 0);
+            string userRecord = GlobalVariables.UserRID;
+            DB.GetData("update UserRights set FullAccess = 0, ReadOnly = 1 where UserId = " + cashier + " and AppId = 272");
+            GlobalVariables.UserId = "cashier";
+            GlobalVariables.UserRID = cashier;
+            try
+            {
+                using (POS.EODClosed form = new POS.EODClosed())
+                {
+                    Assert.True((bool)form.Tag);
+                    messages = MessageBoxes.Capture(() => { form.Show(); Click(form, "btnGenerate"); }, DialogResult.Yes);
+                }
+            }
+            finally
+            {
+                GlobalVariables.UserId = "ADMIN";
+                GlobalVariables.UserRID = userRecord;
+                DB.GetData("update UserRights set FullAccess = 1, ReadOnly = 0 where UserId = " + cashier + " and AppId = 272");
+            }
+            Assert.Contains(messages, m => m.StartsWith("YOU ARE NOT AUTHORIZED"));
+            Assert.False(Convert.ToBoolean(DB.GetData("select IsDailyBatchClosed from POS_CashLedger where RecordID = " + batch).Rows[0][0]));
+
             // Closing texts the day's summary to the gateway stand-in (the seeded SMS settings; the number is the one
             // Misc Settings keeps), prints the close-out receipt on the PDF printer, down to the cash in hand, and copies
             // the database backup into the seeded backup folder.

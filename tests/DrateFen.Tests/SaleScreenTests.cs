@@ -229,6 +229,12 @@ namespace DrateFen.Tests
             Click(form, "btn__Unselect");
             MessageBoxes.Capture(() => Click(form, "btn__Delete"));
             Assert.Equal(1, grid.Rows.Count);
+            // Select All, then a line added: Delete removes the ticked line and keeps the new one.
+            Click(form, "btn__SelectAll");
+            AddLine(form, dept, "5");
+            MessageBoxes.Capture(() => Click(form, "btn__Delete"));
+            Assert.Equal(1, grid.Rows.Count);
+            Assert.Equal("$ 5.40", Pay(form));
             MessageBoxes.Capture(() => Click(form, "button23"));
             Assert.Equal(0, grid.Rows.Count);
             Assert.Equal("$ 0.00", Pay(form));
@@ -323,6 +329,11 @@ namespace DrateFen.Tests
             Assert.Equal("CASH 30.00;CHANGE -19.20", Payments(billNo));
             Assert.Equal(0, Find<DataGridView>(form, "dgvRecords").Rows.Count);
             Close(form);
+
+            // A due amount whose last two digits stand earlier in it as well: 2020 offers 2030, 2050 and 2100.
+            Button[] quick = { new Button(), new Button(), new Button() };
+            typeof(POS_Payment).GetMethod("SetNearByAmount", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { "2020.00", quick[0], quick[1], quick[2], new ToolTip() });
+            Assert.Equal(new[] { "$ 2030", "$ 2050", "$ 2100" }, quick.Select(b => b.Text));
         }
     }
 }

@@ -110,11 +110,18 @@ namespace DrateFen.Tests
             int before = System.IO.Directory.Exists(mailbox) ? System.IO.Directory.GetFiles(mailbox).Length : 0;
             DB.GetData("update rx_user set EmailID = 'cashier@localhost' where UserID = 'cashier'");
             string oldHash = DB.GetDataField("select Pass from rx_user where UserID = 'cashier'", "Pass", 0);
+            string port = DB.GetDataField("select SMTPPort from RX_Miscellaneous", "SMTPPort", 0);
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory; // as the program runs, beside ResetPassword.htm
             try
             {
                 Login login = LoginAs("CASHIER", "");
+                // With the mail server unreachable the stored password stays as it was.
+                DB.GetData("update RX_Miscellaneous set SMTPPort = '1'");
                 List<string> messages = MessageBoxes.Capture(() => Click(Find<Button>(login, "btnForgetPass")), DialogResult.Yes);
+                Assert.Contains("UNABLE TO SEND EMAIL. PASSWORD HAS NOT BEEN RESET.", messages.Select(m => m.ToUpper()));
+                Assert.Equal(oldHash, DB.GetDataField("select Pass from rx_user where UserID = 'cashier'", "Pass", 0));
+                DB.GetData("update RX_Miscellaneous set SMTPPort = @P", new[] { new SqlParameter("@P", port) });
+                messages = MessageBoxes.Capture(() => Click(Find<Button>(login, "btnForgetPass")), DialogResult.Yes);
                 Assert.Contains("PASSWORD HAS BEEN RESET AND THE SAME HAS BEEN SENT TO YOUR EMAIL - CASHIER@LOCALHOST", messages.Select(m => m.ToUpper()));
                 string mail = System.IO.File.ReadAllText(System.IO.Directory.GetFiles(mailbox).OrderBy(System.IO.File.GetLastWriteTime).Skip(before).Single());
                 string key = System.Text.RegularExpressions.Regex.Match(mail, "new password is: <b>([0-9A-Z]{5})</b>").Groups[1].Value;
@@ -123,6 +130,7 @@ namespace DrateFen.Tests
             finally
             {
                 DB.GetData("update rx_user set Pass = @P where UserID = 'cashier'", new[] { new SqlParameter("@P", oldHash) });
+                DB.GetData("update RX_Miscellaneous set SMTPPort = @P", new[] { new SqlParameter("@P", port) });
             }
         }
 
