@@ -2,7 +2,7 @@ namespace DrateFen
 {
     partial class RxPOSForm
     {
-        /// <summary>The controls InitializeComponent (RxPOSForm.5.cs) creates.</summary>
+        /// <summary>The controls InitializeComponent (RxPOSForm.InitializeComponent.cs) creates.</summary>
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.DataGridView dgvRecords;
         private System.Windows.Forms.DataGridView DGVsearchBarcode;
