@@ -405,7 +405,7 @@ create table pos_devicesetting (
 )
 GO
 
--- Drug master (issue 7). Flags and combo indexes are int; prices and quantities decimal; codes and text varchar.
+-- Drug master. Flags and combo indexes are int; prices and quantities decimal; codes and text varchar.
 CREATE TABLE rx_drug (
     RecordID int IDENTITY(1,1) PRIMARY KEY,
     Drug_Name varchar(200) NULL,
@@ -599,7 +599,7 @@ CREATE TABLE POS_Category (
 )
 GO
 
--- Drug master details (issue 7): warning labels, brand/generic links, compound rows, price history, documents.
+-- Drug master details: warning labels, brand/generic links, compound rows, price history, documents.
 CREATE TABLE rx_drugwarninglabel (
     RecordID int IDENTITY(1,1) PRIMARY KEY,
     Drugid int NULL,
