@@ -1264,18 +1264,11 @@ namespace DrateFen
                     Mail = objParser.Parse();
                     bool mailSent = ClsGeneral.SendMyMail(UserEmail, ClsGeneral.GetDataField(dt1, "EmailFrom", 0), "Advanced Rx Password reset for " + txtUsername.TextBox1.Text.Trim(), "", "", Mail, true, ClsGeneral.DecodePassword(ClsGeneral.GetDataField(dt1, "EmailPassword", 0)), ClsGeneral.GetDataField(dt1, "SMTPServer", 0), ClsGeneral.GetDataField(dt1, "SMTPPort", 0), ClsGeneral.GetDataField(dt1, "EnableSSL", 0),new string[]{""});
                     if (mailSent)
-                        DB.GetData("update Rx_user set Pass = '" + Password.ToString().Replace("'", "''") + "' where recordid= '" + userRecordId + "'");
-                    else
-                        Validation.v.MsgBox("Unable to send email. Password has not been reset.");
-                    if (!mailSent)
                     {
-
-                    }
-                    else
-                    {                        
+                        DB.GetData("update Rx_user set Pass = '" + Password.ToString().Replace("'", "''") + "' where recordid= '" + userRecordId + "'");
                         return true;
-                        
                     }
+                    Validation.v.MsgBox("Unable to send email. Password has not been reset.");
 
                 }
                 else

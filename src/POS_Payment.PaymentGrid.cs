@@ -678,10 +678,7 @@ namespace DrateFen
         }
         else if (input.Length > length)
         {
-            while (output.Length != length)
-            {
-                output = input.Substring(0, length);
-            }
+            output = input.Substring(0, length);
         }
         else
         {

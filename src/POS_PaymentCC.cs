@@ -555,19 +555,6 @@
                 }
 
 
-                // The numeric check applies only when the amount box is visible and enabled; a
-                // hidden or disabled box goes straight to the conversion below.
-                if (txtCCAmt.Visible & txtCCAmt.Enabled)
-                {
-                    if (!ClsGeneral.IsNumeric(txtCCAmt.Text))
-                    {
-                        Validation.v.MsgBox("Invalid Amount..!!");
-                        txtCard.Text = "";
-                        txtCCAmt.Focus(); txtCCAmt.Select();
-                        return;
-                    }
-                }
-
 
 
 

@@ -14,8 +14,9 @@ namespace DrateFen
     public partial class RxPOSForm : Form
     {
         /// <summary>
-        /// Started on its own thread from RxPOSForm_Load, then runs on the UI thread. Reads the Esign, CardSwipe and
-        /// PinPad rows from pos_devicesetting and passes each accepted row to SetDevice.
+        /// Started on its own thread from RxPOSForm_Load, then runs on the UI thread. Reads the
+        /// Esign, CardSwipe and PinPad rows from pos_devicesetting and passes each accepted row to
+        /// SetDevice.
         /// </summary>
         public void LoadDevice()
         {

@@ -1361,11 +1361,7 @@ namespace DrateFen.POS
             }
             else if (input.Length > length)
             {
-                retValue = input;
-                while (retValue.Length != length)
-                {
-                    retValue = retValue.Remove(retValue.Length - 1);
-                }
+                retValue = input.Substring(0, length);
             }
             else
             {
