@@ -128,6 +128,7 @@ namespace DrateFen.POS
             catch (Exception ex)
             {
                 Errorlog.WriteError("AddSigisOtcItem", "ExtractSigisItemFile", ex.Message, ex);
+                Validation.v.MsgBox(ex.Message);
             }
         }
         protected override void Dispose(bool disposing)

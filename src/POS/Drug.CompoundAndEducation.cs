@@ -748,6 +748,29 @@ namespace DrateFen.POS
         {
             try
             {
+                // A Tag of "" or "0" means no drug has been picked from the search combo. Tag must
+                // not be null here, since ToString is called on it.
+                if (txtCDDNamePId1.Tag.ToString().Trim() == "" || txtCDDNamePId1.Tag.ToString().Trim() == "0" || txtCDDNamePId1.TextBox1.Text == "")
+                {
+                    Validation.v.MsgBox("Invalid Drug.");
+                    txtCDDNamePId1.TextBox1.Focus();
+                    txtCDDNamePId1.TextBox1.SelectAll();
+
+                    return;
+                }
+
+
+                // Non-numeric text makes Convert.ToDecimal throw. The outer catch then shows the
+                // conversion message instead of this one.
+                if (txtQuantity1.Text == "" || Convert.ToDecimal(txtQuantity1.Text) <= 0)
+                {
+                    Validation.v.MsgBox("Invalid compound drug Quantity");
+                    grpDrugTab.SelectedIndex = 3;
+                    txtQuantity1.Focus();
+                    txtQuantity1.SelectAll();
+                    return;
+                }
+
                 if (IsCmpoundUpdate)
                 {
                     if (dgvCompound.DataSource != null)
@@ -773,29 +796,6 @@ namespace DrateFen.POS
                 // returns with no message. In update mode the row being edited was removed just
                 // above, so replacing a row still works when the grid is full.
                 if (dgvCompound.Rows.Count > 24) return;
-
-                // A Tag of "" or "0" means no drug has been picked from the search combo. Tag must
-                // not be null here, since ToString is called on it.
-                if (txtCDDNamePId1.Tag.ToString().Trim() == "" || txtCDDNamePId1.Tag.ToString().Trim() == "0" || txtCDDNamePId1.TextBox1.Text == "")
-                {
-                    Validation.v.MsgBox("Invalid Drug.");
-                    txtCDDNamePId1.TextBox1.Focus();
-                    txtCDDNamePId1.TextBox1.SelectAll();
-
-                    return;
-                }
-
-
-                // Non-numeric text makes Convert.ToDecimal throw. The outer catch then shows the
-                // conversion message instead of this one.
-                if (txtQuantity1.Text == "" || Convert.ToDecimal(txtQuantity1.Text) <= 0)
-                {
-                    Validation.v.MsgBox("Invalid compound drug Quantity");
-                    grpDrugTab.SelectedIndex = 3;
-                    txtQuantity1.Focus();
-                    txtQuantity1.SelectAll();
-                    return;
-                }
 
                 string CDDNamePId = "";
                 string CDDNameId = "";

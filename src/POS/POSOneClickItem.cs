@@ -166,8 +166,8 @@ namespace DrateFen.POS
             {
                 Flag = ClsGeneral.GetUserRights("192");
                 // Only FullAccess and ReadOnly open the form. Any other value, or an exception
-                // while reading rights, refuses access. Flag is not read again in this class after
-                // this check.
+                // while reading rights, refuses access. A ReadOnly user may look, but Save and
+                // Delete do nothing for them.
                 if (Flag != "FullAccess" && Flag != "ReadOnly")
                 {
                     Validation.v.MsgBox("You are not Authorized. \n\r Please contact your Administrator");
@@ -944,7 +944,7 @@ namespace DrateFen.POS
         {
             try
             {
-                if (validateData())
+                if (Flag != "ReadOnly" && validateData())
                 {
                     // setdata sets isUpdate once an item is loaded, and that makes Save update
                     // rather than add.
@@ -1414,13 +1414,13 @@ namespace DrateFen.POS
 
         #region --Delete--
         /// <summary>
-        /// Acts only after setdata has loaded an item; otherwise the button does nothing. The row
+        /// Acts only after setdata has loaded an item, and not for a ReadOnly user; otherwise the button does nothing. The row
         /// keyed by SigNameEdit is deleted at once, with no prompt. The list is then reloaded with
         /// the current search text, or in full.
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            if (isUpdate)
+            if (isUpdate && Flag != "ReadOnly")
             {
                 GlobalVariables.IsOneClickAdded = false;
                 DataTable dt = DB.GetData("delete from POS_OneClickItem  where Recordid='" + SigNameEdit.Replace("'", "''") + "'");

@@ -280,11 +280,15 @@ namespace DrateFen.Tests
                     AddIngredient(form, "D3 CO " + tag);
                     Assert.NotEqual("0.00", Find<TextBox>(form, "txtSubTotal").Text);
                     Raise(Find<DataGridView>(form, "dgvCompound"), "OnCellClick", new DataGridViewCellEventArgs(0, 0));
+                    // The ingredient being edited, given no quantity, is refused and stays.
+                    Find<TextBox>(form, "txtQuantity1").Text = "";
+                    Click(form, "btnCmdAdd");
+                    Assert.Equal(1, Find<DataGridView>(form, "dgvCompound").Rows.Count);
                     Click(form, "btnCmdDelete");
                     Assert.Equal("0.00", Find<TextBox>(form, "txtSubTotal").Text);
                 }
             });
-            Assert.Equal(new[] { "DRUG SAVED SUCCESSFULLY..!!", "DRUG SAVED SUCCESSFULLY..!!" }, messages);
+            Assert.Equal(new[] { "DRUG SAVED SUCCESSFULLY..!!", "DRUG SAVED SUCCESSFULLY..!!", "INVALID COMPOUND DRUG QUANTITY" }, messages);
             Assert.Equal(items.Select(i => i.ToString()), DB.GetData("select CompDrugID from rx_drugcompdetail where DrugID = " + drug + " order by RecordID").Rows.Cast<DataRow>().Select(r => r["CompDrugID"].ToString()));
         }
 
@@ -426,6 +430,7 @@ namespace DrateFen.Tests
             long drug = AddDrug("ATENOLOL " + tag, "777" + tag);
             long pack = Convert.ToInt64(DB.GetData("insert into Rx_DrugPackage (DrugID, Package, UnitCost, Expiry, LastOnlineDate, LastModifiedDate, sellingUnitPrice, sellingAcqPrice, splitlabel, shrink, Status) "
                 + "values (@Drug, '30', '0.25', '2027-03-31', '2026-01-15', '2026-02-20', '0.45', '0.30', 1, 1, 0); select scope_identity() as id", new[] { new SqlParameter("@Drug", drug) }).Rows[0]["id"]);
+            DB.GetData("insert into Rx_DrugPlanRef (DrugPackRefID, PlanID, PseudoDin, PackSize, Cost, RxPrice) values (" + pack + ", 1, 'PD" + tag + "', '30', '7.50', '9.90')");
             using (Drug form = new Drug())
             {
                 List<string> messages = Drive(() =>
@@ -439,10 +444,14 @@ namespace DrateFen.Tests
                 Step<AddDrugPack>(dialog =>
                 {
                     Find<TextBox>(dialog, "txtPack").Text = "60";
+                    // A plan row ticked and unticked again leaves the pack being edited.
+                    for (int i = 0; i < 2; i++)
+                        Call(dialog, "dgvPlan_CellClick", Find<DataGridView>(dialog, "dgvPlan"), new DataGridViewCellEventArgs(0, 0));
                     Click(dialog, "btnOk");
                 }));
                 Assert.Empty(messages);
             }
+            Assert.Single(DB.GetData("select RecordID from Rx_DrugPackage where DrugID = " + drug).Rows.Cast<DataRow>());
             DataRow row = DB.GetData("select * from Rx_DrugPackage where RecordID = " + pack).Rows[0];
             Assert.Equal("60", row["Package"].ToString());
             Assert.Equal("0.45", row["sellingUnitPrice"].ToString());
@@ -501,6 +510,29 @@ namespace DrateFen.Tests
         }
 
         [Fact]
+        public void OneClickItemIsNeitherChangedNorDeletedByAReadOnlyUser()
+        {
+            string tag = Tag();
+            long item = Convert.ToInt64(DB.GetData("insert into POS_OneClickItem (ItemName, Price, Is_Active) values (@N, 2.00, 1); select scope_identity() as id", new[] { new SqlParameter("@N", "GAUZE " + tag) }).Rows[0]["id"]);
+            long user = Convert.ToInt64(DB.GetData("insert into rx_user (UserID, UserName, Status) values (@N, @N, 1); select scope_identity() as id", new[] { new SqlParameter("@N", "RO" + tag) }).Rows[0]["id"]);
+            DB.GetData("insert into UserRights (UserId, AppId, FullAccess, ReadOnly) values (" + user + ", 192, 0, 1)");
+            GlobalVariables.UserId = "RO" + tag;
+            GlobalVariables.UserRID = user.ToString();
+            using (Form form = NewOneClickItem())
+            {
+                MessageBoxes.Capture(() =>
+                {
+                    form.Show();
+                    Call(form, "setdata", item.ToString());
+                    Find<TextBox>(form, "txtPrice").Text = "9.99";
+                    Click(form, "btnSave");
+                    Click(form, "btnDelete");
+                });
+            }
+            Assert.Equal(2.00m, Convert.ToDecimal(Item("GAUZE " + tag)["Price"]));
+        }
+
+        [Fact]
         public void OneClickItemFromTheSaleScreenKeepsTheScannedBarcodeAndCloses()
         {
             string tag = Tag();
@@ -542,6 +574,14 @@ namespace DrateFen.Tests
             Assert.Equal(new[] { "030045000123", "030045000456" }, dt.Rows.Cast<DataRow>().Select(r => r["UPC"].ToString()));
             Assert.Equal("THERMOMETER", dt.Rows[1]["ItemDescription"].ToString());
             Assert.Equal("DX02", dt.Rows[1]["Category"].ToString());
+
+            // A line shorter than the layout stops the import with a message.
+            File.AppendAllLines(file, new[] { "" });
+            using (AddSigisOtcItem form = new AddSigisOtcItem())
+            {
+                form.Show();
+                Assert.Single(MessageBoxes.Capture(() => Call(form, "ExtractSigisItemFile", file)));
+            }
         }
     }
 }
