@@ -378,7 +378,7 @@ namespace DrateFen
                     DataTable DtUsers = new DataTable();
                     UserType = "0";
 
-                    DtUsers = DrateFen.BLL.DB.GetData("select userid,username,status,adminpass from RX_User where userid='" + userName.Replace("'", "''") + "' and adminpass = '" + pass.Replace("'", "''") + "' and Status!='2'");
+                    DtUsers = DrateFen.BLL.DB.GetData("select userid,username,status,adminpass from RX_User where userid=@UserID and adminpass = @Pass and Status!='2'", new[] { new SqlParameter("@UserID", userName), new SqlParameter("@Pass", pass) });
                     if (DtUsers.Rows.Count > 0)
                     {
                         resp = true;

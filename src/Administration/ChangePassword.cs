@@ -373,7 +373,7 @@ namespace DrateFen.Administration
         /// </summary>
         private void btnAdmin_Click(object sender, EventArgs e)
         {
-            DB.GetData("UPDATE RX_User SET AdminPass='" + Convert.ToString(txtAdminPassword.Text).Trim().Replace("'", "''") + "' where userid = '" + txtUserId.Text.Trim().Replace("'", "''") + "'");
+            DB.GetData("UPDATE RX_User SET AdminPass=@Pass where userid = @UserID", new[] { new System.Data.SqlClient.SqlParameter("@Pass", Convert.ToString(txtAdminPassword.Text).Trim()), new System.Data.SqlClient.SqlParameter("@UserID", txtUserId.Text.Trim()) });
             Validation.v.MsgBox("Admin Password Updated Successfully..!!");
         }
         #region Layout Designing Events

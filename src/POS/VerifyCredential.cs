@@ -413,7 +413,7 @@ namespace DrateFen.POS
                     BLL.Admins ad = new BLL.Admins();
                     DataTable dt = new DataTable();
                     this.UserType = "0";
-                    dt = BLL.DB.GetData("select userid,username,status,adminpass from RX_User where userid='" + usrname.Replace("'", "''") + "' and adminpass ='" + pwd.Replace("'", "''") + "' and Status!='2'");
+                    dt = BLL.DB.GetData("select userid,username,status,adminpass from RX_User where userid=@UserID and adminpass =@Pass and Status!='2'", new[] { new System.Data.SqlClient.SqlParameter("@UserID", usrname), new System.Data.SqlClient.SqlParameter("@Pass", pwd) });
                     if (dt.Rows.Count > 0)
                     {
                         resp = true;
