@@ -190,9 +190,9 @@ namespace DrateFen.POS
                         {
                             if (File.Exists(ImgPath.Trim()))
                             {
-                                // setDrugImage runs off the UI thread. Turning off the
-                                // cross-thread check lets it touch form controls without raising
-                                // an InvalidOperationException.
+                                // setDrugImage reads the file off the UI thread and hands the
+                                // picture to the form's thread. The cross-thread check is turned
+                                // off process-wide.
                                 Control.CheckForIllegalCrossThreadCalls = false;
                                 threadDrugImage = new Thread(new ParameterizedThreadStart(setDrugImage));
                                 threadDrugImage.Priority = ThreadPriority.Highest;

@@ -748,7 +748,9 @@ namespace DrateFen.POS
         /// </summary>
         private void setDrugImage(object ImageLocation)
         {
-            pbDrgImg.Image = Image.FromFile(ImageLocation.ToString());
+            // The file is read on the worker thread; the picture box is set on the form's own thread.
+            Image image = Image.FromFile(ImageLocation.ToString());
+            BeginInvoke((MethodInvoker)delegate { pbDrgImg.Image = image; });
         }
         /// <summary>
         /// Tab switching by keyboard. Shift+F7 always goes to the first tab and Shift+F8 to the

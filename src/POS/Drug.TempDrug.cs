@@ -74,9 +74,9 @@ namespace DrateFen.POS
                         lblImage.Text = dtDrug.Rows[0]["DrugImage"].ToString();
                         if (File.Exists(DrugImagepath))
                         {
-                            // This turns off the cross-thread check so setDrugImage can set
-                            // controls from its worker thread without an
-                            // InvalidOperationException. It is process-wide, not per control.
+                            // This turns off the cross-thread check, process-wide, not per
+                            // control. setDrugImage reads the file on its worker thread and
+                            // hands the picture to the form's thread.
                             Control.CheckForIllegalCrossThreadCalls = false;
                             threadDrugImage = new Thread(new ParameterizedThreadStart(setDrugImage));
                             threadDrugImage.Priority = ThreadPriority.Highest;
