@@ -1274,10 +1274,12 @@ namespace DrateFen
                     {
                         // dt1 being non-null with no rows means the department picked for editing
                         // has no categories. GetOnlyDept did not replace dt, so any rows still in
-                        // it belong to an earlier department and are cleared before the first add.
+                        // it belong to an earlier department and are cleared before the first add
+                        // only; dt1 is then dropped so later adds keep the rows added since.
                         if ((dt1 != null) && (dt1.Rows.Count < 1))
                         {
                             dt.Clear();
+                            dt1 = null;
                             this.saveCategory1();
                             this.CategClear();
                         }

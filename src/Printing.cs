@@ -1407,7 +1407,7 @@ namespace DrateFen
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.btnPhmySaveExit;
+            this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(1020, 672);
             this.Controls.Add(this.panel1);
             this.Name = "Printing";

@@ -175,7 +175,12 @@ namespace DrateFen.Tests
                 Assert.Equal("1", Find<TextBox>(form, "txtChgAcc").Text);
                 Assert.Equal("COM3", Find<TextBox>(form, "txtDisplayPort").Text);
                 Assert.Equal("WELCOME", Find<TextBox>(form, "txtPoleMessage").Text);
+
+                // Escape leaves without saving.
+                Set(form, "txtPOSPrinter", "XPS");
+                Assert.Empty(MessageBoxes.Capture(() => typeof(Form).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { Keys.Escape })));
             }
+            Assert.Equal("PDF", DB.GetDataField("select POSPrinter from rx_printing", "POSPrinter", 0));
         }
 
         [Fact]
@@ -244,6 +249,15 @@ namespace DrateFen.Tests
                 Assert.Equal(new[] { "UPDATED SUCCESSFULLY" }, Click(form, "btnUpdate"));
                 Assert.Equal(name + " X", DB.GetDataField("select Dept_Name from POS_Department where Department_ID = " + id, "Dept_Name", 0));
                 Assert.Equal(new[] { "SHAMPOO", "SOAP", "LOTION" }, Categories(id).Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+
+                // A department with no categories keeps both of two added one after the other.
+                string bare = DB.GetData("insert into POS_Department (Dept_Name, Tax, Is_Active) values (@N, 0, 1); select scope_identity() as id", new[] { new SqlParameter("@N", name + " B") }).Rows[0]["id"].ToString();
+                Assert.Empty(Click(form, "btnEdit"));
+                Pick(form, bare);
+                AddCategory(form, "GAUZE", "first aid", true);
+                AddCategory(form, "TAPE", "first aid", true);
+                Assert.Equal(new[] { "UPDATED SUCCESSFULLY" }, Click(form, "btnUpdate"));
+                Assert.Equal(new[] { "GAUZE", "TAPE" }, Categories(bare).Rows.Cast<DataRow>().Select(r => r[0].ToString()));
 
                 // Back in add mode, Delete with a typed name deletes nothing; in edit mode it deletes the department shown.
                 Pick(form, id);
