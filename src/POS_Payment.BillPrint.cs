@@ -84,12 +84,13 @@ namespace DrateFen
             totalQty = 0;
             for (int y = 0; y < dtPrint.Rows.Count; y++)
             {
+                RS = dtPrint.Rows[y]["description"].ToString();
                 Msgtext = Msgtext + "<tr><td> " + dtPrint.Rows[y]["description"].ToString() + " </td>";
 
                 Msgtext = Msgtext + "<td> " + dtPrint.Rows[y]["Qty"].ToString() + " </td>";
                 if (Msg == "RETURN")
                 {
-                    if (Msgtext.Contains("Rx#"))
+                    if (RS.Contains("Rx#"))
                     {
                         total = total + Convert.ToDouble(dtPrint.Rows[y]["UnitPrice"].ToString());
                         Msgtext = Msgtext + "<td> " + string.Format("{0:0.00}", Convert.ToDouble(dtPrint.Rows[y]["UnitPrice"].ToString())) + " </td></tr>";

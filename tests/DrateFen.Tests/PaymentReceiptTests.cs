@@ -8,6 +8,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DrateFen.BLL;
+using DrateFen.BLL.POS;
 using GlobalData;
 using Xunit;
 
@@ -94,6 +95,22 @@ namespace DrateFen.Tests
             Assert.Contains("ITEM 8", mail);
             Assert.DoesNotContain("ITEM 4", mail);
             Assert.Contains("<b>Amount To Return :  </b></td><td>8.00</td>", mail);
+        }
+
+        [Fact]
+        public void MailedReceiptsPriceAnRxLineByItsUnitPriceAndOtherLinesByTheirAmount()
+        {
+            POSParent bill = Bill(18m);
+            bill.PosChilds = new[] { new POSChild { Description = "Rx# 101 AMOXICILLIN", Qty = 2, UnitPrice = 5m, TotalAmount = 10m }, new POSChild { Description = "ITEM 4", Qty = 2, UnitPrice = 4m, TotalAmount = 8m } };
+            foreach (POSChild child in bill.PosChilds) { child.RxID = "OTC" + Guid.NewGuid().ToString("N").Substring(0, 8); child.OTCRecordID = "0"; }
+            POS_Payment sale = Open(bill);
+            Dialogs(() => Pay(sale, "Cash", "txtCashAmount", "20", "button16"));
+            string lines = string.Join(",", DB.GetData("select RecordID from pos_posdetail where PosID = " + sale.BillNumber).Rows.Cast<System.Data.DataRow>().Select(r => r["RecordID"].ToString()));
+            POS_Payment receipt = new POS_Payment { RxPatientEmailID = "rx@localhost" };
+            // As on the printed receipt: 5.00 for the Rx line, 8.00 for the item.
+            Assert.Contains("<b>Total :</b></td><td  width='70px'> 13.00</td>", MailOf(() => Receipts(() => receipt.GetBill(sale.BillNumber, "SALES", "printpreview", false), new List<PrintDocument>())));
+            receipt.RxPatientEmailID = "rx@localhost"; // a mail clears it
+            Assert.Contains("<b>Total :</b></td><td  width='70px'> 13.00</td>", MailOf(() => Receipts(() => receipt.GetBillReturn(sale.BillNumber, lines, "RETURN", "printpreview", false, ""), new List<PrintDocument>())));
         }
 
         [Fact]
