@@ -1140,8 +1140,12 @@ namespace DrateFen
                                 crReportDocument.PrintOptions.PrinterName = PrinterName;
                                 crReportDocument.PrintToPrinter(copies, false, frompage, topage);
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                // A failed first print is reported and forgets the printer, so the
+                                // dialog comes back next time.
+                                PrinterName = "";
+                                Validation.v.MsgBox(ex.Message);
                             }
                         }
                     }

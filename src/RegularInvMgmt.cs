@@ -409,9 +409,12 @@ namespace DrateFen
                          crReportDocument.PrintToPrinter(No_of_copies, false, res1, res2);
                      }
                  }
-                 catch
+                 catch (Exception ex)
                  {
- 
+                     // A failed print is reported and forgets the printer, so the dialog
+                     // comes back next time.
+                     PrinterName = "";
+                     Validation.v.MsgBox(ex.Message);
                  }
             }
             catch (Exception ec)
@@ -919,9 +922,12 @@ namespace DrateFen
                         crReportDocument.PrintToPrinter(No_of_copies, false, res1, res2);
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    // A failed print is reported and forgets the printer, so the dialog
+                    // comes back next time.
+                    PrinterName = "";
+                    Validation.v.MsgBox(ex.Message);
                 }
             }
             catch (Exception ec)

@@ -1012,7 +1012,6 @@ namespace DrateFen
                     }
                     try
                     {
-                        // Any failure while printing is dropped without a message or a log entry.
                         a = printDocument1.PrinterSettings.Copies;
                         b = printDocument1.PrinterSettings.FromPage;
                         c = printDocument1.PrinterSettings.ToPage;
@@ -1021,7 +1020,13 @@ namespace DrateFen
                         if (PrinterName != "")
                             crReportDocument.PrintToPrinter(a, false, b, c);
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        // A failed print is reported and forgets the printer, so the dialog
+                        // comes back next time.
+                        PrinterName = "";
+                        Validation.v.MsgBox(ex.Message);
+                    }
                     #endregion
                 }
             }

@@ -1508,12 +1508,15 @@ namespace DrateFen.POS
                             frmpg = printDocument1.PrinterSettings.FromPage;
                             topg = printDocument1.PrinterSettings.ToPage;
                             crReportDocument.PrintOptions.PrinterName = PrinterName;
-                            // Copies and the page range come from the dialog; print errors are
-                            // swallowed here.
+                            // Copies and the page range come from the dialog.
                             crReportDocument.PrintToPrinter(qty, false, frmpg, topg);
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            // A failed first print is reported and forgets the printer, so the
+                            // dialog comes back next time.
+                            PrinterName = "";
+                            Validation.v.MsgBox(ex.Message);
                         }
                     }
                 }

@@ -1023,9 +1023,12 @@ namespace DrateFen.POS.POSReports
                         // copies.
                         crReportDocument.PrintToPrinter(copies, false, fromPage, toPage);
                     }
-                    catch
+                    catch (Exception ex)
                     {
-
+                        // A failed first print is reported and forgets the printer, so the
+                        // dialog comes back next time.
+                        PrinterName = "";
+                        Validation.v.MsgBox(ex.Message);
                     }
                 }
                 }

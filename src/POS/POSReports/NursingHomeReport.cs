@@ -294,11 +294,15 @@ namespace DrateFen.POS.POSReports
                             try
                             {
                                 crReportDocument.PrintOptions.PrinterName = PrinterName;
-                                // Printing errors in this branch are swallowed, so a failed print
-                                // shows no message.
                                 crReportDocument.PrintToPrinter(no, false, frompage, topage);
                             }
-                            catch { }
+                            catch (Exception ex)
+                            {
+                                // A failed first print is reported and forgets the printer, so the
+                                // dialog comes back next time.
+                                PrinterName = "";
+                                Validation.v.MsgBox(ex.Message);
+                            }
                         }
                     }
                     else

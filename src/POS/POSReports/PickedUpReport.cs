@@ -1442,13 +1442,15 @@ namespace DrateFen.POS.POSReports
                         try
                         {
                             crReportDocument.PrintOptions.PrinterName = PrinterName;
-                            // Collation is off. A print failure in this branch is swallowed, while
-                            // the saved-printer branch lets errors reach the outer catch, which
-                            // shows them.
+                            // Collation is off.
                             crReportDocument.PrintToPrinter(copy, false, fp, tp);
                         }
-                        catch
+                        catch (Exception ex)
                         {
+                            // A failed first print is reported and forgets the printer, so the
+                            // dialog comes back next time.
+                            PrinterName = "";
+                            Validation.v.MsgBox(ex.Message);
                         }
                     }
                 }

@@ -1074,12 +1074,14 @@ namespace DrateFen.POS.POSReports
                             try
                             {
                                 crReportDocument.PrintOptions.PrinterName = PrinterName;
-                                // An error while printing here is caught and dropped without a
-                                // message.
                                 crReportDocument.PrintToPrinter(Copies, false, FromPage, ToPage);
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                // A failed first print is reported and forgets the printer, so the
+                                // dialog comes back next time.
+                                PrinterName = "";
+                                Validation.v.MsgBox(ex.Message);
                             }
                         }
 
@@ -1203,8 +1205,12 @@ namespace DrateFen.POS.POSReports
                                 crReportDocument.PrintOptions.PrinterName = PrinterName;
                                 crReportDocument.PrintToPrinter(Copies, false, FromPage, ToPage);
                             }
-                            catch
+                            catch (Exception ex)
                             {
+                                // A failed first print is reported and forgets the printer, so the
+                                // dialog comes back next time.
+                                PrinterName = "";
+                                Validation.v.MsgBox(ex.Message);
                             }
                         }
 
