@@ -555,8 +555,8 @@ namespace DrateFen.POS
                     }
                     else
                     {
-                        dgvPlan.Rows[e.RowIndex].Cells["select"].Style.SelectionBackColor = ClsGeneral.GridSNoEmptyColor;
                         // Unticking keeps DrugPackID, so OK still updates the pack being edited.
+                        dgvPlan.Rows[e.RowIndex].Cells["select"].Style.SelectionBackColor = ClsGeneral.GridSNoEmptyColor;
                         dgvPlan.Rows[e.RowIndex].Cells["SNo"].Style.SelectionBackColor = ClsGeneral.GridSNoEmptyColor;
                     }
                 }
