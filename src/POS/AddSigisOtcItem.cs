@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Data.SqlClient;
 using System.Windows.Forms;
 
 using System.IO;
@@ -48,12 +49,14 @@ namespace DrateFen.POS
 
                 if (filePaths.Length > 0)
                 {
-                    DB.GetData("delete from POS_SigisOtcItemDetail");
-
+                    // The old rows go only once every file is read; a file that fails takes back the rows read before it.
+                    SqlParameter[] lastRecord = { new SqlParameter("@RecordID", Convert.ToInt32(DB.GetDataField("select isnull(max(RecordID), 0) as RecordID from POS_SigisOtcItemDetail", "RecordID", 0))) };
+                    bool imported = true;
                     foreach (string file in filePaths)
                     {
-                        ExtractSigisItemFile(file);
+                        imported = imported && ExtractSigisItemFile(file);
                     }
+                    DB.GetData("delete from POS_SigisOtcItemDetail where RecordID " + (imported ? "<=" : ">") + " @RecordID", lastRecord);
                     DataTable dtblHistory = DB.GetData("select * from POS_SigisOtcItemDetail");
                     dgvInvoice.DataSource = dtblHistory;
                 }
@@ -71,7 +74,7 @@ namespace DrateFen.POS
             }
         }
 
-        private void ExtractSigisItemFile(string FilePath)
+        private bool ExtractSigisItemFile(string FilePath)
         {
             try
             {
@@ -83,7 +86,7 @@ namespace DrateFen.POS
                 lines = File.ReadAllLines(FilePath);
                 if (lines.Length == 0)
                 {
-                    return;
+                    return true;
                 }
 
                 DataTable dtblsplitinfo = DB.GetData("select * from POS_OTCItemImportFormat");
@@ -129,7 +132,9 @@ namespace DrateFen.POS
             {
                 Errorlog.WriteError("AddSigisOtcItem", "ExtractSigisItemFile", ex.Message, ex);
                 Validation.v.MsgBox(ex.Message);
+                return false;
             }
+            return true;
         }
         protected override void Dispose(bool disposing)
         {

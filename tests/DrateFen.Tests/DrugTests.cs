@@ -566,7 +566,7 @@ namespace DrateFen.Tests
             using (AddSigisOtcItem form = new AddSigisOtcItem())
             {
                 form.Show();
-                // The folder dialog of btnInvoiceImport_Click empties the table, then hands each file here.
+                // btnInvoiceImport_Click hands each file of the folder picked here.
                 DB.GetData("delete from POS_SigisOtcItemDetail");
                 Call(form, "ExtractSigisItemFile", file);
             }
@@ -582,6 +582,26 @@ namespace DrateFen.Tests
                 form.Show();
                 Assert.Single(MessageBoxes.Capture(() => Call(form, "ExtractSigisItemFile", file)));
             }
+
+            // Through the folder dialog: a folder whose file fails keeps the rows already there; one that reads replaces them.
+            Type dialogForm = typeof(CommonDialog).GetNestedType("DialogForm", BindingFlags.NonPublic);
+            Func<List<string>> import = () =>
+            {
+                using (AddSigisOtcItem form = new AddSigisOtcItem())
+                    return Drive(() => { form.Show(); Click(form, "btnInvoiceImport"); }, new KeyValuePair<Type, Action<Form>>(dialogForm, f =>
+                    {
+                        object dialog = dialogForm.GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                        typeof(FolderBrowserDialog).GetField("selectedPath", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(dialog, dir);
+                        f.DialogResult = DialogResult.OK;
+                    }));
+            };
+            Func<IEnumerable<string>> upcs = () => DB.GetData("select UPC from POS_SigisOtcItemDetail order by UPC").Rows.Cast<DataRow>().Select(r => r["UPC"].ToString());
+            DB.GetData("delete from POS_SigisOtcItemDetail; insert into POS_SigisOtcItemDetail (UPC) values ('OLD')");
+            Assert.Single(import());
+            Assert.Equal(new[] { "OLD" }, upcs());
+            File.WriteAllLines(file, File.ReadAllLines(file).Take(3));
+            Assert.Empty(import());
+            Assert.Equal(new[] { "030045000123", "030045000456" }, upcs());
         }
     }
 }
