@@ -116,6 +116,9 @@ namespace DrateFen.Tests
             AddRx("A" + tag, "ALPHA, AL", today, 40m, 15m, large, 2);
             AddRx("B" + tag, "BRAVO, BEA", today, 30m, 12m, small, 2);
             AddRx("C" + tag, "CHEAP, CARL", today, 5m, 2m, small, 2);
+            // A billed Rx without a stored Rx total: its Total cell is empty, not a failed load.
+            long billed = AddRx("D" + tag, "DELTA, DEB", today, 50m, 20m, large, 2);
+            DB.GetData("update rx_process set InsurancePlanID = 1, RxTotal = null where RecordID = " + billed);
 
             using (NursingHomeReport form = new NursingHomeReport())
             {
@@ -127,6 +130,7 @@ namespace DrateFen.Tests
                 Assert.Contains("LTC : A Home " + tag, patients);
                 Assert.Contains("LTC : B Home " + tag, patients);
                 Assert.True(patients.IndexOf("LTC : A Home " + tag) < rx.IndexOf("A" + tag));
+                Assert.Equal("", Column(grid, "Total")[rx.IndexOf("D" + tag)]);
                 Assert.True(patients.IndexOf("LTC : B Home " + tag) < rx.IndexOf("B" + tag));
                 Assert.DoesNotContain("C" + tag, rx);
 

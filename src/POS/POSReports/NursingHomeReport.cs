@@ -166,9 +166,9 @@ namespace DrateFen.POS.POSReports
                                 }
                                 else
                                 {
-                                    // Every copied value goes through ToString, so a database null
-                                    // becomes an empty string here.
-                                    dr[dc.ColumnName] = dr3[dc.ColumnName].ToString();
+                                    // Values are copied as they are, so a database null stays null
+                                    // in a money or date column.
+                                    dr[dc.ColumnName] = dr3[dc.ColumnName];
                                 }
                             }
                             this.FinalTable.Rows.Add(dr);
