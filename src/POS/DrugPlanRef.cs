@@ -661,9 +661,9 @@ namespace DrateFen.POS
             {
                 DataRow dr;
                 // With a package ID, the entry is written straight to Rx_DrugPlanRef and the grid
-                // is reloaded. Without one, it only goes into dtData, with Recordid "0" and SNo
-                // one more than the grid's row count.
-                if (DrugPackRefID != "")
+                // is reloaded. Without one ("" or "0"), it only goes into dtData, with Recordid "0"
+                // and SNo one more than the grid's row count, or changes the picked in-memory row.
+                if (DrugPackRefID != "" && DrugPackRefID != "0")
                 {
                     // An EditRecID of "" or "0" means there is no stored row, so an insert is
                     // made.
@@ -684,8 +684,9 @@ namespace DrateFen.POS
                 {
                     if (dtData != null)
                     {
-                        dr = dtData.NewRow();
-                        dr["SNo"] = (dgvPlans.Rows.Count + 1);
+                        dr = this.EditRecID == "0" ? ((DataRowView)dgvPlans.Rows.Cast<DataGridViewRow>().First(r => Convert.ToBoolean(r.Cells["Select"].Value)).DataBoundItem).Row : dtData.NewRow();
+                        if (dr.RowState == DataRowState.Detached)
+                            dr["SNo"] = (dgvPlans.Rows.Count + 1);
                         dr["Recordid"] = "0";
                         dr["DrugPackRefID"] = DrugPackRefID;
                         dr["PlanID"] = cmbPlan.SelectedValue.ToString();
@@ -694,7 +695,8 @@ namespace DrateFen.POS
                         dr["PackSize"] = txtpackSize.Text.Trim();
                         dr["Cost"] = txtCost.Text.Trim();
                         dr["RxPrice"] = txtRxPrice.Text.Trim();
-                        dtData.Rows.Add(dr);
+                        if (dr.RowState == DataRowState.Detached)
+                            dtData.Rows.Add(dr);
                         this.dgvPlans.DataSource = dtData;
                         this.DGvSetting();
                     }
@@ -770,8 +772,8 @@ namespace DrateFen.POS
         private void btnAddPlan_Click(object sender, EventArgs e)
         {
             if (!Validate()) return;
-            // An unsaved package always passes "", so every click appends a new row to dtData,
-            // even after a grid row was picked for editing.
+            // An unsaved package passes "": AddDrugPlanRef reads the picked in-memory row from the
+            // field EditRecID.
             if (DrugPackRefID != "" && DrugPackRefID != "0")
             {
                 AddDrugPlanRef(EditRecID);
@@ -837,13 +839,17 @@ namespace DrateFen.POS
         {
             try
             {
-                // Only stored rows are deleted; "" and "0" do nothing. The grid is not reloaded
-                // here.
+                // Only stored rows are deleted from the database; a picked row, stored or in
+                // memory ("0"), leaves dtData and so the grid.
                 if (EditRecID != "" && EditRecID != "0")
                 {
                     DB.GetData("Delete from Rx_DrugPlanRef where recordID = '"+SqlText(EditRecID)+"'");
                     Validation.v.MsgBox("Deleted Successfully..!!");
                 }
+                if (EditRecID != "")
+                    dtData.Rows.Remove(((DataRowView)dgvPlans.Rows.Cast<DataGridViewRow>().First(r => Convert.ToBoolean(r.Cells["Select"].Value)).DataBoundItem).Row);
+                btnAddPlan.Text = "Add";
+                EditRecID = "";
             }
             catch { }
         }

@@ -340,9 +340,56 @@ namespace DrateFen.Tests
                     Click(dialog, "btnAddPlan");
                 });
                 Assert.Equal(new[] { "UPDATED SUCCESSFULLY..!!", "ADDED SUCCESSFULLY..!!" }, updated);
+                Assert.Equal(plan + " 12.00", stored());
+                Assert.Equal(3, count());
+
+                // Remove deletes the picked row, which leaves the grid; the next Add inserts.
+                Assert.Equal(new[] { "DELETED SUCCESSFULLY..!!" }, MessageBoxes.Capture(() =>
+                {
+                    Call(dialog, "dgvPlans_CellClick", plans, new DataGridViewCellEventArgs(0, 0));
+                    Click(dialog, "btnRemove");
+                }));
+                Assert.Equal(2, count());
+                Assert.Equal(2, plans.Rows.Count);
+                Assert.Equal("Add", Find<Button>(dialog, "btnAddPlan").Text);
             }
-            Assert.Equal(plan + " 12.00", stored());
-            Assert.Equal(3, count());
+        }
+
+        [Fact]
+        public void PlanDialogOfAnUnsavedPackKeepsItsRowsInMemoryWhereUpdateAndRemoveWork()
+        {
+            Func<int> stored = () => DB.GetData("select RecordID from Rx_DrugPlanRef where DrugPackRefID = 0").Rows.Count;
+            int before = stored();
+            using (DrugPlanRef dialog = new DrugPlanRef { DrugPackRefID = "0" })
+            {
+                DataGridView plans = Find<DataGridView>(dialog, "dgvPlans");
+                Assert.Empty(MessageBoxes.Capture(() =>
+                {
+                    dialog.Show();
+                    foreach (string din in new[] { "PD1", "PD2" })
+                    {
+                        Find<ComboBox>(dialog, "cmbPlan").SelectedIndex = 1;
+                        Find<TextBox>(dialog, "txtpackSize").Text = "30";
+                        Find<TextBox>(dialog, "txtPseudoDin").Text = din;
+                        Find<TextBox>(dialog, "txtCost").Text = "7.50";
+                        Find<TextBox>(dialog, "txtRxPrice").Text = "9.90";
+                        Click(dialog, "btnAddPlan");
+                    }
+                    Call(dialog, "dgvPlans_CellClick", plans, new DataGridViewCellEventArgs(0, 1));
+                    Find<TextBox>(dialog, "txtRxPrice").Text = "12.00";
+                    Click(dialog, "btnAddPlan");
+                }));
+                Assert.Equal(new[] { "PD1 9.90", "PD2 12.00" }, dialog.dtData.Rows.Cast<DataRow>().Select(r => r["DIN"] + " " + r["RxPrice"]));
+
+                MessageBoxes.Capture(() =>
+                {
+                    Call(dialog, "dgvPlans_CellClick", plans, new DataGridViewCellEventArgs(0, 0));
+                    Click(dialog, "btnRemove");
+                });
+                Assert.Equal(new[] { "PD2" }, dialog.dtData.Rows.Cast<DataRow>().Select(r => r["DIN"].ToString()));
+                Assert.Equal(1, plans.Rows.Count);
+            }
+            Assert.Equal(before, stored());
         }
 
         [Fact]
