@@ -233,7 +233,7 @@ namespace GARLADOR
         /// Copies the form into the shared objAdmins and calls Add or Update according to the
         /// current mode.
         /// </summary>
-        private void saveuser()
+        private bool saveuser()
         {
             try
             {
@@ -324,6 +324,7 @@ namespace GARLADOR
                     BindGrid();
                     BlankField();
                     txtPSearch.Focus();
+                    return true;
                 }
                 else if (Result.Duplication.ToString() == strResult)
                 {
@@ -339,6 +340,7 @@ namespace GARLADOR
 
             }
             catch (Exception ex) { Validation.v.MsgBox(ex.Message); Errorlog.WriteError("AddNewUser", "saveuser", ex.Message, ex); }
+            return false;
         }
 
         private void fillCombos()
@@ -863,7 +865,7 @@ namespace GARLADOR
         }
 
         /// <summary>
-        /// Runs the same checks and save as Save, then closes the form.
+        /// Runs the same checks and save as Save, then closes the form once the save succeeds.
         /// </summary>
         private void btnUSaveExit_Click_1(object sender, EventArgs e)
         {
@@ -872,9 +874,9 @@ namespace GARLADOR
 
                     if (btnAdd.BackColor == Color.LightBlue | btnEdit.BackColor == Color.LightBlue)
                     {
-                        if (ValidateForm())
+                        // A save that fails keeps the form open with what was entered.
+                        if (ValidateForm() && saveuser())
                         {
-                            saveuser();
                             this.Close();
                         }
                     }

@@ -117,6 +117,14 @@ namespace DrateFen.Tests
                 Set(form, "txtFName", "TINA");
                 Assert.Equal(new[] { "INVAILD LAST NAME" }, Click(form, "btnUSave"));
                 AddUser(form, tag);
+
+                // Save & Exit of initials already taken says so and keeps the form open with the entry.
+                Click(form, "btnAdd");
+                Set(form, "txtLName", "OTHER" + tag, "txtFName", "TINA", "txtUserId", "T" + tag.Substring(0, 2), "txtPwd", "Secret1", "txtConfirmPwd", "Secret1", "txtAccessCode", "8" + tag);
+                Pick(form, "cmbUserType", "TECH");
+                Assert.Equal(new[] { "USER ALREADY EXISTS" }, Click(form, "btnUSaveExit"));
+                Assert.False(form.IsDisposed);
+                Assert.Equal("OTHER" + tag, Find<TextBox>(form, "txtLName").Text);
             }
             DataRow row = DB.GetData("select * from rx_user where LastName = @L", new[] { new SqlParameter("@L", "TESTER" + tag) }).Rows.Cast<DataRow>().Single();
             Assert.Equal("7" + tag, row["AccessCode"]);
