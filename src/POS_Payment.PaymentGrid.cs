@@ -594,9 +594,11 @@ namespace DrateFen
                     break;
                 }
             }
-            // Remaining is reset to the full pay amount, regardless of other rows still in the
-            // grid.
-            lblRemaining.Text = lblPayAmount.Text;
+            // Remaining is the pay amount less what the other rows still hold.
+            gridtotal = 0m;
+            foreach (DataGridViewRow r in dgvDisplayPrint1.Rows)
+                gridtotal += Convert.ToDecimal(r.Cells["Amount Paid"].Value.ToString().Replace("$", "").Trim());
+            lblRemaining.Text = "$ " + ClsGeneral.FormatDecimal((Convert.ToDecimal(lblPayAmount.Text.Replace("$", "").Trim()) - gridtotal).ToString());
             txtFSAmt.Focus();
             txtFSAmt.SelectAll();
             

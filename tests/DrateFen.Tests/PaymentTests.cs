@@ -158,6 +158,13 @@ namespace DrateFen.Tests
             POS_Payment pay = Open(Bill(20m), p => { p.IsCoupon = true; p.IsFoodStamp = true; });
             Dialogs(() => Pay(pay, "Coupon", "txtCashAmount", "5", "button16"));
             Dialogs(() => Pay(pay, "Food Stamp", "txtCashAmount", "5", "button16"));
+            // Resetting the food stamp leaves the coupon paid: 15.00 remains, and the next tender starts from it.
+            Tender(pay, "Food Stamp");
+            Click(pay, "btnFSReset");
+            Assert.Equal("$ 15.00", Find<Label>(pay, "lblRemaining").Text);
+            Tender(pay, "Cheque");
+            Assert.Equal("15.00", Find<TextBox>(pay, "txtCheckAmount").Text);
+            Dialogs(() => Pay(pay, "Food Stamp", "txtCashAmount", "5", "button16"));
             Assert.Empty(Payments(pay.BillNumber).Rows);
             Dialogs(() => Pay(pay, "Cash", "txtCashAmount", "10", "button16"));
             Assert.Equal(1, pay.IspaymentMaid);
