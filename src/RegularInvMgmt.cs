@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using DrateFen.BLL;
@@ -336,6 +337,9 @@ namespace DrateFen
                     SetRegularColumnWidth();
 
                     getdrugrecord(selectedvalue);
+                    // Audit reads the item back from dgvAllList by this index, so it follows the
+                    // item shown here; -1 (no audit) when the list does not hold it.
+                    drugSelectedRowIndex = dgvAllList.Rows.Cast<DataGridViewRow>().Where(r => Convert.ToInt64(r.Cells["RecordId"].Value) == Convert.ToInt64(selectedvalue)).Select(r => r.Index).DefaultIfEmpty(-1).First();
 
                     qtyremaining();
 

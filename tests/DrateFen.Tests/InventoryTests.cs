@@ -265,6 +265,18 @@ namespace DrateFen.Tests
                 Assert.Equal("QTY IN HAND DELETED SUCESSFULLY.", messages.Last());
                 Assert.Equal(10m, Qoh(item));
                 Assert.Equal(new[] { "Purchased" }, Column(ledger, "Type"));
+
+                // From the item's ledger, Generate Report for another listed item: its audited line opens with that item.
+                long other = AddItem("BUFFERIN " + tag, 5);
+                AddLine(other, 0, "Audited", 0, 3, DateTime.Now);
+                Drive(() => Click(form, "btnShowAll"));
+                DataGridView list = Find<DataGridView>(form, "dgvAllList");
+                Drive(() => Raise(form, "dgvAllList_CellClick", list, new DataGridViewCellEventArgs(1, Column(list, "Item Name").IndexOf("ASPIRIN " + tag))));
+                Pick(form, "txtDrugName", "BUFFERIN " + tag, other);
+                Drive(() => Click(form, "btnGenReport"));
+                string shown = null;
+                Drive(() => Raise(form, "dgvList_CellClick", ledger, new DataGridViewCellEventArgs(1, Column(ledger, "Type").IndexOf("Audited"))), f => { shown = ((Controls.SearchCombo)Find<Control>(f, "txtDrug")).TextBox1.Text; Click(f, "btnCancel"); });
+                Assert.Equal("BUFFERIN " + tag, shown);
             }
         }
 
